@@ -130,3 +130,23 @@ public class allocation_strategy_detail
     public decimal? quarter_4_2 { get; set; }
     public decimal? quarter_4_3 { get; set; }
 }
+
+public class output_project_detail
+{
+}
+
+public class indicators_list
+{
+}
+
+public class indicator_plan
+{
+}
+
+public class budget_activitie
+{
+}
+
+public class budget_spending_plan
+{
+}

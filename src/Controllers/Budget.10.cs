@@ -12,8 +12,7 @@ namespace braberio.Controllers
     /// <summary>
     /// Swagger groups this controller's operations under the tag text given here.
     /// </summary>
-    [SwaggerTag("สำหรับรายงาน_budget")]
-    public class Budget : Controller
+    public partial class Budget : Controller
     {
         /// <summary>
         /// Builds the budget request summary as a single-sheet workbook. Rows 1 and 2 hold titles.

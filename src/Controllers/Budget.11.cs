@@ -7,14 +7,12 @@ using System;
 using System.IO;
 using System.Linq;
 using ClosedXML.Excel;
-using static braberio.Models.RoThree;
-using static braberio.Globals;
+using braberio.Models.RoThree;
 using Microsoft.Extensions.Primitives;
 
 namespace braberio.Controllers
 {
-    [SwaggerTag("สำหรับรายงาน_budget")]
-    public class Budget: Controller
+    public partial class Budget: Controller
     {
 
         // POST: Budget

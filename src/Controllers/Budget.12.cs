@@ -4,15 +4,11 @@ using System.Net.Http.Headers;
 using System;
 using braberio.Models;
 using System.IO;
-using braberio.Template;
 using System.Collections.Generic;
-using braberio.DataBaseIntranetModels;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Cors;
 using System.Linq;
-using braberio.DataBaseIntranetModels.tbl_db_records;
 using FastReport;
-using braberio.DataReP;
 using Swashbuckle.AspNetCore.Annotations;
 using ClosedXML.Excel;
 
@@ -21,8 +17,7 @@ namespace braberio.Controllers
     /// <summary>
     /// The tag groups this controller's operations under one heading in the Swagger UI.
     /// </summary>
-    [SwaggerTag("สำหรับรายงาน_budget")]
-    public class Budget : Controller
+    public partial class Budget : Controller
     {
         /// <summary>
         /// Handles a POST of the plan and returns an xlsx built in memory. The file is not written

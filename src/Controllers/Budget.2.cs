@@ -9,8 +9,7 @@ using FastReport;
 
 namespace braberio.Controllers
 {
-    [SwaggerTag("สำหรับรายงาน_budget")]
-    public class Budget : Controller
+    public partial class Budget : Controller
     {
         /// <summary>
         /// Builds the basic-plan sheet from the posted national_budget and returns it as a file

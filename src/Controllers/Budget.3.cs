@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.IO;
 using braberio.Models;
-using braberio.Services;
 using FastReport;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
@@ -15,8 +14,7 @@ namespace braberio.Controllers
     /// <summary>
     /// This groups the endpoint under its own tag in the Swagger UI.
     /// </summary>
-    [SwaggerTag("สำหรับรายงาน_budget", null)]
-    public class Budget : Controller
+    public partial class Budget : Controller
     {
         /// <summary>
         /// GroupName "reports" lists this action only in the Swagger document named "reports".

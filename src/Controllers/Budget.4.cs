@@ -9,8 +9,7 @@ using braberio.Models.Personnel;
 
 namespace braberio.Controllers
 {
-    [SwaggerTag("สำหรับรายงาน_budget")]
-    public class Budget : Controller
+    public partial class Budget : Controller
     {
         [SwaggerOperation("งบประมาณแผ่นดิน รวมทุกแผน")]
         [HttpPost]

@@ -16,8 +16,7 @@ namespace braberio.Controllers
     /// Controller that builds the revenue-estimate summary workbook in memory and returns it as a
     /// file. It writes nothing to disk.
     /// </summary>
-    [SwaggerTag("สำหรับรายงาน_budget")]
-    public class Budget : Controller
+    public partial class Budget : Controller
     {
         /// <summary>
         /// Builds an .xlsx from the posted model. The route value type is bound but not read below.

@@ -3,7 +3,6 @@ using FastReport.Export.Pdf;
 using FastReport.Export.Mht;
 using FastReport.Export.Csv;
 using FastReport.Export.OoXML;
-using FastReport.Export.RichText;
 using FastReport.Export;
 
 using System;
@@ -23,7 +22,7 @@ namespace braberio.Controllers
 	/// string passed to RegisterData.
 	/// </summary>
 	[SwaggerTag("สำหรับรายงาน_budget")]
-	public class Budget : Controller
+	public partial class Budget : Controller
 	{
 		private readonly Setting _setting;
 		public Budget(Setting setting)

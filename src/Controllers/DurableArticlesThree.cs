@@ -7,9 +7,7 @@ using FastReport;
 using FastReport.Export.Pdf;
 using System.IO;
 using FastReport.Export.Csv;
-using FastReport.Export.RichText;
 using FastReport.Export.Mht;
-using FastReport.Export.Xml;
 using FastReport.Export.OoXML;
 
 namespace braberio.Controllers

@@ -10,8 +10,7 @@ namespace braberio.Controllers {
     /// <summary>
     /// Endpoints that render posted HR report data into Excel workbooks for download.
     /// </summary>
-    [SwaggerTag("สำหรับรายงาน HR")]
-    public class PersonnelController : Controller {
+    public partial class PersonnelController : Controller {
         /// <summary>
         /// Builds one worksheet from the posted plan: the title in row 1, the header in rows 3–4,
         /// then one styled row per detail item from row 5 down. Rows of types 1, 2 and 4 are bold

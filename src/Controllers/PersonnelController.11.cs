@@ -1,14 +1,12 @@
 using ClosedXML.Excel;
 using FastReport;
 using Microsoft.AspNetCore.Mvc;
-using braberio.Models.planning;
 using Swashbuckle.AspNetCore.Annotations;
 using System;
 using System.IO;
 using System.Linq;
 using System.Buffers.Text;
 using Microsoft.AspNetCore.Http;
-using braberio.Models.Acadamic;
 using braberio.Models.Personnel;
 
 namespace braberio.Controllers

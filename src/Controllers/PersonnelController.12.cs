@@ -1,9 +1,6 @@
 using DocumentFormat.OpenXml.Presentation;
 using DocumentFormat.OpenXml.Spreadsheet;
 using FastReport;
-using FastReport.Export.PdfSimple;
-using FastReport.Table;
-using FastReport.Utils;
 using Microsoft.AspNetCore.Mvc;
 using braberio.Models.Personnel;
 using Swashbuckle.AspNetCore.Annotations;
@@ -12,7 +9,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using ClosedXML.Excel;
-using braberio.Models.ClepsydraDGP;
 using System.Drawing;
 
 namespace braberio.Controllers

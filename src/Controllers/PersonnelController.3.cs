@@ -5,7 +5,6 @@ using System.Dynamic;
 using System.ComponentModel.DataAnnotations.Schema;
 using System.Web;
 using Microsoft.AspNetCore.Mvc;
-using braberio.Entities;
 using braberio.Models;
 using braberio.Models.Personnel;
 using ClosedXML.Excel;

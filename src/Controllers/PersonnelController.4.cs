@@ -13,8 +13,6 @@ using System.Data.SqlClient;
 using Microsoft.Extensions.Configuration;
 using Dapper;
 using Swashbuckle.AspNetCore.Annotations;
-using braberio.Models.Bank;
-using braberio.Models.Report;
 using ClosedXML.Excel;
 using DocumentFormat.OpenXml;
 using DocumentFormat.OpenXml.Packaging;

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using Microsoft.AspNetCore.Mvc;
-using braberio.Models.PersonnelBudget;
 using ClosedXML.Excel;
 using Swashbuckle.AspNetCore.Annotations;
 using braberio.Models;

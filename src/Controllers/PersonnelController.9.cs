@@ -4,7 +4,6 @@ using System.IO;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.Logging;
-using FastReport.Data;
 using FastReport;
 using ClosedXML.Excel;
 using Swashbuckle.AspNetCore.Annotations;

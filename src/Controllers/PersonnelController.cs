@@ -11,7 +11,6 @@ using FastReport.Export.Pdf;
 using Microsoft.AspNetCore.Mvc;
 using braberio.Models;
 using braberio.Models.Hr;
-using braberio.Models.Hr.All;
 using Swashbuckle.AspNetCore.Annotations;
 
 namespace braberio.Controllers

@@ -5,7 +5,6 @@ using FastReport.Export.Pdf;
 using FastReport.Export.OoXML;
 using ClosedXML.Excel;
 using braberio.Models.Personnel;
-using braberio.DB;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
 using System.ComponentModel.DataAnnotations;

@@ -4,11 +4,9 @@ using System.Linq;
 using FastReport;
 using FastReport.Export.Pdf;
 using Microsoft.AspNetCore.Mvc;
-using braberio.Helper;
 using braberio.Models;
 using braberio.Models.Personnel;
 using Swashbuckle.AspNetCore.Annotations;
-using FastReport.Export.Image;
 using FastReport.Export.OoXML;
 using Microsoft.Extensions.Primitives;
 

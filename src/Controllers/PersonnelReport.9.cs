@@ -9,16 +9,11 @@ using Microsoft.Net.Http.Headers;
 using System.ComponentModel.DataAnnotations;
 using Swashbuckle.AspNetCore.Annotations;
 using braberio.Models;
-using braberio.Models.Academic;
 using braberio.Models.Personnel;
-using braberio.Services;
 using ClosedXML.Excel;
 using FastReport;
 using FastReport.Export.Pdf;
-using FastReport.Utils;
-using FastReport.Data;
 using FastReport.Export.OoXML;
-using FastReport.Export.RichText;
 
 
 namespace braberio.Controllers {

@@ -3,26 +3,21 @@ using System.ComponentModel.DataAnnotations;
 using System.Linq;
 using FastReport.Export.OoXML;
 using FastReport.Export.Pdf;
-using FastReport.Web;
-using FastReport.Export.Html;
-using FastReport.Export.RichText;
 using FastReport.Export;
 using Microsoft.AspNetCore.Cors;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
 using ClosedXML.Excel;
-using braberio.Extension;
 using braberio.Models;
 using braberio.Models.Personnel;
 using FastReport;
-using FastReport.Data;
 using Swashbuckle.AspNetCore.Annotations;
 using System.IO;
 
 namespace braberio.Controllers
 {
     [SwaggerTag("สำหรับรายงานบุคลากร")]
-    public class PersonnelReport : Controller
+    public partial class PersonnelReport : Controller
     {
         private readonly Setting _setting;
         /// <summary>

@@ -4,7 +4,6 @@ using Microsoft.AspNetCore.Mvc;
 using braberio.Models;
 using FastReport;
 using FastReport.Export.Pdf;
-using FastReport.Web;
 using System.IO;
 using Microsoft.Extensions.Options;
 using Microsoft.AspNetCore.Hosting;

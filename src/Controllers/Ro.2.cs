@@ -1,4 +1,3 @@
-using FastReport.Data;
 using FastReport;
 using FastReport.Export.OoXML;
 using FastReport.Export.Pdf;

@@ -12,7 +12,6 @@ using FastReport.Export.Pdf;
 using FastReport.Export.Mht;
 using FastReport.Export.Csv;
 using FastReport.Export.OoXML;
-using FastReport.Preview;
 using braberio.Models.Personnel;
 using Swashbuckle.AspNetCore.Annotations;
 

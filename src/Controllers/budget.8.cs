@@ -4,8 +4,6 @@ using System.Linq;
 using FastReport;
 using FastReport.Export.OoXML;
 using FastReport.Export.Pdf;
-using FastReport.Export.RichText;
-using FastReport.Export.Image;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;

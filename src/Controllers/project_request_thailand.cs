@@ -4,7 +4,6 @@ using Microsoft.AspNetCore.Mvc;
 using braberio.Models;
 using FastReport;
 using FastReport.Export.Pdf;
-using FastReport.Web;
 using Microsoft.Extensions.Configuration;
 using System.IO;
 using Microsoft.OpenApi.Extensions;

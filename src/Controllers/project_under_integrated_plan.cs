@@ -1,11 +1,7 @@
 using braberio.Models;
-using FastReport.Export.Html;
 using FastReport.Export.Mht;
 using FastReport.Export.OoXML;
 using FastReport.Export.Pdf;
-using FastReport.Export.RichText;
-using FastReport.Export.Text;
-using FastReport.Utils;
 using Microsoft.AspNetCore.Http.Features;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.Extensions.Configuration;

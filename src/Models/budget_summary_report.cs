@@ -637,4 +637,7 @@ namespace braberio.Models
         /// </summary>
         public List<strategic_plan_details2> strategic_plan_2 { get; set; }
     }
+    public class strategic_plan_details2
+    {
+    }
 }

@@ -150,4 +150,25 @@ namespace braberio.Models
         public string detail { get; set; }
         public string lecturer { get; set; }
     }
+    public class activitys_data
+    {
+    }
+    public class five_data
+    {
+    }
+    public class ninths_data
+    {
+    }
+    public class tenths_data
+    {
+    }
+    public class eleventh_data
+    {
+    }
+    public class twelfth_data_detail
+    {
+    }
+    public class thirteenth_data
+    {
+    }
 }

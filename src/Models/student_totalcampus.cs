@@ -1,4 +1,3 @@
-using FastReport.DataVisualization.Charting;
 using System.Collections.Generic;
 
 namespace braberio.Models

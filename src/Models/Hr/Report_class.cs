@@ -287,4 +287,7 @@ namespace braberio.Models.Hr
         public string money3 { get; set; }
         public string percentage { get; set; }
     }
+    public class postponement_compensation_detail
+    {
+    }
 }

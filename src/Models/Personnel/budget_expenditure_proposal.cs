@@ -26,4 +26,7 @@ namespace braberio.Models.Personnel
         /// </summary>
         public List<t_budget_expenditure_proposal_detail> budget_expenditure_proposal_details { get; set; }
     }
+    public class t_budget_expenditure_proposal_detail
+    {
+    }
 }

@@ -31,4 +31,7 @@ namespace braberio.Models.Personnel
         /// </summary>
         public List<t_mtef_personnel_detail> mtef_personnel_details { get; set; }
     }
+    public class t_mtef_personnel_detail
+    {
+    }
 }

@@ -82,4 +82,7 @@ namespace braberio.Models.Personnel
         /// </summary>
         public List<t_personnel_expense_budget_detail_2> personnel_expense_budget_details_2 { get; set; }
     }
+    public class t_personnel_expense_budget_detail_2
+    {
+    }
 }
