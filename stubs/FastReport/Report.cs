@@ -30,13 +30,14 @@ namespace FastReport
 
         /// <summary>
         /// The title, then for each DataBand in document order the rows of the data registered
-        /// under its DataSource name. A band whose data source was not registered prints nothing.
+        /// under its DataSource name. A band whose data source was not registered prints nothing,
+        /// and a report with no template loaded has no bands.
         /// </summary>
         public void Prepare()
         {
             Lines.Clear();
-            Lines.Add(new[] { title });
-            foreach (var band in template.Descendants("DataBand"))
+            Lines.Add(new[] { title ?? "" });
+            foreach (var band in template?.Descendants("DataBand") ?? Enumerable.Empty<XElement>())
             {
                 if (data.TryGetValue((string)band.Attribute("DataSource") ?? "", out var rows))
                 {
