@@ -635,9 +635,6 @@ namespace braberio.Models
         /// <summary>
         /// Child lines of a strategic plan group. Null means the group has no lines.
         /// </summary>
-        public List<strategic_plan_details2> strategic_plan_2 { get; set; }
-    }
-    public class strategic_plan_details2
-    {
+        public List<integrated_plan_detail2> strategic_plan_2 { get; set; }
     }
 }
