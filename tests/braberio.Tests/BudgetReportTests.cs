@@ -262,7 +262,7 @@ namespace braberio.Tests
             Assert.Equal(expected, ReportClient.Sheet(file).Cell(cell).GetString());
         }
 
-        [Fact(Skip = "The FastReport stand-in throws in Prepare() when no template was loaded; GetBasicPlanReport prepares a report it never loads.")]
+        [Fact]
         public async Task Basic_plan_as_xlsx_holds_the_body_in_its_cell()
         {
             var body = new { academic_year_name_th = "2566", science = 1m, national_budget_details = new[] { new { topic = "Topic one", science = 5m, topic_type = 1 }, new { topic = "Topic two", science = 9m, topic_type = 3 } } };
