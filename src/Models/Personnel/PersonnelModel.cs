@@ -598,4 +598,117 @@ namespace braberio.Models.Personnel
         public int? topic_type { get; set; }
         public int? row { get; set; }
     }
+
+    /// <summary>
+    /// Budget request header for the university table: the staffing frame, the summary figures,
+    /// the two prior acts with their percentages and three row lists, one for each section.
+    /// </summary>
+    public class set_personnel_budget_university
+    {
+        public string academic_year_name_th { get; set; }
+        public string ministry_name_th { get; set; }
+        public string agency_name_th { get; set; }
+        /// <summary>
+        /// Check-box marks, drawn in Wingdings, so each holds the character code of the mark.
+        /// </summary>
+        public string check_box_1 { get; set; }
+        public string check_box_2 { get; set; }
+        public decimal? total_power_rating_frame { get; set; }
+        public decimal? power_rating_frame_occupied_rate { get; set; }
+        public decimal? power_rating_frame_no_money { get; set; }
+        public decimal? proposal_summary_rate { get; set; }
+        public decimal? proposal_summary_budget { get; set; }
+        public decimal? salary_summary_rate { get; set; }
+        public decimal? salary_summary_budget { get; set; }
+        public decimal? salary_calculation_summary_rate { get; set; }
+        public decimal? salary_calculation_summary_budget { get; set; }
+        public decimal? act_old1 { get; set; }
+        public decimal? disbursement_year_act_old1 { get; set; }
+        public decimal? disbursement_year_act_old1_percent { get; set; }
+        public decimal? remaining_act_old1 { get; set; }
+        public decimal? remaining_act_old1_percent { get; set; }
+        public decimal? act_old2 { get; set; }
+        public decimal? actually_paid { get; set; }
+        public decimal? actually_paid_percent { get; set; }
+        public decimal? remaining_act_old2 { get; set; }
+        public decimal? remaining_act_old2_percent { get; set; }
+        public decimal? average_per_month_1 { get; set; }
+        public decimal? average_per_month_2 { get; set; }
+        public decimal? additional_money_paid_with_salary { get; set; }
+        public List<t_set_personnel_budget_university_detail> set_personnel_budget_university_details { get; set; }
+        public List<t_set_personnel_budget_university_detail_2> set_personnel_budget_university_details_2 { get; set; }
+        public List<t_set_personnel_budget_university_detail_3> set_personnel_budget_university_details_3 { get; set; }
+    }
+
+    /// <summary>
+    /// Section 1 row: act, outside money and total, then request and offer each split into
+    /// budget, contribution income and total, then three MTEF years.
+    /// </summary>
+    public class t_set_personnel_budget_university_detail
+    {
+        public int? topic_type { get; set; }
+        public string topic { get; set; }
+        public decimal? act_rate { get; set; }
+        public decimal? act_budget { get; set; }
+        public decimal? money_outside { get; set; }
+        public decimal? total_rate { get; set; }
+        public decimal? total_budget { get; set; }
+        public decimal? request_budget_rate { get; set; }
+        public decimal? request_budget_budget { get; set; }
+        public decimal? request_contribution_income_budget { get; set; }
+        public decimal? request_total_rate { get; set; }
+        public decimal? request_total_budget { get; set; }
+        public decimal? offer_budget_rate { get; set; }
+        public decimal? offer_budget_budget { get; set; }
+        public decimal? offer_contribution_income_budget { get; set; }
+        public decimal? offer_total_rate { get; set; }
+        public decimal? offer_total_budget { get; set; }
+        public decimal? mtef_1_rate { get; set; }
+        public decimal? mtef_1_budget { get; set; }
+        public decimal? mtef_2_rate { get; set; }
+        public decimal? mtef_2_budget { get; set; }
+        public decimal? mtef_3_rate { get; set; }
+        public decimal? mtef_3_budget { get; set; }
+        public string remark { get; set; }
+    }
+
+    /// <summary>
+    /// Section 2 row (extra pay with the salary); is_header draws the section's title and headers.
+    /// </summary>
+    public class t_set_personnel_budget_university_detail_2
+    {
+        public bool? is_header { get; set; }
+        public int? topic_type { get; set; }
+        public string topic { get; set; }
+        public decimal? request_rate { get; set; }
+        public decimal? request_budget { get; set; }
+        public decimal? offer_rate { get; set; }
+        public decimal? offer_budget { get; set; }
+        public decimal? mtef_rate_1 { get; set; }
+        public decimal? mtef_budget_1 { get; set; }
+        public decimal? mtef_rate_2 { get; set; }
+        public decimal? mtef_budget_2 { get; set; }
+        public decimal? mtef_rate_3 { get; set; }
+        public decimal? mtef_budget_3 { get; set; }
+        public string remark { get; set; }
+    }
+
+    /// <summary>
+    /// Section 3 row (annual spending plans); is_header draws the note and headers. The percent
+    /// fields are sent as they are, not worked out from the amounts.
+    /// </summary>
+    public class t_set_personnel_budget_university_detail_3
+    {
+        public bool? is_header { get; set; }
+        public int? topic_type { get; set; }
+        public string topic { get; set; }
+        public decimal? year_1_annual_spending_plan_all { get; set; }
+        public decimal? year_1_annual_spending_plan_public_sector { get; set; }
+        public decimal? year_1_annual_spending_plan_percent { get; set; }
+        public decimal? year_2_annual_spending_plan_all { get; set; }
+        public decimal? year_2_annual_spending_plan_public_sector { get; set; }
+        public decimal? year_2_annual_spending_plan_percent { get; set; }
+        public decimal? compare_proportions { get; set; }
+        public string remark { get; set; }
+    }
 }

@@ -26,7 +26,39 @@ namespace braberio.Models.Personnel
         /// </summary>
         public List<t_budget_expenditure_proposal_detail> budget_expenditure_proposal_details { get; set; }
     }
+    /// <summary>
+    /// One row of the proposal table under a topic_type from 1 to 9. Each member ending in _1 is
+    /// a rate and in _2 an amount; increase_decrease_from_year_2 and _4 are percentages.
+    /// </summary>
     public class t_budget_expenditure_proposal_detail
     {
+        public int? topic_type { get; set; }
+        public string topic { get; set; }
+        public decimal? act_year1_1 { get; set; }
+        public decimal? act_year1_2 { get; set; }
+        public decimal? disbursement_results_1 { get; set; }
+        public decimal? disbursement_results_2 { get; set; }
+        public decimal? budget_act_year2_1 { get; set; }
+        public decimal? budget_act_year2_2 { get; set; }
+        public decimal? adjust_the_base_year2_1 { get; set; }
+        public decimal? adjust_the_base_year2_2 { get; set; }
+        public decimal? request_1 { get; set; }
+        public decimal? request_2 { get; set; }
+        public decimal? offer_account1_1 { get; set; }
+        public decimal? offer_account1_2 { get; set; }
+        public decimal? offer_increase_decrease_1 { get; set; }
+        public decimal? offer_increase_decrease_2 { get; set; }
+        public decimal? offer_new_rate_1 { get; set; }
+        public decimal? offer_new_rate_2 { get; set; }
+        public decimal? offer_total_1 { get; set; }
+        public decimal? offer_total_2 { get; set; }
+        public decimal? increase_decrease_from_year_1 { get; set; }
+        public decimal? increase_decrease_from_year_2 { get; set; }
+        public decimal? increase_decrease_from_year_3 { get; set; }
+        public decimal? increase_decrease_from_year_4 { get; set; }
+        public decimal? mtef_1 { get; set; }
+        public decimal? mtef_2 { get; set; }
+        public decimal? mtef_3 { get; set; }
+        public string remark { get; set; }
     }
 }

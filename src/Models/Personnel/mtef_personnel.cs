@@ -31,7 +31,23 @@ namespace braberio.Models.Personnel
         /// </summary>
         public List<t_mtef_personnel_detail> mtef_personnel_details { get; set; }
     }
+    /// <summary>
+    /// One row of the MTEF table: the amounts of the two act years, the seven plan years and
+    /// their total, under a topic_type from 1 to 5.
+    /// </summary>
     public class t_mtef_personnel_detail
     {
+        public int? topic_type { get; set; }
+        public string topic { get; set; }
+        public decimal? act_year1 { get; set; }
+        public decimal? act_year2 { get; set; }
+        public decimal? plans_year1 { get; set; }
+        public decimal? plans_year2 { get; set; }
+        public decimal? plans_year3 { get; set; }
+        public decimal? plans_year4 { get; set; }
+        public decimal? plans_year5 { get; set; }
+        public decimal? plans_year6 { get; set; }
+        public decimal? plans_year7 { get; set; }
+        public decimal? total { get; set; }
     }
 }

@@ -82,7 +82,26 @@ namespace braberio.Models.Personnel
         /// </summary>
         public List<t_personnel_expense_budget_detail_2> personnel_expense_budget_details_2 { get; set; }
     }
+    /// <summary>
+    /// A section-2 row: is_header draws the section title and column headers above it, and
+    /// topic_type picks a total row (1), a type row (2) or a list row (3).
+    /// </summary>
     public class t_personnel_expense_budget_detail_2
     {
+        public bool? is_header { get; set; }
+        public int? topic_type { get; set; }
+        public string type { get; set; }
+        public string list { get; set; }
+        public int? request_rate { get; set; }
+        public decimal? request_budget { get; set; }
+        public int? offer_rate { get; set; }
+        public decimal? offer_budget { get; set; }
+        public int? year1_rate { get; set; }
+        public decimal? year1_budget { get; set; }
+        public int? year2_rate { get; set; }
+        public decimal? year2_budget { get; set; }
+        public int? year3_rate { get; set; }
+        public decimal? year3_budget { get; set; }
+        public string remark { get; set; }
     }
 }
