@@ -158,9 +158,7 @@ namespace braberio.Controllers
             workSheetA.Range("F7:G7").Style.Font.SetBold().Font.FontSize = 16;
             workSheetA.Range("F7:G7").Style.Font.FontColor = XLColor.Red;
 
-            // The occupied-rate figure in H7 reads total_power_rating_frame, the same member shown
-            // as the overall total in C7.
-            workSheetA.Cell("H7").Value = personnel.total_power_rating_frame;
+            workSheetA.Cell("H7").Value = personnel.power_rating_frame_occupied_rate;
             workSheetA.Cell("H7").Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Right;
             workSheetA.Cell("H7").Style.Alignment.Vertical = XLAlignmentVerticalValues.Center;
             workSheetA.Cell("H7").Style.Font.FontName = "TH SarabunPSK";

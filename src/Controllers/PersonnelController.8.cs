@@ -1335,6 +1335,7 @@ namespace braberio.Controllers
                             work.Cell(i + 5, 13).Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Right;
                             work.Cell(i + 5, 14).Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Right;
                             work.Cell(i + 5, 15).Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Left;
+                            i++;
                         }
 
                         if (item_2.topic_type == 2)
