@@ -287,7 +287,22 @@ namespace braberio.Models.Hr
         public string money3 { get; set; }
         public string percentage { get; set; }
     }
+    /// <summary>
+    /// One amount row of the notice. The action turns the three amounts into money1, money2 and
+    /// money3 and the percentage into percentage on the parent, all in Thai digits.
+    /// </summary>
     public class postponement_compensation_detail
+    {
+        public decimal? base_calculation { get; set; }
+        public decimal? compensation_slide { get; set; }
+        public decimal? compensation_receive { get; set; }
+        public decimal? percentage { get; set; }
+    }
+    /// <summary>
+    /// Teacher qualifications report. The action only wraps the posted object and reads none of
+    /// its members, so it holds none.
+    /// </summary>
+    public class qualifications_teacher
     {
     }
 }
