@@ -5,6 +5,67 @@ using System.ComponentModel.DataAnnotations;
 namespace braberio.Models.Personnel
 {
     /// <summary>
+    /// Top of the permanent-salary tree: root, then t_personnel_salary_permanent, then
+    /// t_personnel_salary_permanent_deltail. Each level carries the same amount columns, written
+    /// as sent.
+    /// </summary>
+    public class personnel_salary_permanent_root
+    {
+        public string year { get; set; }
+        public int? salary { get; set; }
+        public int? estimate_promote_1 { get; set; }
+        public int? estimate_promote_2 { get; set; }
+        public int? estimate_promote_3 { get; set; }
+        public int? estimate_promote_4 { get; set; }
+        public int? salary_next_year_12 { get; set; }
+        public int? retiree { get; set; }
+        public int? salary_per_month { get; set; }
+        public int? salary_per_month_12 { get; set; }
+        public int? retirement_salary_per_year { get; set; }
+        public int? special_compensation { get; set; }
+        public int? special_compensation_12 { get; set; }
+        public int? full_salary { get; set; }
+        public int? special_compensation_1 { get; set; }
+        public int? special_compensation_2 { get; set; }
+        public int? special_compensation_3 { get; set; }
+        public string other { get; set; }
+        public int? other_price { get; set; }
+        public int? total { get; set; }
+        public int? total_wages_and_fittings { get; set; }
+        public List<t_personnel_salary_permanent> personnel_salary_permanent { get; set; }
+    }
+
+    /// <summary>
+    /// Middle level of the permanent tree, one row per agency_category_name.
+    /// </summary>
+    public class t_personnel_salary_permanent
+    {
+        public string agency_category_name { get; set; }
+        public int? salary { get; set; }
+        public int? estimate_promote_1 { get; set; }
+        public int? estimate_promote_2 { get; set; }
+        public int? estimate_promote_3 { get; set; }
+        public int? estimate_promote_4 { get; set; }
+        public int? salary_next_year_12 { get; set; }
+        public int? retiree { get; set; }
+        public int? salary_per_month { get; set; }
+        public int? salary_per_month_12 { get; set; }
+        public int? retirement_salary_per_year { get; set; }
+        public int? special_compensation { get; set; }
+        public int? special_compensation_12 { get; set; }
+        public int? full_salary { get; set; }
+        public int? special_compensation_1 { get; set; }
+        public int? special_compensation_2 { get; set; }
+        public int? special_compensation_3 { get; set; }
+        public string other { get; set; }
+        public int? other_price { get; set; }
+        public int? total { get; set; }
+        public int? total_wages_and_fittings { get; set; }
+        public bool? is_footer { get; set; }
+        public List<t_personnel_salary_permanent_deltail> personnel_salary_deltails { get; set; }
+    }
+
+    /// <summary>
     /// Bottom record of the permanent-salary data, one row per person. It links to its parent only
     /// through personnel_salary_permanent_uid, with no navigation list.
     /// </summary>
@@ -338,6 +399,258 @@ namespace braberio.Models.Personnel
         public int? monthly_remuneration_4 { get; set; }
         public int? total2 { get; set; }
         public int? total_wage { get; set; }
+    }
+
+    /// <summary>
+    /// Top of the government-employee salary tree: root, then
+    /// t_personnel_salary_government_employee, then t_personnel_salary_government_employee_deltail.
+    /// Its totals are written as sent.
+    /// </summary>
+    public class personnel_salary_government_employee_root
+    {
+        public string year { get; set; }
+        public int? total_salary { get; set; }
+        public int? total_estimate_salary { get; set; }
+        public int? total_promote { get; set; }
+        public int? total { get; set; }
+        public int? total_salary_12 { get; set; }
+        public int? total_social_security { get; set; }
+        public int? total_social_security_12 { get; set; }
+        public int? total_social_compensation { get; set; }
+        public int? total_social_compensation_12 { get; set; }
+        public int? total_another2 { get; set; }
+        public int? total_quantity_money { get; set; }
+        public int? total2 { get; set; }
+        public int? including_salary_and_fittings { get; set; }
+        public int? including_salary_and_fittings_12 { get; set; }
+        public List<t_personnel_salary_government_employee> personnel_salary_government_employee { get; set; }
+    }
+
+    /// <summary>
+    /// Middle level of the government-employee tree, one row per agency_category_name.
+    /// </summary>
+    public class t_personnel_salary_government_employee
+    {
+        public string agency_category_name { get; set; }
+        public int? total_salary { get; set; }
+        public int? total_estimate_salary { get; set; }
+        public int? total_promote { get; set; }
+        public int? total { get; set; }
+        public int? total_salary_12 { get; set; }
+        public int? total_social_security { get; set; }
+        public int? total_social_security_12 { get; set; }
+        public int? total_social_compensation { get; set; }
+        public int? total_social_compensation_12 { get; set; }
+        public int? total_another2 { get; set; }
+        public int? total_quantity_money { get; set; }
+        public int? total2 { get; set; }
+        public int? including_salary_and_fittings { get; set; }
+        public int? including_salary_and_fittings_12 { get; set; }
+        public bool? is_footer { get; set; }
+        public List<t_personnel_salary_government_employee_deltail> personnel_salary_government_employee_deltail { get; set; }
+    }
+
+    /// <summary>
+    /// Person-level row of the government-employee tree; first_name_th "รวม" marks a subtotal.
+    /// </summary>
+    public class t_personnel_salary_government_employee_deltail
+    {
+        public string manpower { get; set; }
+        public string first_name_th { get; set; }
+        public string last_name_th { get; set; }
+        public string position { get; set; }
+        public string parent_agency_name { get; set; }
+        public string area { get; set; }
+        public int? salary { get; set; }
+        public int? estimate_salary { get; set; }
+        public int? promote { get; set; }
+        public int? total { get; set; }
+        public int? salary_12 { get; set; }
+        public int? social_security { get; set; }
+        public int? social_security_12 { get; set; }
+        public int? social_compensation { get; set; }
+        public int? social_compensation_12 { get; set; }
+        public int? another2 { get; set; }
+        public int? quantity_money { get; set; }
+        public int? total2 { get; set; }
+        public int? including_salary_and_fittings { get; set; }
+        public int? including_salary_and_fittings_12 { get; set; }
+    }
+
+    /// <summary>
+    /// Top of the civil-servant salary tree: root, then t_personnel_salary_government, then
+    /// t_personnel_salary_government_deltail. Each level carries the same amount columns, written
+    /// as sent.
+    /// </summary>
+    public class personnel_salary_government_root
+    {
+        public string year { get; set; }
+        public int? salary { get; set; }
+        public int? estimated_salary_3_percent_1 { get; set; }
+        public int? estimated_salary_3_percent_2 { get; set; }
+        public int? estimated_salary_3_percent_3 { get; set; }
+        public int? estimated_salary_3_percent_4 { get; set; }
+        public int? estimated_salary_3_percent_sum { get; set; }
+        public int? retiree { get; set; }
+        public int? salary_per_month { get; set; }
+        public int? salary_per_month_12 { get; set; }
+        public int? salary_minus_retirement_year { get; set; }
+        public int? position_money { get; set; }
+        public int? position_money_12 { get; set; }
+        public int? compensation_monthly { get; set; }
+        public int? compensation_monthly_12 { get; set; }
+        public int? position_money_2 { get; set; }
+        public int? position_money_2_12 { get; set; }
+        public int? compensation_monthly_2 { get; set; }
+        public int? compensation_monthly_2_12 { get; set; }
+        public int? total { get; set; }
+        public int? position_money_3 { get; set; }
+        public int? position_money_3_12 { get; set; }
+        public int? compensation_monthly_3 { get; set; }
+        public int? compensation_monthly_3_12 { get; set; }
+        public int? position_money_4 { get; set; }
+        public int? position_money_4_12 { get; set; }
+        public int? compensation_monthly_4 { get; set; }
+        public int? compensation_monthly_4_12 { get; set; }
+        public int? house_rent { get; set; }
+        public int? compensation_paid { get; set; }
+        public int? compensation_paid_12 { get; set; }
+        public int? special_compensation_with_full_salary { get; set; }
+        public int? special_compensation { get; set; }
+        public int? special_compensation_12 { get; set; }
+        public int? compensation_1 { get; set; }
+        public int? compensation_2 { get; set; }
+        public int? compensation_3 { get; set; }
+        public int? compensation_4 { get; set; }
+        public int? compensation_5 { get; set; }
+        public int? compensation_6 { get; set; }
+        public string other { get; set; }
+        public int? other_price { get; set; }
+        public int? total_2 { get; set; }
+        public int? total_including_salary_and_fittings { get; set; }
+        public int? total_including_salary_and_fittings_12 { get; set; }
+        public List<t_personnel_salary_government> personnel_salary_government { get; set; }
+    }
+
+    /// <summary>
+    /// Middle level of the civil-servant tree, one row per agency_category_name.
+    /// </summary>
+    public class t_personnel_salary_government
+    {
+        public string agency_category_name { get; set; }
+        public int? salary { get; set; }
+        public int? estimated_salary_3_percent_1 { get; set; }
+        public int? estimated_salary_3_percent_2 { get; set; }
+        public int? estimated_salary_3_percent_3 { get; set; }
+        public int? estimated_salary_3_percent_4 { get; set; }
+        public int? estimated_salary_3_percent_sum { get; set; }
+        public int? retiree { get; set; }
+        public int? salary_per_month { get; set; }
+        public int? salary_per_month_12 { get; set; }
+        public int? salary_minus_retirement_year { get; set; }
+        public int? position_money { get; set; }
+        public int? position_money_12 { get; set; }
+        public int? compensation_monthly { get; set; }
+        public int? compensation_monthly_12 { get; set; }
+        public int? position_money_2 { get; set; }
+        public int? position_money_2_12 { get; set; }
+        public int? compensation_monthly_2 { get; set; }
+        public int? compensation_monthly_2_12 { get; set; }
+        public int? total { get; set; }
+        public int? position_money_3 { get; set; }
+        public int? position_money_3_12 { get; set; }
+        public int? compensation_monthly_3 { get; set; }
+        public int? compensation_monthly_3_12 { get; set; }
+        public int? position_money_4 { get; set; }
+        public int? position_money_4_12 { get; set; }
+        public int? compensation_monthly_4 { get; set; }
+        public int? compensation_monthly_4_12 { get; set; }
+        public int? house_rent { get; set; }
+        public int? compensation_paid { get; set; }
+        public int? compensation_paid_12 { get; set; }
+        public int? special_compensation_with_full_salary { get; set; }
+        public int? special_compensation { get; set; }
+        public int? special_compensation_12 { get; set; }
+        public int? compensation_1 { get; set; }
+        public int? compensation_2 { get; set; }
+        public int? compensation_3 { get; set; }
+        public int? compensation_4 { get; set; }
+        public int? compensation_5 { get; set; }
+        public int? compensation_6 { get; set; }
+        public string other { get; set; }
+        public int? other_price { get; set; }
+        public int? total_2 { get; set; }
+        public int? total_including_salary_and_fittings { get; set; }
+        public int? total_including_salary_and_fittings_12 { get; set; }
+        public bool? is_footer { get; set; }
+        public List<t_personnel_salary_government_deltail> personnel_salary_deltails { get; set; }
+    }
+
+    /// <summary>
+    /// Person-level row of the civil-servant tree; first_name_th "รวม" marks a subtotal.
+    /// </summary>
+    public class t_personnel_salary_government_deltail
+    {
+        public string manpower { get; set; }
+        public string prefix { get; set; }
+        public string first_name_th { get; set; }
+        public string last_name_th { get; set; }
+        public string parent_agency_name { get; set; }
+        public string area { get; set; }
+        public string position { get; set; }
+        public string position_level { get; set; }
+        public bool? is_academic_line { get; set; }
+        public bool? is_support_line { get; set; }
+        public string management_position_name { get; set; }
+        public string position_name { get; set; }
+        public string assign_no { get; set; }
+        public string assign_document_date { get; set; }
+        public DateTime? assign_effective_date { get; set; }
+        public string retire_year { get; set; }
+        public int? salary { get; set; }
+        public int? estimated_salary_3_percent_1 { get; set; }
+        public int? estimated_salary_3_percent_2 { get; set; }
+        public int? estimated_salary_3_percent_3 { get; set; }
+        public int? estimated_salary_3_percent_4 { get; set; }
+        public int? estimated_salary_3_percent_sum { get; set; }
+        public int? retiree { get; set; }
+        public int? salary_per_month { get; set; }
+        public int? salary_per_month_12 { get; set; }
+        public int? salary_minus_retirement_year { get; set; }
+        public int? position_money { get; set; }
+        public int? position_money_12 { get; set; }
+        public int? compensation_monthly { get; set; }
+        public int? compensation_monthly_12 { get; set; }
+        public int? position_money_2 { get; set; }
+        public int? position_money_2_12 { get; set; }
+        public int? compensation_monthly_2 { get; set; }
+        public int? compensation_monthly_2_12 { get; set; }
+        public int? total { get; set; }
+        public int? position_money_3 { get; set; }
+        public int? position_money_3_12 { get; set; }
+        public int? compensation_monthly_3 { get; set; }
+        public int? compensation_monthly_3_12 { get; set; }
+        public int? position_money_4 { get; set; }
+        public int? position_money_4_12 { get; set; }
+        public int? compensation_monthly_4 { get; set; }
+        public int? compensation_monthly_4_12 { get; set; }
+        public int? house_rent { get; set; }
+        public int? compensation_paid { get; set; }
+        public int? compensation_paid_12 { get; set; }
+        public int? special_compensation_with_full_salary { get; set; }
+        public int? special_compensation { get; set; }
+        public int? special_compensation_12 { get; set; }
+        public int? compensation_1 { get; set; }
+        public int? compensation_2 { get; set; }
+        public int? compensation_3 { get; set; }
+        public int? compensation_4 { get; set; }
+        public int? compensation_5 { get; set; }
+        public int? compensation_6 { get; set; }
+        public string other { get; set; }
+        public int? other_price { get; set; }
+        public int? total_2 { get; set; }
+        public int? total_including_salary_and_fittings { get; set; }
+        public int? total_including_salary_and_fittings_12 { get; set; }
     }
 
     /// <summary>
