@@ -602,6 +602,7 @@ namespace braberio.Controllers
 
                             ws.Range(ws.Cell(startCol, 8), ws.Cell(startCol, 21)).SetDataType(XLDataType.Number);
                             ws.Range(ws.Cell(startCol, 8), ws.Cell(startCol, 21)).Style.NumberFormat.SetFormat("#,#");
+                            startCol++;
                         }
                         #endregion
                     }

@@ -1123,6 +1123,7 @@ namespace braberio.Controllers
                             sheet1.Range(sheet1.Cell(row, 1), sheet1.Cell(row, 4)).Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Center;
                             sheet1.Range(sheet1.Cell(row, 16), sheet1.Cell(row, 59)).Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Right;
                             sheet1.Range(sheet1.Cell(row, 16), sheet1.Cell(row, 59)).Style.NumberFormat.SetFormat("#,#");
+                            row++;
 
                         }
 

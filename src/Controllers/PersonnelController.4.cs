@@ -165,11 +165,10 @@ namespace braberio.Controllers
                 // N4:P5 group.
                 worksheet.Cell("N6").Value = "ผู้เกษียณ";
                 worksheet.Cell("N6").Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Center;
-                // These styles are applied to cell M5. The value above was written to N6.
-                worksheet.Cell("M5").Style.Alignment.Vertical = XLAlignmentVerticalValues.Center;
+                worksheet.Cell("N6").Style.Alignment.Vertical = XLAlignmentVerticalValues.Center;
                 worksheet.Cell("N6").Style.Border.OutsideBorder = XLBorderStyleValues.Thin;
-                worksheet.Cell("M5").Style.Font.FontName = "TH SarabunPSK";
-                worksheet.Cell("M5").Style.Font.SetBold().Font.FontSize = 16;
+                worksheet.Cell("N6").Style.Font.FontName = "TH SarabunPSK";
+                worksheet.Cell("N6").Style.Font.SetBold().Font.FontSize = 16;
 
                 worksheet.Range("O6" + ":" + "P6").Merge().Value = "ค่าจ้างต่อเดือน";
                 worksheet.Cell("O6").Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Center;
@@ -686,9 +685,8 @@ namespace braberio.Controllers
                             if (item_d.first_name_th == "รวม")
                             {
                                 // The label is merged across A to C. Columns D to G stay empty but
-                                // still get their own borders below. Unlike the person branch,
-                                // this branch never increments row_count. Whatever is written next
-                                // at row_count lands on this same row.
+                                // still get their own borders below. Like the person branch,
+                                // this branch moves row_count past its row.
                                 worksheet.Range(worksheet.Cell(row_count, 1), worksheet.Cell(row_count, 3)).Merge().Value = (item_d.first_name_th);
                                 worksheet.Cell(row_count, 8).Value = (item_d.salary);
                                 worksheet.Cell(row_count, 9).Value = (item_d.estimate_promote_1);
@@ -754,6 +752,7 @@ namespace braberio.Controllers
                                 worksheet.Range(worksheet.Cell(row_count, 1), worksheet.Cell(row_count, 4)).Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Center;
                                 worksheet.Range(worksheet.Cell(row_count, 8), worksheet.Cell(row_count, 27)).Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Right;
                                 worksheet.Range(worksheet.Cell(row_count, 8), worksheet.Cell(row_count, 27)).Style.NumberFormat.SetFormat("#,#");
+                                row_count++;
                             }
                         }
 
@@ -770,8 +769,8 @@ namespace braberio.Controllers
                             string picturepath2 = _setting.report_path + "Picture4.png";
                             string picturepath3 = _setting.report_path + "Picture5.png";
                             // The footer occupies the six rows from row_count + 1 to row_count +
-                            // 6. After a subtotal row, row_count still points at that subtotal, so
-                            // the note starts directly beneath it.
+                            // 6. row_count is already past the subtotal row, so one blank row
+                            // stands between the subtotal and the note.
                             worksheet.Cell(row_count + 1, 1).Value = ("หมายเหตุ : ");
                             worksheet.Cell(row_count + 2, 1).Value = ("1. ในกรณีที่ค่าจ้างตุลาคม 2564 ยังไม่เลื่อนขั้น ให้กรอกเงินเลื่อนขั้น 3% ในช่อง (2)");
                             worksheet.Cell(row_count + 3, 1).Value = ("2. ในช่อง (4) ให้กรอกค่าจ้างต่อเดือนของผู้เกษียณรวมปรับเลื่อนขั้นแล้ว ไม่รวมส่วนควบของผู้เกษียณ (เท่ากับช่อง (3))");
