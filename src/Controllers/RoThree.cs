@@ -405,6 +405,8 @@ namespace braberio.Controllers
         /// This shares the material_ro_three model and totalling with GetMaterialRoThreeReport, but
         /// renders the material_sport template.
         /// </summary>
+        [HttpPost("reports/material_sport/{type}")]
+        [ApiExplorerSettings(GroupName = "reports")]
         public IActionResult GetMaterial12Report([FromRoute] string type, [FromBody] material_ro_three three)
         {
             if (three.data != null)
