@@ -108,13 +108,9 @@ namespace braberio.Controllers
             var value62 = personnelReport1.personnel_report_detail.Where(x => x.topic_type == 4).Sum(d => d.value_27);
             var value63 = personnelReport1.personnel_report_detail.Where(x => x.topic_type == 6).Sum(d => d.value_27);
 
-            // The first group combines differently from the groups below it. Each of these three
-            // sums takes one topic type across detail fields value_1, value_2 and value_3: value_1
-            // takes type 1, value_2 takes type 4 and value_3 takes type 6. For example, type 1
-            // rows with value_1 = 2, value_2 = 3 and value_3 = 5 give value_1 = 10.
-            personnelReport1.value_1 = value1 + value4 + value7;
-            personnelReport1.value_2 = value2 + value5 + value8;
-            personnelReport1.value_3 = value3 + value6 + value9;
+            personnelReport1.value_1 = value1 + value2 + value3;
+            personnelReport1.value_2 = value4 + value5 + value6;
+            personnelReport1.value_3 = value7 + value8 + value9;
             // The total must come after its three parts are assigned, because it reads them back
             // from the report object.
             personnelReport1.value_4 = personnelReport1.value_1 + personnelReport1.value_2 + personnelReport1.value_3;
