@@ -133,20 +133,127 @@ public class allocation_strategy_detail
 
 public class output_project_detail
 {
+    public string output_project_name { get; set; }
+    public string budget_unit_name { get; set; }
+    public decimal? total_1 { get; set; }
+    public decimal? total_2 { get; set; }
+    public decimal? total_3 { get; set; }
+    public decimal? quarter_1_1 { get; set; }
+    public decimal? quarter_1_2 { get; set; }
+    public decimal? quarter_1_3 { get; set; }
+    public decimal? quarter_2_1 { get; set; }
+    public decimal? quarter_2_2 { get; set; }
+    public decimal? quarter_2_3 { get; set; }
+    public decimal? quarter_3_1 { get; set; }
+    public decimal? quarter_3_2 { get; set; }
+    public decimal? quarter_3_3 { get; set; }
+    public decimal? quarter_4_1 { get; set; }
+    public decimal? quarter_4_2 { get; set; }
+    public decimal? quarter_4_3 { get; set; }
 }
 
 public class indicators_list
 {
+    public string indicators_list_name { get; set; }
+    public string budget_unit_name { get; set; }
+    public decimal? total_1 { get; set; }
+    public decimal? total_2 { get; set; }
+    public decimal? total_3 { get; set; }
+    public decimal? quarter_1_1 { get; set; }
+    public decimal? quarter_1_2 { get; set; }
+    public decimal? quarter_1_3 { get; set; }
+    public decimal? quarter_2_1 { get; set; }
+    public decimal? quarter_2_2 { get; set; }
+    public decimal? quarter_2_3 { get; set; }
+    public decimal? quarter_3_1 { get; set; }
+    public decimal? quarter_3_2 { get; set; }
+    public decimal? quarter_3_3 { get; set; }
+    public decimal? quarter_4_1 { get; set; }
+    public decimal? quarter_4_2 { get; set; }
+    public decimal? quarter_4_3 { get; set; }
 }
 
 public class indicator_plan
 {
+    public string indicator_plan_name { get; set; }
+    public string budget_unit_name { get; set; }
+    public decimal? total_1 { get; set; }
+    public decimal? total_2 { get; set; }
+    public decimal? total_3 { get; set; }
+    public decimal? quarter_1_1 { get; set; }
+    public decimal? quarter_1_2 { get; set; }
+    public decimal? quarter_1_3 { get; set; }
+    public decimal? quarter_2_1 { get; set; }
+    public decimal? quarter_2_2 { get; set; }
+    public decimal? quarter_2_3 { get; set; }
+    public decimal? quarter_3_1 { get; set; }
+    public decimal? quarter_3_2 { get; set; }
+    public decimal? quarter_3_3 { get; set; }
+    public decimal? quarter_4_1 { get; set; }
+    public decimal? quarter_4_2 { get; set; }
+    public decimal? quarter_4_3 { get; set; }
 }
 
 public class budget_activitie
 {
+    public string budget_activitie_name { get; set; }
+    public string budget_unit_name { get; set; }
+    public decimal? total_1 { get; set; }
+    public decimal? total_2 { get; set; }
+    public decimal? total_3 { get; set; }
+    public decimal? quarter_1_1 { get; set; }
+    public decimal? quarter_1_2 { get; set; }
+    public decimal? quarter_1_3 { get; set; }
+    public decimal? quarter_2_1 { get; set; }
+    public decimal? quarter_2_2 { get; set; }
+    public decimal? quarter_2_3 { get; set; }
+    public decimal? quarter_3_1 { get; set; }
+    public decimal? quarter_3_2 { get; set; }
+    public decimal? quarter_3_3 { get; set; }
+    public decimal? quarter_4_1 { get; set; }
+    public decimal? quarter_4_2 { get; set; }
+    public decimal? quarter_4_3 { get; set; }
 }
 
 public class budget_spending_plan
 {
+    public string budget_spending_plan_name { get; set; }
+    public string budget_unit_name { get; set; }
+    public decimal? total_1 { get; set; }
+    public decimal? total_2 { get; set; }
+    public decimal? total_3 { get; set; }
+    public decimal? quarter_1_1 { get; set; }
+    public decimal? quarter_1_2 { get; set; }
+    public decimal? quarter_1_3 { get; set; }
+    public decimal? quarter_2_1 { get; set; }
+    public decimal? quarter_2_2 { get; set; }
+    public decimal? quarter_2_3 { get; set; }
+    public decimal? quarter_3_1 { get; set; }
+    public decimal? quarter_3_2 { get; set; }
+    public decimal? quarter_3_3 { get; set; }
+    public decimal? quarter_4_1 { get; set; }
+    public decimal? quarter_4_2 { get; set; }
+    public decimal? quarter_4_3 { get; set; }
+    public List<sub_budget_spending_plan> SubBudgetSpending { get; set; }
+}
+
+public class sub_budget_spending_plan
+{
+    public string sub_budget_spending_plan_name { get; set; }
+    public string budget_unit_name { get; set; }
+    public decimal? total_1 { get; set; }
+    public decimal? total_2 { get; set; }
+    public decimal? total_3 { get; set; }
+    public decimal? quarter_1_1 { get; set; }
+    public decimal? quarter_1_2 { get; set; }
+    public decimal? quarter_1_3 { get; set; }
+    public decimal? quarter_2_1 { get; set; }
+    public decimal? quarter_2_2 { get; set; }
+    public decimal? quarter_2_3 { get; set; }
+    public decimal? quarter_3_1 { get; set; }
+    public decimal? quarter_3_2 { get; set; }
+    public decimal? quarter_3_3 { get; set; }
+    public decimal? quarter_4_1 { get; set; }
+    public decimal? quarter_4_2 { get; set; }
+    public decimal? quarter_4_3 { get; set; }
 }
