@@ -293,8 +293,8 @@ namespace braberio.Controllers
             worksheet.Column(18).Width = 15;
 
             #region ลูกจ้างชั่วคราว
-            // row is the next free sheet row and is advanced only after a header or staff row is
-            // written.
+            // row is the next free sheet row and is advanced after each header, staff or totals row
+            // is written.
             int row = 8;
             int index = 1;
             // With no body, the file still downloads, holding the title and the four header rows
@@ -427,7 +427,7 @@ namespace braberio.Controllers
                             row++;
                         }
                         // This is a separate if rather than an else, so a detail meets exactly one
-                        // of the two branches. This branch advances neither index nor row.
+                        // of the two branches. This branch advances row but not index.
                         if(data2.first_name_th == "รวม")
                         {
                             // The totals label spans only A..C, and D..F are left empty. Each cell
@@ -476,6 +476,7 @@ namespace braberio.Controllers
                             worksheet.Range(worksheet.Cell(row, 2), worksheet.Cell(row, 6)).Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Left;
                             worksheet.Range(worksheet.Cell(row, 7), worksheet.Cell(row, 20)).Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Right;
                             worksheet.Range(worksheet.Cell(row, 7), worksheet.Cell(row, 20)).Style.NumberFormat.SetFormat("#,#0");
+                            row++;
                         }
                     }
                 }

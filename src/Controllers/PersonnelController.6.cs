@@ -550,8 +550,8 @@ namespace braberio.Controllers
             sheet1.Column(48).Width = 15;
 
             // aa is the next sheet row to write. It starts at 8 because the header takes rows 4 to
-            // 7. It is advanced after the grand-total row, after each unit row and after each
-            // person row.
+            // 7. It is advanced after the grand-total row, after each unit row, after each
+            // person row and after each subtotal row.
             int aa = 8;
             // bb is the running sequence number shown in column A on person rows.
             int bb = 1;
@@ -862,6 +862,7 @@ namespace braberio.Controllers
                             sheet1.Range(sheet1.Cell(aa, 17), sheet1.Cell(aa, 31)).Style.NumberFormat.SetFormat("#,#");
                             sheet1.Range(sheet1.Cell(aa, 33), sheet1.Cell(aa, 39)).Style.NumberFormat.SetFormat("#,#");
                             sheet1.Range(sheet1.Cell(aa, 41), sheet1.Cell(aa, 48)).Style.NumberFormat.SetFormat("#,#");
+                            aa++;
                         }
 
                     }
