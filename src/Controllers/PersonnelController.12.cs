@@ -438,13 +438,13 @@ namespace braberio.Controllers
                     worksheet.Range("E14:F14").Style.Fill.BackgroundColor = XLColor.FromArgb(226, 239, 218);
                     worksheet.Range("E14:F14").Style.Border.OutsideBorder = XLBorderStyleValues.Thin;
 
-                    worksheet.Range("B7:C9").Merge().Value = "พ.ร.บ.";
-                    worksheet.Range("B7:C9").Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Center;
-                    worksheet.Range("B7:C9").Style.Alignment.Vertical = XLAlignmentVerticalValues.Center;
-                    worksheet.Range("B7:C9").Style.Font.FontName = "TH SarabunPSK";
-                    worksheet.Range("B7:C9").Style.Font.SetBold().Font.FontSize = 14;
-                    worksheet.Range("B7:C9").Style.Fill.BackgroundColor = XLColor.FromArgb(226, 239, 218);
-                    worksheet.Range("B7:C9").Style.Border.OutsideBorder = XLBorderStyleValues.Thin;
+                    worksheet.Range("E15:F15").Merge().Value = "พ.ร.บ.";
+                    worksheet.Range("E15:F15").Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Center;
+                    worksheet.Range("E15:F15").Style.Alignment.Vertical = XLAlignmentVerticalValues.Center;
+                    worksheet.Range("E15:F15").Style.Font.FontName = "TH SarabunPSK";
+                    worksheet.Range("E15:F15").Style.Font.SetBold().Font.FontSize = 14;
+                    worksheet.Range("E15:F15").Style.Fill.BackgroundColor = XLColor.FromArgb(226, 239, 218);
+                    worksheet.Range("E15:F15").Style.Border.OutsideBorder = XLBorderStyleValues.Thin;
 
                     // The two-line labels wrap inside the 15-wide columns instead of spilling into
                     // their neighbours.
