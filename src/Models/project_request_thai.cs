@@ -15,7 +15,7 @@ namespace braberio.Models
         /// The list activity sits beside the single string project_activitie. Nothing ties their
         /// contents together.
         /// </summary>
-        public List<activitys_data> activity { get; set; }
+        public List<activity_data> activity { get; set; }
         public string project_activitie { get; set; }
         public string principles_reasons { get; set; }
         public string objective { get; set; }
@@ -25,8 +25,8 @@ namespace braberio.Models
         public string strategy { get; set; }
         public string consistency_ministry { get; set; }
         public string consistency_agency { get; set; }
-        public List<ninths_data> ninth { get; set; }
-        public List<tenths_data> tenth { get; set; }
+        public List<ninth_data> ninth { get; set; }
+        public List<tenths_datas> tenth { get; set; }
         public List<eleventh_data> eleventh { get; set; }
         public string count_activity { get; set; }
         public List<twelfth_data_detail> twelfths { get; set; }
@@ -150,25 +150,30 @@ namespace braberio.Models
         public string detail { get; set; }
         public string lecturer { get; set; }
     }
-    public class activitys_data
-    {
-    }
+    /// <summary>
+    /// No report reads this section and no model names its fields, so it has no members yet.
+    /// </summary>
     public class five_data
     {
     }
-    public class ninths_data
-    {
-    }
-    public class tenths_data
-    {
-    }
+    /// <summary>
+    /// No report reads this section and no model names its fields, so it has no members yet.
+    /// </summary>
     public class eleventh_data
     {
     }
+    /// <summary>
+    /// No report reads this section and no model names its fields, so it has no members yet.
+    /// </summary>
     public class twelfth_data_detail
     {
     }
+    /// <summary>
+    /// Budget of section 13, one header per activity (thirteenth_data_headers), as nineteenth_data
+    /// holds nineteenth_data_headers.
+    /// </summary>
     public class thirteenth_data
     {
+        public List<thirteenth_data_headers> thirteenth_data_header { get; set; }
     }
 }
