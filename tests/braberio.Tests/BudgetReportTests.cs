@@ -12,7 +12,6 @@ namespace braberio.Tests
     /// </summary>
     public class BudgetReportTests : IClassFixture<ReportClient>
     {
-        private const string Xlsx = "application/vnd.openxmlformats-officedocument.spreadsheetml.sheet";
         private readonly ReportClient client;
 
         public BudgetReportTests(ReportClient client)
@@ -258,7 +257,7 @@ namespace braberio.Tests
         public async Task Workbook_as_xlsx_holds_the_body_in_its_cell(string name, object body, string cell, string expected)
         {
             var (contentType, file) = await client.Post($"/reports/{name}/xlsx", body);
-            Assert.Equal(Xlsx, contentType);
+            Assert.Equal(ReportClient.Xlsx, contentType);
             Assert.Equal(expected, ReportClient.Sheet(file).Cell(cell).GetString());
         }
 
@@ -267,7 +266,7 @@ namespace braberio.Tests
         {
             var body = new { academic_year_name_th = "2566", science = 1m, national_budget_details = new[] { new { topic = "Topic one", science = 5m, topic_type = 1 }, new { topic = "Topic two", science = 9m, topic_type = 3 } } };
             var (contentType, file) = await client.Post("/reports/basic_plan/xlsx", body);
-            Assert.Equal(Xlsx, contentType);
+            Assert.Equal(ReportClient.Xlsx, contentType);
             Assert.Equal("Topic two", ReportClient.Sheet(file).Cell("A7").GetString());
         }
 
@@ -277,11 +276,7 @@ namespace braberio.Tests
             return ReportClient.Text(file).Split('\n').Where(l => l.StartsWith("(")).Select(l => l.Substring(1, l.Length - 4)).ToArray();
         }
 
-        private async Task<IXLWorksheet> Sheet(string name, object body)
-        {
-            var (_, file) = await client.Post($"/reports/{name}/xlsx", body);
-            return ReportClient.Sheet(file);
-        }
+        private async Task<IXLWorksheet> Sheet(string name, object body) => ReportClient.Sheet((await client.Post($"/reports/{name}/xlsx", body)).Body);
 
         [Fact]
         public async Task Budget_report_gives_every_row_the_column_totals()

@@ -43,8 +43,6 @@ namespace braberio.Tests
             expense_category = new[] { new { list = "Walls", amount = 10000m }, new { list = "Roof", amount = 5000m } }
         };
 
-        private static string[] Rows(byte[] xlsx) => ReportClient.Sheet(xlsx).RowsUsed()
-            .Select(r => string.Join(" | ", r.Cells(1, r.LastCellUsed().Address.ColumnNumber).Select(c => c.GetString()))).ToArray();
 
         [Fact]
         public async Task Building_four_as_pdf_shows_its_rows()
@@ -62,7 +60,7 @@ namespace braberio.Tests
         public async Task Building_four_sums_years_budgets_and_expenses(double? lastOutside, string budget, string lastRow)
         {
             var (_, file) = await client.Post("/reports/building_four/xlsx", Body((decimal?)lastOutside));
-            var rows = Rows(file);
+            var rows = ReportClient.Rows(file);
             // Year sums come from the type that has usage rows; the expenses add 7% VAT.
             Assert.Equal($"11 | 22 | 33 | 44 | 55 | 66 | {budget} | 15000 | 1050 | 16050", rows[1]);
             Assert.Contains(lastRow, rows);

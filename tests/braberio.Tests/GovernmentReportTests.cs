@@ -16,7 +16,6 @@ namespace braberio.Tests
             this.client = client;
         }
 
-        private const string Xlsx = "application/vnd.openxmlformats-officedocument.spreadsheetml.sheet";
 
         private static readonly object receive = new
         {
@@ -122,7 +121,7 @@ namespace braberio.Tests
         public async Task Workbook_holds_the_body_in_its_cell(string report, object body, string cell, string value)
         {
             var (contentType, file) = await client.Post($"/reports/{report}/xlsx", body);
-            Assert.Equal(Xlsx, contentType);
+            Assert.Equal(ReportClient.Xlsx, contentType);
             Assert.Equal(value, ReportClient.Sheet(file).Cell(cell).GetString());
         }
 

@@ -97,12 +97,7 @@ namespace braberio.Tests
             this.client = client;
         }
 
-        private async Task<IXLWorksheet> Sheet(string name, object body)
-        {
-            var (contentType, file) = await client.Post("/reports/" + name + "/xlsx", body);
-            Assert.Equal("application/vnd.openxmlformats-officedocument.spreadsheetml.sheet", contentType);
-            return ReportClient.Sheet(file);
-        }
+        private Task<IXLWorksheet> Sheet(string name, object body) => client.Sheet("/reports/" + name + "/xlsx", body);
 
         [Fact]
         public async Task Swagger_document_lists_the_personnel_budget_routes()

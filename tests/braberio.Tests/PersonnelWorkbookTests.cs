@@ -10,7 +10,6 @@ namespace braberio.Tests
     /// </summary>
     public class PersonnelWorkbookTests : IClassFixture<ReportClient>
     {
-        private const string Xlsx = "application/vnd.openxmlformats-officedocument.spreadsheetml.sheet";
         private readonly ReportClient client;
 
         public PersonnelWorkbookTests(ReportClient client)
@@ -18,12 +17,6 @@ namespace braberio.Tests
             this.client = client;
         }
 
-        private async Task<IXLWorksheet> Sheet(string route, object body)
-        {
-            var (contentType, file) = await client.Post(route, body);
-            Assert.Equal(Xlsx, contentType);
-            return ReportClient.Sheet(file);
-        }
 
         private static object Temporary(string unit, string person, int salary) => new
         {
@@ -39,7 +32,7 @@ namespace braberio.Tests
         [Fact]
         public async Task Temporary_staff_are_numbered_across_units_and_each_unit_keeps_its_total_row()
         {
-            var sheet = await Sheet("/reports/personnel_salary_temporary/xlsx", new
+            var sheet = await client.Sheet("/reports/personnel_salary_temporary/xlsx", new
             {
                 year = "2567",
                 personnel_salary_temporary = new[] { Temporary("Unit A", "Ann", 300), Temporary("Unit B", "Bob", 400) }
@@ -67,7 +60,7 @@ namespace braberio.Tests
         [Fact]
         public async Task University_staff_rows_follow_the_grand_total_and_each_unit_keeps_its_subtotal_row()
         {
-            var sheet = await Sheet("/reports/personnel_salary_university/xlsx", new
+            var sheet = await client.Sheet("/reports/personnel_salary_university/xlsx", new
             {
                 year = "2565",
                 wages1 = 20,
@@ -83,7 +76,7 @@ namespace braberio.Tests
         [Fact]
         public async Task Set_personnel_budget_writes_bold_and_plain_rows_and_leaves_out_rows_without_the_flag()
         {
-            var sheet = await Sheet("/reports/set_personnel_budget/xlsx", new
+            var sheet = await client.Sheet("/reports/set_personnel_budget/xlsx", new
             {
                 academic_year_name_th = "2566",
                 act_old1 = 12.5m,
@@ -102,7 +95,7 @@ namespace braberio.Tests
         [Fact]
         public async Task National_budget_writes_topic_types_1_to_4_and_short_years_in_the_headings()
         {
-            var sheet = await Sheet("/reports/national_budget/xlsx", new
+            var sheet = await client.Sheet("/reports/national_budget/xlsx", new
             {
                 academic_year_name_th = "2564",
                 science = 100m,
@@ -122,7 +115,7 @@ namespace braberio.Tests
         [Fact]
         public async Task Set_personnel_budget_permanent_writes_its_three_row_kinds_under_the_act_heading()
         {
-            var sheet = await Sheet("/reports/set_personnel_budget_permanent/xlsx", new
+            var sheet = await client.Sheet("/reports/set_personnel_budget_permanent/xlsx", new
             {
                 academic_year_name_th = "2566",
                 act_old1 = 5m,

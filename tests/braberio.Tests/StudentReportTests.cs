@@ -17,9 +17,6 @@ namespace braberio.Tests
             this.client = client;
         }
 
-        /// <summary>The cells of the PDF line whose first cell is <paramref name="first"/>.</summary>
-        private static string[] Row(byte[] pdf, string first) => ReportClient.Text(pdf).Split('\n')
-            .Where(l => l.StartsWith("(" + first + " | ")).Select(l => l[1..^3].Split(" | ")).First();
 
         private async Task<byte[]> Pdf(string report, object body)
         {
@@ -37,8 +34,8 @@ namespace braberio.Tests
                 academic_year_name_th = "2566",
                 data = new[] { new { faculty_academy_name_th = "Arts", bachelors_degree = 50m }, new { faculty_academy_name_th = "Law", bachelors_degree = 150m } }
             });
-            Assert.Equal(new[] { "Arts", "50", "25", "200" }, Row(file, "Arts")[..4]);
-            Assert.Equal(new[] { "Law", "150", "75", "200", "100" }, Row(file, "Law"));
+            Assert.Equal(new[] { "Arts", "50", "25", "200" }, ReportClient.Row(file, "Arts")[..4]);
+            Assert.Equal(new[] { "Law", "150", "75", "200", "100" }, ReportClient.Row(file, "Law"));
         }
 
         [Theory]
@@ -55,8 +52,8 @@ namespace braberio.Tests
                     new { area_name_th = "South", faculty_academy_name_th = "F2", bachelors_degree_science = 30m, bachelors_degree_social = 30m }
                 }
             });
-            Assert.Equal(new[] { "North", "F1", "30", "10", "40", "75", "25" }, Row(file, "North")[..7]);
-            Assert.Equal(new[] { "South", "F2", "30", "30", "60", "50", "50", "60", "40", "100", "60", "40" }, Row(file, "South"));
+            Assert.Equal(new[] { "North", "F1", "30", "10", "40", "75", "25" }, ReportClient.Row(file, "North")[..7]);
+            Assert.Equal(new[] { "South", "F2", "30", "30", "60", "50", "50", "60", "40", "100", "60", "40" }, ReportClient.Row(file, "South"));
         }
 
         [Fact]
@@ -71,8 +68,8 @@ namespace braberio.Tests
                     new { faculty_academy_name_th = "F2", bachelors_degree_science1 = 0m, bachelors_degree_social1 = 40m, bachelors_degree_science2 = 0m, bachelors_degree_social2 = 50m }
                 }
             });
-            Assert.Equal(new[] { "F1", "80", "20", "100", "100", "25", "125", "25.00", "25.00" }, Row(file, "F1")[..9]);
-            Assert.Equal(new[] { "F2", "0", "40", "40", "0", "50", "50", "0", "25.00", "80", "60", "140", "100", "75", "175", "25.00", "25.00" }, Row(file, "F2"));
+            Assert.Equal(new[] { "F1", "80", "20", "100", "100", "25", "125", "25.00", "25.00" }, ReportClient.Row(file, "F1")[..9]);
+            Assert.Equal(new[] { "F2", "0", "40", "40", "0", "50", "50", "0", "25.00", "80", "60", "140", "100", "75", "175", "25.00", "25.00" }, ReportClient.Row(file, "F2"));
         }
 
         [Fact]
@@ -87,8 +84,8 @@ namespace braberio.Tests
                     new { faculty_academy_name_th = "F2", ph_degree = 10m, ph_master_degree = 10m, master_degree = 10m }
                 }
             });
-            Assert.Equal(new[] { "F1", "2", "3", "5", "10", "25", "12", "13", "15", "40", "25" }, Row(file, "F1"));
-            Assert.Equal(new[] { "30", "75" }, Row(file, "F2")[4..6]);
+            Assert.Equal(new[] { "F1", "2", "3", "5", "10", "25", "12", "13", "15", "40", "25" }, ReportClient.Row(file, "F1"));
+            Assert.Equal(new[] { "30", "75" }, ReportClient.Row(file, "F2")[4..6]);
         }
 
         [Fact]
@@ -103,8 +100,8 @@ namespace braberio.Tests
                     new { area_name_th = "South", ph_degree_science = 1m, ph_degree_social = 3m, ph_master_science = 0m, ph_master_social = 0m, master_science = 1m, master_social = 3m }
                 }
             });
-            Assert.Equal(new[] { "75", "25" }, Row(file, "North")[13..15]);
-            var south = Row(file, "South");
+            Assert.Equal(new[] { "75", "25" }, ReportClient.Row(file, "North")[13..15]);
+            var south = ReportClient.Row(file, "South");
             Assert.Equal(new[] { "25", "75" }, south[13..15]);
             Assert.Equal(new[] { "8", "8", "16", "50", "50" }, south[^5..]);
         }
@@ -121,8 +118,8 @@ namespace braberio.Tests
                     new { area_name_th = "South", ph_degree_science = 1m, ph_master_degree_science = 0m, master_science = 1m, ph_degree_social = 2m, ph_master_degree_social = 2m, master_social = 2m }
                 }
             });
-            Assert.Equal(new[] { "6", "2", "8", "75", "25" }, Row(file, "North").Where((_, i) => i is 4 or 8 or 12 or 13 or 14));
-            var south = Row(file, "South");
+            Assert.Equal(new[] { "6", "2", "8", "75", "25" }, ReportClient.Row(file, "North").Where((_, i) => i is 4 or 8 or 12 or 13 or 14));
+            var south = ReportClient.Row(file, "South");
             Assert.Equal(new[] { "25", "75" }, south[13..15]);
             Assert.Equal(new[] { "8", "8", "16", "50", "50" }, new[] { 18, 22, 26, 27, 28 }.Select(i => south[i]));
         }
@@ -139,8 +136,8 @@ namespace braberio.Tests
                     new { faculty_academy_name_th = "F2", ph_degree_science1 = 10m, ph_master_degree_science1 = 5m, master_science1 = 5m, ph_degree_social1 = 10m, ph_master_degree_social1 = 10m, master_social1 = 10m, ph_degree_science2 = 15m, ph_master_degree_science2 = 5m, master_science2 = 5m, ph_degree_social2 = 15m, ph_master_degree_social2 = 15m, master_social2 = 15m }
                 }
             });
-            Assert.Equal(new[] { "20", "10", "30", "25", "25.00", "0" }, new[] { 4, 8, 9, 13, 19, 20 }.Select(i => Row(file, "F1")[i]));
-            var f2 = Row(file, "F2");
+            Assert.Equal(new[] { "20", "10", "30", "25", "25.00", "0" }, new[] { 4, 8, 9, 13, 19, 20 }.Select(i => ReportClient.Row(file, "F1")[i]));
+            var f2 = ReportClient.Row(file, "F2");
             Assert.Equal(new[] { "25.00", "50.0" }, f2[19..21]);
             Assert.Equal(new[] { "40", "40", "50", "45", "25.00", "12.500" }, new[] { 24, 28, 33, 37, ^2, ^1 }.Select(i => f2[i]));
         }

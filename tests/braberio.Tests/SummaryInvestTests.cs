@@ -92,8 +92,6 @@ namespace braberio.Tests
             }
         };
 
-        private static string[] Rows(byte[] xlsx) => ReportClient.Sheet(xlsx).RowsUsed()
-            .Select(r => string.Join(" | ", r.Cells(1, r.LastCellUsed().Address.ColumnNumber).Select(c => c.GetString()))).ToArray();
 
         [Theory]
         [InlineData("summary_invest", "| 1500 | 4")]
@@ -110,7 +108,7 @@ namespace braberio.Tests
         public async Task Summary_invest_sets_each_level_to_its_unit_price_and_multiplies_items()
         {
             var (_, file) = await client.Post("/reports/summary_invest/xlsx", body);
-            var rows = Rows(file);
+            var rows = ReportClient.Rows(file);
             Assert.Equal(new[] { "900 | 900", "800 | 800", "700 | 700", "600 | 600", "500 | 500" }, rows.Skip(1).Take(5));
             // total, unit_price, amount: amount above 1 multiplies, 0 or 1 gives the unit price.
             Assert.Equal(new[] { "6000 | 1500 | 4", "250 | 250 | 1", "600 | 300 | 2", "70 | 70 | 0" }, rows.Skip(6).Take(4));
@@ -122,7 +120,7 @@ namespace braberio.Tests
         public async Task Seller_and_file_text_are_cleaned_and_construction_items_stand_in(string report)
         {
             var (_, file) = await client.Post($"/reports/{report}/xlsx", bodyV2);
-            var rows = Rows(file);
+            var rows = ReportClient.Rows(file);
             Assert.Contains(rows, r => r.StartsWith("Shop A<br>Bangkok | Shop A Bangkok | <a href=\"x\">a.pdf</a> and <a href=\"y\">b.pdf</a> | a.pdf b.pdf | True | อนุมัติแล้ว | "));
             Assert.Contains(rows, r => r.StartsWith("Shop B | Shop B | none |  | False |  | "));
             Assert.Contains(rows, r => r.StartsWith("Builder<br>C | Builder C | <a href=\"z\">c.pdf</a> | c.pdf | "));
@@ -136,7 +134,7 @@ namespace braberio.Tests
         public async Task Preview_and_approve_totals(string report, string[] firstRows, string firstItem, string secondPlan)
         {
             var (_, file) = await client.Post($"/reports/{report}/xlsx", bodyV2);
-            var rows = Rows(file);
+            var rows = ReportClient.Rows(file);
             Assert.Equal(firstRows, rows.Skip(1).Take(3));
             Assert.EndsWith(firstItem, rows[4]);
             Assert.Contains(secondPlan, rows);

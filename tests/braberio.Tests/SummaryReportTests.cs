@@ -12,7 +12,6 @@ namespace braberio.Tests
     /// </summary>
     public class SummaryReportTests : IClassFixture<ReportClient>
     {
-        private const string Xlsx = "application/vnd.openxmlformats-officedocument.spreadsheetml.sheet";
         private readonly ReportClient client;
 
         public SummaryReportTests(ReportClient client)
@@ -22,9 +21,6 @@ namespace braberio.Tests
 
         private static object[] Two(Func<int, object> row) => new[] { row(1), row(2) };
 
-        /// <summary>The cells of the PDF line whose first cell is <paramref name="first"/>.</summary>
-        private static string[] Row(byte[] pdf, string first) => ReportClient.Text(pdf).Split('\n')
-            .Where(l => l.StartsWith("(" + first + " | ")).Select(l => l[1..^3].Split(" | ")).First();
 
         private async Task<byte[]> Pdf(string route, object body)
         {
@@ -33,12 +29,6 @@ namespace braberio.Tests
             return file;
         }
 
-        private async Task<IXLWorksheet> Sheet(string route, object body)
-        {
-            var (contentType, file) = await client.Post(route, body);
-            Assert.Equal(Xlsx, contentType);
-            return ReportClient.Sheet(file);
-        }
 
         [Theory]
         [InlineData("summary_of_equipment", "Desk 2")]
@@ -58,7 +48,7 @@ namespace braberio.Tests
         [Fact]
         public async Task Summary_of_equipment_sheet_numbers_its_items_from_1()
         {
-            var sheet = await Sheet("/reports/summary_of_equipment/xlsx", new
+            var sheet = await client.Sheet("/reports/summary_of_equipment/xlsx", new
             {
                 academic_year = "2566",
                 budget_year_1 = "2567",
@@ -103,7 +93,7 @@ namespace braberio.Tests
         [InlineData("summary_building_construction", "problem", 7)]
         public async Task Five_year_sheets_write_band_rows_by_colour_and_number_items_across_groups(string report, string field, int column)
         {
-            var sheet = await Sheet($"/reports/{report}/xlsx", Tree(field, "ACME"));
+            var sheet = await client.Sheet($"/reports/{report}/xlsx", Tree(field, "ACME"));
             // Rows 5 to 19 hold the first group's 3 band levels and 8 items; rows 20 to 27 the
             // second group's 8 items alone.
             Assert.Equal(new[] { "H1", "F11", "G111", "I1111", "I1112", "G112", "I2221" },
@@ -125,8 +115,8 @@ namespace braberio.Tests
                     new { agency_name_th = "Lab B", page_1_detail = new[] { new { list = "Pen", quantity = (decimal?)null, unit_price = (decimal?)4m, amount = (decimal?)8m }, new { list = "Ink", quantity = (decimal?)2m, unit_price = (decimal?)1m, amount = (decimal?)2m } } }
                 }
             });
-            Assert.Equal(new[] { "5", "15", "35" }, Row(file, "Lab A")[^3..]);
-            Assert.Equal(new[] { "2", "5", "10" }, Row(file, "Lab B")[^3..]);
+            Assert.Equal(new[] { "5", "15", "35" }, ReportClient.Row(file, "Lab A")[^3..]);
+            Assert.Equal(new[] { "2", "5", "10" }, ReportClient.Row(file, "Lab B")[^3..]);
         }
 
         [Fact]
@@ -137,8 +127,8 @@ namespace braberio.Tests
                 budget_year = "2566",
                 data = new[] { 1, 2, 3 }.Select(t => new { topic_type = t, row_no = "R" + t, topic = "Topic " + t, request_amount = 10m * t })
             });
-            Assert.Equal(new[] { "", "R2", "" }, new[] { "1", "2", "3" }.Select(t => Row(file, t)[1]));
-            Assert.Equal("Topic 2", Row(file, "2")[2]);
+            Assert.Equal(new[] { "", "R2", "" }, new[] { "1", "2", "3" }.Select(t => ReportClient.Row(file, t)[1]));
+            Assert.Equal("Topic 2", ReportClient.Row(file, "2")[2]);
         }
 
         [Fact]
@@ -150,7 +140,7 @@ namespace braberio.Tests
                 budget_1 = 999m,
                 data = new[] { new { list = "A", budget_1 = (decimal?)100m, budget_9 = (decimal?)null }, new { list = "B", budget_1 = (decimal?)200m, budget_9 = (decimal?)5m } }
             });
-            var totals = Row(file, "2566");
+            var totals = ReportClient.Row(file, "2566");
             Assert.Equal("300", totals[9]);
             Assert.Equal("5", totals[^1]);
         }
@@ -170,10 +160,10 @@ namespace braberio.Tests
                     new { row_order = "o2", topic_type = 1, row_no = "9", conform_1 = (bool?)true, conform2 = "cleared", unique_feature_3 = (bool?)null }
                 }
             });
-            Assert.Equal(new[] { "2566", "66", "67", "68" }, Row(file, "2566"));
-            var marked = Row(file, "o1");
+            Assert.Equal(new[] { "2566", "66", "67", "68" }, ReportClient.Row(file, "2566"));
+            var marked = ReportClient.Row(file, "o1");
             Assert.Equal(new[] { "1", "P", "kept", "", "P" }, new[] { 1, ^9, ^8, ^7, ^1 }.Select(i => marked[i]));
-            var cleared = Row(file, "o2");
+            var cleared = ReportClient.Row(file, "o2");
             Assert.Equal(new[] { "", "", "" }, new[] { 1, ^9, ^8 }.Select(i => cleared[i]));
         }
 
@@ -189,8 +179,8 @@ namespace braberio.Tests
                     new { row_order = "o2", topic_type = 2, row_no = "9", readiness_action_1 = (bool?)true, appearance_equipment3 = "kept" }
                 }
             });
-            Assert.Equal(new[] { "1", "P", "as posted" }, new[] { 1, ^7, ^1 }.Select(i => Row(file, "o1")[i]));
-            Assert.Equal(new[] { "", "", "kept" }, new[] { 1, ^7, ^1 }.Select(i => Row(file, "o2")[i]));
+            Assert.Equal(new[] { "1", "P", "as posted" }, new[] { 1, ^7, ^1 }.Select(i => ReportClient.Row(file, "o1")[i]));
+            Assert.Equal(new[] { "", "", "kept" }, new[] { 1, ^7, ^1 }.Select(i => ReportClient.Row(file, "o2")[i]));
         }
 
         [Fact]
