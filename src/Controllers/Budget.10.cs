@@ -261,12 +261,10 @@ namespace braberio.Controllers
                                 row++;
                             }
 
-                            // In the single-plan layout, only data_3 entries with is_bold true
-                            // produce a row. All others are skipped without moving the row
-                            // counter.
+                            // In the single-plan layout, every data_3 entry produces a row, and
+                            // only entries with is_bold true are shown bold.
                             foreach (var dt3 in dt2.data_3)
                             {
-                                if (dt3.is_bold == true)
                                 {
                                     worksheet.Cell(row, 1).Value = dt3.rowno + dt3.list;
                                     foreach (var plan in dt3.plans)
@@ -277,7 +275,7 @@ namespace braberio.Controllers
                                     worksheet.Cell(row, 2).Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Center;
                                     worksheet.Range(worksheet.Cell(row, 1), worksheet.Cell(row, 2)).Style.Alignment.Vertical = XLAlignmentVerticalValues.Center;
                                     worksheet.Range(worksheet.Cell(row, 1), worksheet.Cell(row, 2)).Style.Border.OutsideBorder = XLBorderStyleValues.Thin;
-                                    worksheet.Range(worksheet.Cell(row, 1), worksheet.Cell(row, 2)).Style.Font.SetBold().Font.FontName = "TH SarabunPSK";
+                                    worksheet.Range(worksheet.Cell(row, 1), worksheet.Cell(row, 2)).Style.Font.SetBold(dt3.is_bold == true).Font.FontName = "TH SarabunPSK";
                                     worksheet.Range(worksheet.Cell(row, 1), worksheet.Cell(row, 2)).Style.Font.FontSize = 10;
                                     worksheet.Cell(row, 1).Style.Border.OutsideBorder = XLBorderStyleValues.Thin;
                                     worksheet.Cell(row, col_cell).Style.Border.OutsideBorder = XLBorderStyleValues.Thin;
@@ -390,7 +388,7 @@ namespace braberio.Controllers
                         row++;
 
                         // Same four mutually exclusive colour and bold cases as the single-plan
-                        // layout. Here all data_3 entries are written regardless of is_bold.
+                        // layout. Here too all data_3 entries are written, none of them bold.
                         foreach (var dt2 in item.data_2)
                         {
                             if (dt2.color == "1" && dt2.is_bold == true)

@@ -374,10 +374,11 @@ namespace braberio.Tests
         [Fact]
         public async Task Request_summaries_lay_out_one_plan_in_column_B_and_several_plans_side_by_side()
         {
-            // One plan: all plans keeps only bold leaves; integrated strategic writes every leaf.
+            // One plan: both write every leaf; all plans shows only the bold leaves bold.
             var all = await Sheet("request_summary_all_plans", Request(1));
-            Assert.Equal(new[] { "1. Item", "Blue", "a Bold leaf", "1.2 No colour", "c Last leaf", "" }, all.Column(1).Cells(6, 11).Select(c => c.GetString()));
-            Assert.Equal(new[] { "100", "70", "21", "6", "31", "10" }, all.Column(2).Cells(5, 10).Select(c => c.GetString()));
+            Assert.Equal(new[] { "1. Item", "Blue", "a Bold leaf", "b Plain leaf", "1.2 No colour", "c Last leaf" }, all.Column(1).Cells(6, 11).Select(c => c.GetString()));
+            Assert.Equal(new[] { "100", "70", "21", "6", "8", "31" }, all.Column(2).Cells(5, 10).Select(c => c.GetString()));
+            Assert.Equal(new[] { true, false }, new[] { "A8", "A9" }.Select(c => all.Cell(c).Style.Font.Bold));
             var integrated = await Sheet("request_summary_integrated_strategic", Request(1));
             Assert.Equal(new[] { "1. Item", "1.1 Blue", "a Bold leaf", "b Plain leaf", "1.2 No colour", "c Last leaf" }, integrated.Column(1).Cells(6, 11).Select(c => c.GetString()));
 
