@@ -258,10 +258,10 @@ namespace braberio.Controllers
 
                 worksheet.Range(worksheet.Cell(row, 1), worksheet.Cell(row, 17)).Style.Border.RightBorder = XLBorderStyleValues.Medium;
 
-                // This format shows whole numbers with thousands separators, for example
-                // 1234567.8912 is shown as 1,234,568. The stored cell value keeps its full
+                // This format shows four decimals with thousands separators, for example
+                // 1234567.8912 is shown as 1,234,567.8912. The stored cell value keeps its full
                 // precision.
-                worksheet.Range(worksheet.Cell(row, 3), worksheet.Cell(row, 17)).Style.NumberFormat.Format = "#,##0";
+                worksheet.Range(worksheet.Cell(row, 3), worksheet.Cell(row, 17)).Style.NumberFormat.Format = "#,##0.0000";
 
 
                 row++;
@@ -271,7 +271,7 @@ namespace braberio.Controllers
             worksheet.Cell(row, 1).Value = "รวมเงินงบประมาณทั้งสิ้น";
             worksheet.Cell(row, 1).Style.Alignment.SetHorizontal(XLAlignmentHorizontalValues.Left);
             worksheet.Range(worksheet.Cell(row, 1), worksheet.Cell(row, 17)).Style.Fill.BackgroundColor = XLColor.FromArgb(166, 166, 166);
-            worksheet.Range(worksheet.Cell(row, 3), worksheet.Cell(row, 17)).Style.NumberFormat.Format = "#,##0";
+            worksheet.Range(worksheet.Cell(row, 3), worksheet.Cell(row, 17)).Style.NumberFormat.Format = "#,##0.0000";
             // The grand total row takes the totals posted on the plan itself. It does not sum the
             // rows above, so the sheet only adds up if the caller sends consistent figures.
             worksheet.Cell(row, 3).Value = budgetManagePlan.total_all_1 ?? 0;
@@ -305,7 +305,7 @@ namespace braberio.Controllers
             worksheet.Range(worksheet.Cell(row, 1), worksheet.Cell(row, 17)).Style.Border.OutsideBorder = XLBorderStyleValues.Medium;
 
             worksheet.Range(worksheet.Cell(row, 1), worksheet.Cell(row, 17)).Style.Border.RightBorder = XLBorderStyleValues.Medium;
-            worksheet.Range(worksheet.Cell(row, 3), worksheet.Cell(row, 17)).Style.NumberFormat.Format = "#,##0";
+            worksheet.Range(worksheet.Cell(row, 3), worksheet.Cell(row, 17)).Style.NumberFormat.Format = "#,##0.0000";
 
             row++;
 
@@ -353,7 +353,7 @@ namespace braberio.Controllers
 
                     worksheet.Range(worksheet.Cell(row, 1), worksheet.Cell(row, 17)).Style.Border.RightBorder = XLBorderStyleValues.Medium;
 
-                    worksheet.Range(worksheet.Cell(row, 3), worksheet.Cell(row, 17)).Style.NumberFormat.Format = "#,##0";
+                    worksheet.Range(worksheet.Cell(row, 3), worksheet.Cell(row, 17)).Style.NumberFormat.Format = "#,##0.0000";
 
                     // This fill marks strategy rows apart from the other levels. Allocation
                     // strategy rows below use a different shade.
@@ -398,7 +398,7 @@ namespace braberio.Controllers
 
                     worksheet.Range(worksheet.Cell(row, 1), worksheet.Cell(row, 17)).Style.Border.RightBorder = XLBorderStyleValues.Medium;
 
-                    worksheet.Range(worksheet.Cell(row, 3), worksheet.Cell(row, 17)).Style.NumberFormat.Format = "#,##0";
+                    worksheet.Range(worksheet.Cell(row, 3), worksheet.Cell(row, 17)).Style.NumberFormat.Format = "#,##0.0000";
 
                     // This shade distinguishes allocation strategy rows from strategy rows above
                     // them.
@@ -444,7 +444,7 @@ namespace braberio.Controllers
 
                     worksheet.Range(worksheet.Cell(row, 1), worksheet.Cell(row, 17)).Style.Border.RightBorder = XLBorderStyleValues.Medium;
 
-                    worksheet.Range(worksheet.Cell(row, 3), worksheet.Cell(row, 17)).Style.NumberFormat.Format = "#,##0";
+                    worksheet.Range(worksheet.Cell(row, 3), worksheet.Cell(row, 17)).Style.NumberFormat.Format = "#,##0.0000";
                     row++;
                 }
 
@@ -487,7 +487,7 @@ namespace braberio.Controllers
 
                     worksheet.Range(worksheet.Cell(row, 1), worksheet.Cell(row, 17)).Style.Border.RightBorder = XLBorderStyleValues.Medium;
 
-                    worksheet.Range(worksheet.Cell(row, 3), worksheet.Cell(row, 17)).Style.NumberFormat.Format = "#,##0";
+                    worksheet.Range(worksheet.Cell(row, 3), worksheet.Cell(row, 17)).Style.NumberFormat.Format = "#,##0.0000";
                     row++;
                 }
 
@@ -554,7 +554,7 @@ namespace braberio.Controllers
 
                     worksheet.Range(worksheet.Cell(row, 1), worksheet.Cell(row, 17)).Style.Border.RightBorder = XLBorderStyleValues.Medium;
 
-                    worksheet.Range(worksheet.Cell(row, 3), worksheet.Cell(row, 17)).Style.NumberFormat.Format = "#,##0";
+                    worksheet.Range(worksheet.Cell(row, 3), worksheet.Cell(row, 17)).Style.NumberFormat.Format = "#,##0.0000";
                     row++;
                 }
                 //กิจกรรม
@@ -610,7 +610,7 @@ namespace braberio.Controllers
 
                     worksheet.Range(worksheet.Cell(row, 1), worksheet.Cell(row, 17)).Style.Border.RightBorder = XLBorderStyleValues.Medium;
 
-                    worksheet.Range(worksheet.Cell(row, 3), worksheet.Cell(row, 17)).Style.NumberFormat.Format = "#,##0";
+                    worksheet.Range(worksheet.Cell(row, 3), worksheet.Cell(row, 17)).Style.NumberFormat.Format = "#,##0.0000";
                     row++;
                 }
 
@@ -682,7 +682,7 @@ namespace braberio.Controllers
 
                     worksheet.Range(worksheet.Cell(row, 1), worksheet.Cell(row, 17)).Style.Border.RightBorder = XLBorderStyleValues.Medium;
 
-                    worksheet.Range(worksheet.Cell(row, 3), worksheet.Cell(row, 17)).Style.NumberFormat.Format = "#,##0";
+                    worksheet.Range(worksheet.Cell(row, 3), worksheet.Cell(row, 17)).Style.NumberFormat.Format = "#,##0.0000";
                     row++;
                     //เจาะลึก 
                     foreach (var subbudgetSpending in budgetSpending.SubBudgetSpending ?? new List<sub_budget_spending_plan>())
@@ -721,7 +721,7 @@ namespace braberio.Controllers
 
                         worksheet.Range(worksheet.Cell(row, 1), worksheet.Cell(row, 17)).Style.Border.RightBorder = XLBorderStyleValues.Medium;
 
-                        worksheet.Range(worksheet.Cell(row, 3), worksheet.Cell(row, 17)).Style.NumberFormat.Format = "#,##0";
+                        worksheet.Range(worksheet.Cell(row, 3), worksheet.Cell(row, 17)).Style.NumberFormat.Format = "#,##0.0000";
 
                         row++;
                     }
