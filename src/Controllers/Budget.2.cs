@@ -6,6 +6,7 @@ using System;
 using System.IO;
 using braberio.Models.Personnel;
 using FastReport;
+using FastReport.Export.Pdf;
 
 namespace braberio.Controllers
 {
@@ -390,7 +391,7 @@ namespace braberio.Controllers
                 case "pdf":
                     // ToArray copies the whole stream content regardless of Position, so the bytes
                     // can be read without rewinding first.
-                    workbook.SaveAs(memoryStream);
+                    report.Export(new PDFExport(), memoryStream);
                     var pdf = memoryStream.ToArray();
                     memoryStream.Position = 0;
                     return File(pdf, "application/pdf", "converted.pdf");
