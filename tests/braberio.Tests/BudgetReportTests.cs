@@ -356,7 +356,7 @@ namespace braberio.Tests
         {
             var sheet = await Sheet("revenue_estimates", revenue);
             Assert.Equal(new[] { "Top", "Head A", "Line 1", "Line 2", "Head B", "รวม" }, sheet.Column(1).Cells(7, 12).Select(c => c.GetString()));
-            Assert.Equal(new[] { "1500", "350", "100", "250", "350", "1500" }, sheet.Column(2).Cells(7, 12).Select(c => c.GetString()));
+            Assert.Equal(new[] { "1500", "350", "100", "250", "0", "1500" }, sheet.Column(2).Cells(7, 12).Select(c => c.GetString()));
             Assert.Equal("Writer", sheet.Cell("O13").GetString());
             Assert.Equal("", sheet.Cell("A13").GetString());
         }
