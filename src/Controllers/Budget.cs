@@ -178,18 +178,16 @@ namespace braberio.Controllers
 
 						foreach (var summary in budget_summary_reports.summary){
                   if(summary.budget_1  != null || summary.budget_2  != null || summary.budget_3  != null || summary.budget_4  != null || summary.budget_5  != null){
-											// Lifted nullable addition yields null if any one of
-											// the five budgets is null, even though the check
-											// above passes when only one is set. For example 100 +
-											// null + 0 + 0 + 0 gives null.
-											summary.total_budget = summary.budget_1 + summary.budget_2 + summary.budget_3 + summary.budget_4 + summary.budget_5;
+											// A null budget counts as 0, so the row total sums
+											// the budgets that are set. For example 100 + null +
+											// 0 + 0 + 0 gives 100.
+											summary.total_budget = (summary.budget_1 ?? 0) + (summary.budget_2 ?? 0) + (summary.budget_3 ?? 0) + (summary.budget_4 ?? 0) + (summary.budget_5 ?? 0);
 						}
                   else{
-											// Returning null ends the request on the first summary
-											// row whose five budgets are all null, and no report
-											// is produced; rows before it have already had their
-											// totals written.
-											return null;
+											// A row whose five budgets are all null keeps its
+											// total as sent, and the remaining rows are still
+											// processed.
+											continue;
 						}
 				}
 
