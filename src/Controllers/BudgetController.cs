@@ -160,7 +160,7 @@ namespace braberio.Controllers
                                     // Runs after numbering, so the filler row added here gets no
                                     // row_no or unit label. An empty details2 list gets one row
                                     // with an empty topic so the detail still prints a line.
-                                    if (!work_list6.details2.Any())
+                                    if (work_list6.details2 != null && !work_list6.details2.Any())
                                     {
                                         work_list6.details2.Add(new details2
                                         {
