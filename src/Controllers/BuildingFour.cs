@@ -36,12 +36,12 @@ namespace braberio.Controllers
       // count sum per year total
       foreach(var building in building_fours.building_type) {
         if(building.usage_per_target != null) {
-          building_fours.sum_year1 = building.usage_per_target.Where(d => d.used_year == d.used_year).Sum(o => o.used_year);
-          building_fours.sum_year2 = building.usage_per_target.Where(d => d.year1 == d.year1).Sum(o => o.year1);
-          building_fours.sum_year3 = building.usage_per_target.Where(d => d.year2 == d.year2).Sum(o => o.year2);
-          building_fours.sum_year4 = building.usage_per_target.Where(d => d.year3 == d.year3).Sum(o => o.year3);
-          building_fours.sum_year5 = building.usage_per_target.Where(d => d.year4 == d.year4).Sum(o => o.year4);
-          building_fours.sum_year6 = building.usage_per_target.Where(d => d.year5 == d.year5).Sum(o => o.year5);
+          building_fours.sum_year1 = building_fours.building_type.Where(b => b.usage_per_target != null).SelectMany(b => b.usage_per_target).Where(d => d.used_year == d.used_year).Sum(o => o.used_year);
+          building_fours.sum_year2 = building_fours.building_type.Where(b => b.usage_per_target != null).SelectMany(b => b.usage_per_target).Where(d => d.year1 == d.year1).Sum(o => o.year1);
+          building_fours.sum_year3 = building_fours.building_type.Where(b => b.usage_per_target != null).SelectMany(b => b.usage_per_target).Where(d => d.year2 == d.year2).Sum(o => o.year2);
+          building_fours.sum_year4 = building_fours.building_type.Where(b => b.usage_per_target != null).SelectMany(b => b.usage_per_target).Where(d => d.year3 == d.year3).Sum(o => o.year3);
+          building_fours.sum_year5 = building_fours.building_type.Where(b => b.usage_per_target != null).SelectMany(b => b.usage_per_target).Where(d => d.year4 == d.year4).Sum(o => o.year4);
+          building_fours.sum_year6 = building_fours.building_type.Where(b => b.usage_per_target != null).SelectMany(b => b.usage_per_target).Where(d => d.year5 == d.year5).Sum(o => o.year5);
         }
       }
 
@@ -56,9 +56,8 @@ namespace braberio.Controllers
           if(budget.outside_amount != null) {
             building_fours.outside_amount = building_fours.budget_limit.Where(d => d.outside_amount == d.outside_amount).Sum(o => o.outside_amount);
           }
-          // The form-level outside amount ends up null or summed depending on the last non-null
-          // budget row.
-          if(budget.outside_amount == null) {
+          // The form-level outside amount is cleared only when no budget row has one.
+          if(budget.outside_amount == null && !building_fours.budget_limit.Any(d => d.outside_amount != null)) {
             building_fours.outside_amount = null;
           }
           if (budget.amount != null && budget.outside_amount != null)
@@ -77,9 +76,11 @@ namespace braberio.Controllers
         if (info.list != null)
         {
           string listText = info.list;
-          string digits = string.Concat(listText.Where(c => c >= '0' && c <= '9'));
-          // Only ASCII digits are kept, so any separators or text already in the list are dropped
-          // before regrouping. Lengths other than 4 to 8 leave the list as sent. For example,
+          int point = listText.IndexOf('.');
+          string digits = string.Concat((point >= 0 ? listText.Substring(0, point) : listText).Where(c => c >= '0' && c <= '9'));
+          // Only ASCII digits before any decimal point are kept, so any separators or text already
+          // in the list are dropped before regrouping; a decimal part other than zeros is added
+          // back afterwards. Lengths other than 4 to 8 leave the list as sent. For example,
           // "12345" is split at position 2 and becomes "12,345".
           if (digits.Length == 4)
           {
@@ -119,6 +120,10 @@ namespace braberio.Controllers
             {
               info.list = digits.Insert(pos, ",").Insert(pos2, ",");
             }
+          }
+          if (point >= 0 && info.list != listText && listText.Substring(point + 1).Trim('0') != "")
+          {
+            info.list += listText.Substring(point);
           }
         }
       }

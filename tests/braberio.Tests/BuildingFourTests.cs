@@ -53,10 +53,10 @@ namespace braberio.Tests
         }
 
         [Theory]
-        // Row totals are amount + outside_amount; the form's outside total follows the last row.
+        // Row totals are amount + outside_amount; the form's outside total sums the rows.
         [InlineData(25d, "300 | 75 | 375", "2568 | 200 | 25 | 225")]
-        // A last row without outside_amount clears the form's outside total and keeps its own total.
-        [InlineData(null, "300 |  | 360", "2568 | 200 |  | 210")]
+        // A last row without outside_amount keeps the other rows' outside total and its own total.
+        [InlineData(null, "300 | 50 | 360", "2568 | 200 |  | 210")]
         public async Task Building_four_sums_years_budgets_and_expenses(double? lastOutside, string budget, string lastRow)
         {
             var (_, file) = await client.Post("/reports/building_four/xlsx", Body((decimal?)lastOutside));
