@@ -40,8 +40,9 @@ namespace braberio.Controllers
             switch (type)
             {
                 case "view":
-                    // The stream is still empty here because no export ran, so this returns a
-                    // zero-length body labelled as PDF.
+                    // The view is rendered as PDF so the client can display the report.
+                    report.Export(new PDFExport(), stream);
+                    stream.Seek(0, SeekOrigin.Begin);
                     return File(stream, "application/pdf");
                 case "pdf":
                     PDFExport PDF = new PDFExport();
