@@ -41,7 +41,7 @@ namespace braberio.Controllers
                     // check has already passed for the current entry, this runs on each pass and
                     // always yields the same sum. For example, counts 3, 5 and 2 store 10 in
                     // total_pertype.
-                    int total = personnel_summarys.personnel_types.Select(r => r.count).Sum(t => t.Value);
+                    int total = personnel_summarys.personnel_types.Select(r => r.count).Sum(t => t.GetValueOrDefault());
                     personnel_summarys.total_pertype = total;
                 }
                 else
