@@ -163,9 +163,9 @@ namespace braberio.Controllers
                         foreach (var number_s in number.seventeenths)
                         {
                             string the_time_6 = "ครั้งที่ ";
-                            // Every seventeenths row is labelled "ครั้งที่ 1" whatever its
-                            // position.
-                            number_s.the_time = the_time_6 + "1";
+                            // The round number keeps whatever value the client sent and only gets
+                            // the prefix.
+                            number_s.the_time = the_time_6 + number_s.the_time;
 
                             foreach (var number_s_s in number_s.seventeenths2)
                             {
