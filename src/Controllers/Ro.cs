@@ -35,27 +35,27 @@ namespace braberio.Controllers
             {
                 if (y.usage_per_target != null)
                 {
-                    // Each entry in building_type overwrites the same six report totals. The last
-                    // entry with a non-null usage_per_target decides what is printed. Sum over
-                    // decimal? skips null values and gives 0 for an empty list.
-                    decimal? sum_year1 = y.usage_per_target.Where(d => d.used_year == d.used_year)
+                    // The six report totals span every entry in building_type that has a
+                    // usage_per_target. Sum over decimal? skips null values and gives 0 for an
+                    // empty list.
+                    decimal? sum_year1 = building_fours.building_type.Where(b => b.usage_per_target != null).SelectMany(b => b.usage_per_target).Where(d => d.used_year == d.used_year)
                         .Sum(o => o.used_year);
                     building_fours.sum_year1 = sum_year1;
                     // Each sum_yearN reads the field one step behind its own number: sum_year2
                     // sums year1, and so on up to sum_year6, which sums year5.
-                    decimal? sum_year2 = y.usage_per_target.Where(d => d.year1 == d.year1)
+                    decimal? sum_year2 = building_fours.building_type.Where(b => b.usage_per_target != null).SelectMany(b => b.usage_per_target).Where(d => d.year1 == d.year1)
                         .Sum(o => o.year1);
                     building_fours.sum_year2 = sum_year2;
-                    decimal? sum_year3 = y.usage_per_target.Where(d => d.year2 == d.year2)
+                    decimal? sum_year3 = building_fours.building_type.Where(b => b.usage_per_target != null).SelectMany(b => b.usage_per_target).Where(d => d.year2 == d.year2)
                         .Sum(o => o.year2);
                     building_fours.sum_year3 = sum_year3;
-                    decimal? sum_year4 = y.usage_per_target.Where(d => d.year3 == d.year3)
+                    decimal? sum_year4 = building_fours.building_type.Where(b => b.usage_per_target != null).SelectMany(b => b.usage_per_target).Where(d => d.year3 == d.year3)
                         .Sum(o => o.year3);
                     building_fours.sum_year4 = sum_year4;
-                    decimal? sum_year5 = y.usage_per_target.Where(d => d.year4 == d.year4)
+                    decimal? sum_year5 = building_fours.building_type.Where(b => b.usage_per_target != null).SelectMany(b => b.usage_per_target).Where(d => d.year4 == d.year4)
                         .Sum(o => o.year4);
                     building_fours.sum_year5 = sum_year5;
-                    decimal? sum_year6 = y.usage_per_target.Where(d => d.year5 == d.year5)
+                    decimal? sum_year6 = building_fours.building_type.Where(b => b.usage_per_target != null).SelectMany(b => b.usage_per_target).Where(d => d.year5 == d.year5)
                         .Sum(o => o.year5);
                     building_fours.sum_year6 = sum_year6;
                 }
@@ -79,10 +79,9 @@ namespace braberio.Controllers
                         building_fours.outside_amount = outside_amount;
                     }
 
-                    // A null outside_amount on the current element clears the grand outside total.
-                    // After the loop, that total is non-null only if the last non-null element had
-                    // one.
-                    if (x.outside_amount == null)
+                    // A null outside_amount on the current element clears the grand outside total
+                    // only when no element has an outside_amount.
+                    if (x.outside_amount == null && !building_fours.budget_limit.Any(d => d.outside_amount != null))
                     {
                         building_fours.outside_amount = null;
 
@@ -106,9 +105,11 @@ namespace braberio.Controllers
                 if (z.list != null)
                 {
                     string number = z.list;
-                    // Only the digits are kept, so a decimal point and any existing commas are
-                    // dropped before regrouping.
-                    string numbersss = string.Concat(number.Where(c => c >= '0' && c <= '9'));
+                    // Only the digits before any decimal point are kept, so existing commas are
+                    // dropped before regrouping. A decimal part other than zeros is added back
+                    // afterwards.
+                    int point = number.IndexOf('.');
+                    string numbersss = string.Concat((point >= 0 ? number.Substring(0, point) : number).Where(c => c >= '0' && c <= '9'));
                     // Lengths 4 to 8 are regrouped in thousands. Other lengths leave the list
                     // value exactly as it was sent.
                     if (numbersss.Length == 4)
@@ -157,10 +158,13 @@ namespace braberio.Controllers
                         }
                     }
 
-                    // This string keeps 12 digits once its point is removed, so none of the
-                    // branches above change it. It still holds the raw text here and gets a fixed
-                    // display form.
-                    if (z.list == "20000000.0000")
+                    if (point >= 0 && z.list != number && number.Substring(point + 1).Trim('0') != "")
+                    {
+                        z.list += number.Substring(point);
+                    }
+
+                    // This raw string gets a fixed display form.
+                    if (number == "20000000.0000")
                     {
                         z.list = "20,000,000";
                     }
