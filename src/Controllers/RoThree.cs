@@ -515,7 +515,7 @@ namespace braberio.Controllers
                     }
                 }
                 // This sums the detail totals just set, so it must stay after the inner loop.
-                item.total_amount = item.data_detail.Sum(f => f.total_amount);
+                item.total_amount = item.data_detail.Where(f => f != null).Sum(f => f.total_amount);
                 // This is recomputed on every pass. Items not yet visited still hold their posted
                 // total_amount, so only the value after the last pass is the full sum of the
                 // computed item totals.
