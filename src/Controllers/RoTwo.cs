@@ -66,7 +66,7 @@ namespace braberio.Controllers {
             // wrapped in a one-item list under the name "personnel_statement".
             List<personnel_statement> personnel_statementss = new List<personnel_statement> { personnel_statements };
 
-            Report report = new Report();
+            using Report report = new Report();
 
             report.Load (_setting.report_path + "personnel_statement.frx");
             report.RegisterData(personnel_statementss, "personnel_statement");

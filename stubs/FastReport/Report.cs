@@ -1,5 +1,6 @@
 // Stands in for the FastReport report engine, which no registry here serves: it reads the
 // template's DataBands and lays out the registered data as plain lines, one per row.
+using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
@@ -9,7 +10,7 @@ using FastReport.Export;
 
 namespace FastReport
 {
-    public class Report
+    public class Report : IDisposable
     {
         private XDocument template;
         private string title;
@@ -21,6 +22,14 @@ namespace FastReport
         {
             template = XDocument.Load(fileName);
             title = Path.GetFileName(fileName);
+        }
+
+        /// <summary>Lets go of the template, the registered data and the laid-out lines.</summary>
+        public void Dispose()
+        {
+            template = null;
+            data.Clear();
+            Lines.Clear();
         }
 
         public void RegisterData(IEnumerable data, string name)
