@@ -56,11 +56,10 @@ namespace braberio.Controllers
 
 
                 // Percentage of the grand total that this row holds: with row counts 2+3+5 = 10
-                // and grand total 40, the share is 10 * 100 / 40 = 25. A grand total of 0 throws
-                // DivideByZeroException, which happens when every posted count is zero or the list
-                // is empty with no rows to reach this line. A null row count makes the result null
-                // instead.
-                var total15 = total1230 * daa / total5;
+                // and grand total 40, the share is 10 * 100 / 40 = 25. A grand total of 0, which
+                // happens when every posted count is zero, gives 0. A null row count makes the
+                // result null instead.
+                var total15 = total5 != 0 ? total1230 * daa / total5 : 0;
                 // sum_degree is left as posted when all three counts are zero, so an all-zero row
                 // keeps whatever the request carried. A null count makes the test true, and the
                 // sum written is then null.
@@ -72,7 +71,7 @@ namespace braberio.Controllers
 
                 // Repeats the expression computed into total15 above; both must give the same
                 // value because total5 and sum_percentage print the same share.
-                student_news_graduate_program1.sum_percentage = total1230 * daa / total5;
+                student_news_graduate_program1.sum_percentage = total5 != 0 ? total1230 * daa / total5 : 0;
                 // Grand total across the three degree columns, the same for every row because it
                 // is built only from list-wide sums.
                 student_news_graduate_program1.total4 = total11 + total21 + total3;
@@ -187,15 +186,15 @@ namespace braberio.Controllers
                 student_news_graduate_programs_detail.total12 = student_news_graduate_programs_detail.total10 + student_news_graduate_programs_detail.total11;
                 var total13 = student_news_graduate_programs_detail.ph_degree_science + student_news_graduate_programs_detail.master_science;
                 // Share of this row that is science: science 3, social 1 gives 3 * 100 / 4 = 75. A
-                // row where both sums are 0 throws DivideByZeroException; a null count yields
+                // row where both sums are 0 gives 0; a null count yields
                 // null.
-                student_news_graduate_programs_detail.sum_percentage_science = (total13 * dbt) / (student_news_graduate_programs_detail.sum_degree_science + student_news_graduate_programs_detail.sum_degree_social);
+                student_news_graduate_programs_detail.sum_percentage_science = (student_news_graduate_programs_detail.sum_degree_science + student_news_graduate_programs_detail.sum_degree_social) != 0 ? (total13 * dbt) / (student_news_graduate_programs_detail.sum_degree_science + student_news_graduate_programs_detail.sum_degree_social) : 0;
                 var total14 = student_news_graduate_programs_detail.ph_degree_social + student_news_graduate_programs_detail.master_social;
-                student_news_graduate_programs_detail.sum_percentage_social = (total14 * dbt) / (student_news_graduate_programs_detail.sum_degree_science + student_news_graduate_programs_detail.sum_degree_social);
+                student_news_graduate_programs_detail.sum_percentage_social = (student_news_graduate_programs_detail.sum_degree_science + student_news_graduate_programs_detail.sum_degree_social) != 0 ? (total14 * dbt) / (student_news_graduate_programs_detail.sum_degree_science + student_news_graduate_programs_detail.sum_degree_social) : 0;
                 // Group shares of the grand total, identical on every row. A grand total of 0
-                // throws, because there is no zero check here, unlike the faculty report.
-                student_news_graduate_programs_detail.total13 = (student_news_graduate_programs_detail.total10 * dbt) / student_news_graduate_programs_detail.total12;
-                student_news_graduate_programs_detail.total14 = (student_news_graduate_programs_detail.total11 * dbt) / student_news_graduate_programs_detail.total12;
+                // gives 0.
+                student_news_graduate_programs_detail.total13 = student_news_graduate_programs_detail.total12 != 0 ? (student_news_graduate_programs_detail.total10 * dbt) / student_news_graduate_programs_detail.total12 : 0;
+                student_news_graduate_programs_detail.total14 = student_news_graduate_programs_detail.total12 != 0 ? (student_news_graduate_programs_detail.total11 * dbt) / student_news_graduate_programs_detail.total12 : 0;
 
 
 
@@ -279,11 +278,11 @@ namespace braberio.Controllers
                 student_graduate_program_faculty_detail.total12 = student_graduate_program_faculty_detail.total9 + student_graduate_program_faculty_detail.total10 + student_graduate_program_faculty_detail.total11;
                 var total13 = student_graduate_program_faculty_detail.ph_degree_science + student_graduate_program_faculty_detail.ph_master_degree_science + student_graduate_program_faculty_detail.master_science;
                 // Science share of this faculty row: science 6, social 2 gives 6 * 100 / 8 = 75. A
-                // row with all six counts zero throws DivideByZeroException.
-                student_graduate_program_faculty_detail.sum_percentage_science = (total13 * dck) / (student_graduate_program_faculty_detail.science_total + student_graduate_program_faculty_detail.social_total);
+                // row with all six counts zero gives 0.
+                student_graduate_program_faculty_detail.sum_percentage_science = (student_graduate_program_faculty_detail.science_total + student_graduate_program_faculty_detail.social_total) != 0 ? (total13 * dck) / (student_graduate_program_faculty_detail.science_total + student_graduate_program_faculty_detail.social_total) : 0;
 
                 var total14 = student_graduate_program_faculty_detail.ph_degree_social + student_graduate_program_faculty_detail.ph_master_degree_social + student_graduate_program_faculty_detail.master_social;
-                student_graduate_program_faculty_detail.sum_percentage_social = (total14 * dck) / (student_graduate_program_faculty_detail.science_total + student_graduate_program_faculty_detail.social_total);
+                student_graduate_program_faculty_detail.sum_percentage_social = (student_graduate_program_faculty_detail.science_total + student_graduate_program_faculty_detail.social_total) != 0 ? (total14 * dck) / (student_graduate_program_faculty_detail.science_total + student_graduate_program_faculty_detail.social_total) : 0;
                 // The check leaves total13 unset when the group or the grand total is 0, avoiding
                 // a division by zero and leaving a zero group share as posted.
                 if (student_graduate_program_faculty_detail.total4 != 0 && student_graduate_program_faculty_detail.total12 != 0)
