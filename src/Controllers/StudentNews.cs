@@ -138,10 +138,10 @@ namespace braberio.Controllers
                 {
                     _detail.sum_percentage_social = (_detail.bachelors_degree_social * param_percent) / _detail.bachelors_degree_total;
                 }
-                // Recomputed on each pass over rows whose total has been set so far, so total3
-                // grows row by row. Only the last row holds the sum over the whole list.
+                // Sums science plus social over every row, so total3 is the grand total on every
+                // pass, not only the last.
                 decimal? total3 = _student_news_faculty.data.Where(d => d.bachelors_degree_total == d.bachelors_degree_total)
-                 .Sum(o => o.bachelors_degree_total);
+                 .Sum(o => o.bachelors_degree_science + o.bachelors_degree_social);
 
                 decimal? total4 = _student_news_faculty.data.Where(d => d.sum_percentage_science == d.sum_percentage_science)
              .Sum(o => o.sum_percentage_science);
@@ -152,9 +152,9 @@ namespace braberio.Controllers
                 _detail.total2 = total2;
                 _detail.total3 = total3;
                 // Overall science share of all students, e.g. 300 * 100 / 400 = 75. A total3 of
-                // exactly 0 throws DivideByZeroException, while a null total3 yields null.
-                _detail.total4 = (_detail.total1 * param_percent) / _detail.total3;
-                _detail.total5 = (_detail.total2 * param_percent) / _detail.total3;
+                // exactly 0 gives 0, while a null total3 yields null.
+                _detail.total4 = _detail.total3 != 0 ? (_detail.total1 * param_percent) / _detail.total3 : 0;
+                _detail.total5 = _detail.total3 != 0 ? (_detail.total2 * param_percent) / _detail.total3 : 0;
 
 
 
@@ -240,9 +240,9 @@ namespace braberio.Controllers
                 {
                     _detail.sum_percentage_social = (_detail.bachelors_degree_social * param_percent) / _detail.bachelors_degree_total;
                 }
-                // Like the area report, this sum only covers rows processed so far.
+                // Like the area report, this sums science plus social over every row.
                 decimal? total3 = _student_news_faculty.data.Where(d => d.bachelors_degree_total == d.bachelors_degree_total)
-                 .Sum(o => o.bachelors_degree_total);
+                 .Sum(o => o.bachelors_degree_science + o.bachelors_degree_social);
 
                 decimal? total4 = _student_news_faculty.data.Where(d => d.sum_percentage_science == d.sum_percentage_science)
              .Sum(o => o.sum_percentage_science);
@@ -252,10 +252,10 @@ namespace braberio.Controllers
 
                 _detail.total2 = total2;
                 _detail.total3 = total3;
-                // Overall science and social shares against the running total3. A zero total3
-                // throws.
-                _detail.total4 = (_detail.total1 * param_percent) / _detail.total3;
-                _detail.total5 = (_detail.total2 * param_percent) / _detail.total3;
+                // Overall science and social shares against total3. A zero total3
+                // gives 0.
+                _detail.total4 = _detail.total3 != 0 ? (_detail.total1 * param_percent) / _detail.total3 : 0;
+                _detail.total5 = _detail.total3 != 0 ? (_detail.total2 * param_percent) / _detail.total3 : 0;
 
 
 
@@ -323,9 +323,9 @@ namespace braberio.Controllers
             {
                 // These checks run in order and later ones overwrite earlier ones. A row where
                 // both counts in one year are zero ends with that year's total taken from the last
-                // matching branch. A row with science nonzero and social zero is covered by the
-                // next check, not this one.
-                if (_detail.bachelors_degree_science1 != 0 && _detail.bachelors_degree_social1 != 0)
+                // matching branch. A row with science nonzero and social zero is also set again
+                // by the next check.
+                if (_detail.bachelors_degree_science1 != 0 || _detail.bachelors_degree_social1 != 0)
                 {
                     _detail.bachelors_degree_total1 = _detail.bachelors_degree_science1 + _detail.bachelors_degree_social1;
                 }
@@ -340,7 +340,7 @@ namespace braberio.Controllers
                     _detail.bachelors_degree_total1 = _detail.bachelors_degree_science1;
                     _detail.bachelors_degree_total2 = _detail.bachelors_degree_science2;
                 }
-                if (_detail.bachelors_degree_science2 != 0 && _detail.bachelors_degree_social2 != 0)
+                if (_detail.bachelors_degree_science2 != 0 || _detail.bachelors_degree_social2 != 0)
                 {
                     _detail.bachelors_degree_total2 = _detail.bachelors_degree_science2 + _detail.bachelors_degree_social2;
                 }
@@ -378,11 +378,10 @@ namespace braberio.Controllers
                     _detail.sum_percentage_social = null;
                 }
 
-                // Unlike total1 and total2, these sums are taken inside the loop. Only total3 and
-                // total6 depend on totals set in this pass, so for them only the last row sees
-                // every row.
+                // Unlike total1 and total2, these sums are taken inside the loop. total3 and total6
+                // add up each row's two counts, so every row sees the grand totals.
                 decimal? total3 = _student_news_faculty.data.Where(d => d.bachelors_degree_total1 == d.bachelors_degree_total1)
-                 .Sum(o => o.bachelors_degree_total1);
+                 .Sum(o => o.bachelors_degree_science1 + o.bachelors_degree_social1);
 
                 decimal? total4 = _student_news_faculty.data.Where(d => d.bachelors_degree_science2 == d.bachelors_degree_science2)
              .Sum(o => o.bachelors_degree_science2);
@@ -391,7 +390,7 @@ namespace braberio.Controllers
              .Sum(o => o.bachelors_degree_social2);
 
                 decimal? total6 = _student_news_faculty.data.Where(d => d.bachelors_degree_total2 == d.bachelors_degree_total2)
-               .Sum(o => o.bachelors_degree_total2);
+               .Sum(o => o.bachelors_degree_science2 + o.bachelors_degree_social2);
 
                 _detail.total1 = total1;
                 _detail.total2 = total2;
