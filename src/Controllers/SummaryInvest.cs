@@ -291,9 +291,9 @@ namespace braberio.Controllers
 
                         if(year.plans != null && year.plans.Any()) {
                             // This runs once per plan and spans every plan of the year, so the
-                            // overall and year sums end up reflecting the last plan pass. Only
+                            // year sums end up reflecting the last plan pass. Only
                             // items with unit_price above 0 count toward both sums.
-                            var assetListUnitPriceSummarized = year.plans.SelectMany(p => p.asset_lists).Where(x => x.unit_price > 0);
+                            var assetListUnitPriceSummarized = year.plans.SelectMany(p => p.asset_lists ?? new List<summary_invest_list_v2>()).Where(x => x.unit_price > 0);
                             if(assetListUnitPriceSummarized.Any()) {
                                 summaryInvest.unit_price = assetListUnitPriceSummarized.Sum(x => x.unit_price) ?? 0;
                                 summaryInvest.total_budget = assetListUnitPriceSummarized.Sum(x => x.total_budget) ?? 0;
@@ -332,6 +332,11 @@ namespace braberio.Controllers
                         }
                     }
                 }
+
+                // Overall sums span every year, counting only items with unit_price above 0.
+                var assetListUnitPriceAllYears = summaryInvest.years.SelectMany(y => y.plans).SelectMany(p => p.asset_lists).Where(x => x.unit_price > 0);
+                summaryInvest.unit_price = assetListUnitPriceAllYears.Sum(x => x.unit_price) ?? 0;
+                summaryInvest.total_budget = assetListUnitPriceAllYears.Sum(x => x.total_budget) ?? 0;
             }
 
             Report report = new Report();
