@@ -28,7 +28,7 @@ namespace braberio.Controllers
         {
             if (project != null)
             {
-                if (project.activity.Any())
+                if (project.activity != null && project.activity.Any())
                 {
                     if (project.activity == null)
                     {
@@ -42,6 +42,10 @@ namespace braberio.Controllers
                 {
                     // An empty activity list gets one blank entry, so the report still has one row
                     // to bind.
+                    if (project.activity == null)
+                    {
+                        project.activity = new List<activity_data>();
+                    }
                     project.activity.Add(new activity_data
                     {
                         activity = ""
@@ -62,7 +66,7 @@ namespace braberio.Controllers
                         {
                             item.clause = "12.2 ตัวชี้วัดเชิงนโยบาย";
                         }
-                        if (item.ninths.Any())
+                        if (item.ninths != null && item.ninths.Any())
                         {
                             if (item.ninths == null)
                             {
@@ -76,6 +80,10 @@ namespace braberio.Controllers
                         {
                             // An empty ninths list gets one blank detail, so each clause still
                             // prints a row.
+                            if (item.ninths == null)
+                            {
+                                item.ninths = new List<ninth_data_detail>();
+                            }
                             item.ninths.Add(new ninth_data_detail
                             {
                                 detail = ""
