@@ -48,7 +48,7 @@ namespace braberio.Controllers
 
             // String concatenation turns a null budget_year into empty text, so the title still
             // renders. The same holds for plan, product, agency and area in the rows below.
-            worksheet.Range("A2:E2").Merge().Value = "รายละเอียดค่าซ่อมแซมยานพาหนะและขนส่ง ปีงบประมาณ " + _repair_cost.budget_year;
+            worksheet.Range("A2:E2").Merge().Value = "รายละเอียดค่าซ่อมแซมยานพาหนะและขนส่ง ปีงบประมาณ " + _repair_cost?.budget_year;
             worksheet.Range("A2:E2").Style.Alignment.WrapText = true;
             worksheet.Range("A2:E2").Style.Alignment.SetHorizontal(XLAlignmentHorizontalValues.Center);
             worksheet.Range("A2:E2").Style.Alignment.SetVertical(XLAlignmentVerticalValues.Center);
@@ -60,7 +60,7 @@ namespace braberio.Controllers
 
             // Second title line: plan and output, merged across all five columns so it centres
             // over the table.
-            worksheet.Range("A3:E3").Merge().Value = "แผน " + _repair_cost.plan + " ผลผลิต " + _repair_cost.product;
+            worksheet.Range("A3:E3").Merge().Value = "แผน " + _repair_cost?.plan + " ผลผลิต " + _repair_cost?.product;
             worksheet.Range("A3:E3").Style.Alignment.WrapText = true;
             worksheet.Range("A3:E3").Style.Alignment.SetHorizontal(XLAlignmentHorizontalValues.Center);
             worksheet.Range("A3:E3").Style.Alignment.SetVertical(XLAlignmentVerticalValues.Center);
@@ -69,7 +69,7 @@ namespace braberio.Controllers
             worksheet.Range("A3:E3").Style.Font.Bold = true;
             
             // Third title line: agency and area, merged and centred like the lines above.
-            worksheet.Range("A4:E4").Merge().Value = "หน่วยงาน " + _repair_cost.agency + " พื้นที่ " + _repair_cost.area;
+            worksheet.Range("A4:E4").Merge().Value = "หน่วยงาน " + _repair_cost?.agency + " พื้นที่ " + _repair_cost?.area;
             worksheet.Range("A4:E4").Style.Alignment.WrapText = true;
             worksheet.Range("A4:E4").Style.Alignment.SetHorizontal(XLAlignmentHorizontalValues.Center);
             worksheet.Range("A4:E4").Style.Alignment.SetVertical(XLAlignmentVerticalValues.Center);
@@ -275,7 +275,7 @@ namespace braberio.Controllers
             worksheet.Cell("E1").Style.Alignment.SetHorizontal(XLAlignmentHorizontalValues.Center);
             worksheet.Cell("E1").Style.Alignment.SetVertical(XLAlignmentVerticalValues.Center);
 
-            worksheet.Range("A2:E2").Merge().Value = "รายละเอียดค่าน้ำมันเชื้อเพลิง ปีงบประมาณ " + _repair_cost.budget_year;
+            worksheet.Range("A2:E2").Merge().Value = "รายละเอียดค่าน้ำมันเชื้อเพลิง ปีงบประมาณ " + _repair_cost?.budget_year;
             worksheet.Range("A2:E2").Style.Alignment.WrapText = true;
             worksheet.Range("A2:E2").Style.Alignment.SetHorizontal(XLAlignmentHorizontalValues.Center);
             worksheet.Range("A2:E2").Style.Alignment.SetVertical(XLAlignmentVerticalValues.Center);
@@ -283,7 +283,7 @@ namespace braberio.Controllers
             worksheet.Cell("A2").Style.Font.FontSize = 16;
             worksheet.Range("A2:E2").Style.Font.Bold = true;
 
-            worksheet.Range("A3:E3").Merge().Value = "แผน " + _repair_cost.plan + " ผลผลิต " + _repair_cost.product;
+            worksheet.Range("A3:E3").Merge().Value = "แผน " + _repair_cost?.plan + " ผลผลิต " + _repair_cost?.product;
             worksheet.Range("A3:E3").Style.Alignment.WrapText = true;
             worksheet.Range("A3:E3").Style.Alignment.SetHorizontal(XLAlignmentHorizontalValues.Center);
             worksheet.Range("A3:E3").Style.Alignment.SetVertical(XLAlignmentVerticalValues.Center);
@@ -291,7 +291,7 @@ namespace braberio.Controllers
             worksheet.Cell("A3").Style.Font.FontSize = 16;
             worksheet.Range("A3:E3").Style.Font.Bold = true;
             
-            worksheet.Range("A4:E4").Merge().Value = "หน่วยงาน " + _repair_cost.agency + " พื้นที่ " + _repair_cost.area;
+            worksheet.Range("A4:E4").Merge().Value = "หน่วยงาน " + _repair_cost?.agency + " พื้นที่ " + _repair_cost?.area;
             worksheet.Range("A4:E4").Style.Alignment.WrapText = true;
             worksheet.Range("A4:E4").Style.Alignment.SetHorizontal(XLAlignmentHorizontalValues.Center);
             worksheet.Range("A4:E4").Style.Alignment.SetVertical(XLAlignmentVerticalValues.Center);
