@@ -69,7 +69,7 @@ public class AgencyReport : Controller
         }
 
         // โหลดรายงาน
-        Report report1 = new Report();
+        using Report report1 = new Report();
         try
         {
             // report_path is joined directly to the file name, so it must end with a path

@@ -377,7 +377,7 @@ namespace braberio.Controllers
 
             #region FastReport
             var load = new List<national_budget>() { personnel };
-            Report report = new Report();
+            using Report report = new Report();
             report.RegisterData(load, "national_budget");
             report.Prepare();
             #endregion

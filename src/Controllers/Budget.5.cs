@@ -27,7 +27,7 @@ namespace braberio.Controllers
                 summary_strategics
             };
 
-            Report report = new Report();
+            using Report report = new Report();
             report.Load(_setting.report_path + "summary_strategic.frx");
             report.RegisterData(summary_strategic, "summary_strategic");
             report.Prepare();
@@ -149,7 +149,7 @@ namespace braberio.Controllers
                 budget_expenditure_from_revenues
             };
 
-            Report report = new Report();
+            using Report report = new Report();
             // The template file name is appended directly to report_path, so the configured path
             // must already end with a directory separator.
             report.Load(_setting.report_path + "budget_expenditure_from_revenue.frx");

@@ -139,7 +139,7 @@ namespace braberio.Controllers
             {
                 government_budget
             };
-            var report = new Report();
+            using var report = new Report();
             // The template path is the configured report_path concatenated directly with the file
             // name, so report_path must end with a directory separator.
             report.Load($"{_setting.report_path}" + "summary_government_budget_plan.frx");
@@ -192,7 +192,7 @@ namespace braberio.Controllers
             {
                 budget
             };
-            var report = new Report();
+            using var report = new Report();
             report.Load($"{_setting.report_path}" + "budget_projects.frx");
             report.RegisterData(ex, "budget_projects");
             report.Prepare();
@@ -229,7 +229,7 @@ namespace braberio.Controllers
             {
                 budget
             };
-            var report = new Report();
+            using var report = new Report();
             report.Load($"{_setting.report_path}" + "total_budget.frx");
             report.RegisterData(ex, "total_budget");
             report.Prepare();
@@ -291,7 +291,7 @@ namespace braberio.Controllers
             {
                 budget
             };
-            var report = new Report();
+            using var report = new Report();
             report.Load($"{_setting.report_path}" + "summary_subsidy_projects.frx");
             report.RegisterData(ex, "summary_subsidy_projects");
             report.Prepare();
@@ -321,7 +321,7 @@ namespace braberio.Controllers
         {
             // The request body is already a list, so it is registered directly, and the template
             // iterates over its items as rows.
-            var report = new Report();
+            using var report = new Report();
             report.Load($"{_setting.report_path}" + "target_budget_project.frx");
             report.RegisterData(targetBudgetProjectsbudget, "target_budget_project");
             report.Prepare();
@@ -382,7 +382,7 @@ namespace braberio.Controllers
             {
                 studentAdmission
             };
-            var report = new Report();
+            using var report = new Report();
             report.Load($"{_setting.report_path}" + "student_admission_plan.frx");
             report.RegisterData(ex, "student_admission_plan");
             report.Prepare();

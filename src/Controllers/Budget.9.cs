@@ -23,7 +23,7 @@ namespace braberio.Controllers
                 budget
             };
 
-            Report report = new Report();
+            using Report report = new Report();
             report.Load(_setting.report_path + "summary_budget_expense.frx");
             // The name given here must match the data source name inside the .frx template, or the
             // template's bands find no data.
@@ -73,7 +73,7 @@ namespace braberio.Controllers
                 budget
             };
 
-            Report report = new Report();
+            using Report report = new Report();
             // The V2 route loads a differently named template than its route and data source name
             // suggest.
             report.Load(_setting.report_path + "summary_budget_expense_1.frx");
@@ -110,7 +110,7 @@ namespace braberio.Controllers
                 budget
             };
 
-            Report report = new Report();
+            using Report report = new Report();
             report.Load(_setting.report_path + "estimate_income_expenses.frx");
             report.RegisterData(DATA, "estimate_income_expenses");
             report.Prepare();
@@ -148,7 +148,7 @@ namespace braberio.Controllers
             // Reuses the estimate model and registers it under the estimate data source name, so
             // this template must reference "estimate_income_expenses" rather than a name of its
             // own.
-            Report report = new Report();
+            using Report report = new Report();
             report.Load(_setting.report_path + "summary_income_allocation.frx");
             report.RegisterData(DATA, "estimate_income_expenses");
             report.Prepare();

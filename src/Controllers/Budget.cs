@@ -73,7 +73,7 @@ namespace braberio.Controllers
 
  // report_path is joined by plain string concatenation, so it must end with a path separator.
  string contentRootPath = _setting.report_path + "budget_report.frx";
-			Report report = new Report();
+			using Report report = new Report();
 			report.Load(contentRootPath);
 			report.RegisterData(budget_reports, "budget_report");
 			report.Prepare();
@@ -222,7 +222,7 @@ namespace braberio.Controllers
 				}
 
 			string contentRootPath = _setting.report_path + "budget_summary_report.frx";
-			Report report = new Report();
+			using Report report = new Report();
 			report.Load(contentRootPath);
 			report.RegisterData(budget_summary_report, "budget_summary_report");
 			report.Prepare();
@@ -292,7 +292,7 @@ namespace braberio.Controllers
 				
 				}
 			string contentRootPath = _setting.report_path + "summary_building_table.frx";
-			Report report = new Report();
+			using Report report = new Report();
 			report.Load(contentRootPath);
 			report.RegisterData(budget_summary_report, "budget_summary_report");
 			report.Prepare();
@@ -349,7 +349,7 @@ namespace braberio.Controllers
 
 			
 			string contentRootPath = _setting.report_path + "summary_durable_articles_table.frx";
-			Report report = new Report();
+			using Report report = new Report();
 			report.Load(contentRootPath);
 			report.RegisterData(budget_summary_report, "budget_summary_report");
 			report.Prepare();
@@ -405,7 +405,7 @@ namespace braberio.Controllers
 
 			
 			string contentRootPath = _setting.report_path + "summary_all_project_table.frx";
-			Report report = new Report();
+			using Report report = new Report();
 			report.Load(contentRootPath);
 			report.RegisterData(budget_summary_report, "budget_summary_report");
 			report.Prepare();
@@ -480,7 +480,7 @@ namespace braberio.Controllers
 
 			
 			string contentRootPath = _setting.report_path + "summary_project_budget_proposals.frx";
-			Report report = new Report();
+			using Report report = new Report();
 			report.Load(contentRootPath);
 			report.RegisterData(budget_plan_vacants, "summary_project_budget_proposals");
 			report.Prepare();

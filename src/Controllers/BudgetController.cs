@@ -23,7 +23,7 @@ namespace braberio.Controllers
             // The report's data source is registered as a list, so the single posted object is
             // wrapped in a one-item list.
             List<summary_budget_university> summary_budget_universities = new List<summary_budget_university>() { summary};
-            Report report = new Report();
+            using Report report = new Report();
             // The template file name is appended directly to report_path, so that setting has to
             // end with a path separator.
             report.Load(_setting.report_path + "summary_budget_university.frx");
@@ -193,7 +193,7 @@ namespace braberio.Controllers
 
             List<budget_expenditure_report_from_revenue> budget_expenditure_report_from_revenues = new List<budget_expenditure_report_from_revenue>() { budget };
 
-            Report report = new Report();
+            using Report report = new Report();
             report.Load(_setting.report_path + "budget_expenditure_report_from_revenue.frx");
             report.RegisterData(budget_expenditure_report_from_revenues, "budget_expenditure_report_from_revenue");
             report.Prepare();
@@ -431,7 +431,7 @@ namespace braberio.Controllers
 
             budget.total = sumvalue1 + sumvalue2;
             List<budget_expenditure_report_from_revenue_v2> budget_expenditure_report_from_revenues = new List<budget_expenditure_report_from_revenue_v2>() { budget };
-            Report report = new Report();
+            using Report report = new Report();
             MemoryStream stream = new MemoryStream();
             // PDF and Excel use different templates, but both register the data under the same
             // name.

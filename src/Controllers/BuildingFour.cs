@@ -204,7 +204,7 @@ namespace braberio.Controllers
           building_fours
         };
 
-      Report report = new Report();
+      using Report report = new Report();
       // The path is joined by plain concatenation, so report_path must end with a directory
       // separator.
       report.Load(_setting.report_path + "building_fours_v1.frx");

@@ -29,7 +29,7 @@ namespace braberio.Controllers
             // record is wrapped in a one-item list.
             List<durable_articles_three> data = new List<durable_articles_three>();
             data.Add(durable_articles_threes);
-            Report report = new Report();
+            using Report report = new Report();
             // report_path is joined by plain concatenation, so it must end with a path separator.
             report.Load(_setting.report_path + "durable_articles_three.frx");
             report.RegisterData(data, "durable_articles_three");

@@ -31,7 +31,7 @@ namespace braberio.Controllers
             List<operating_expenses> data = new List<operating_expenses>();
             data.Add(_operating_expenses);
 
-            Report report = new Report();
+            using Report report = new Report();
             report.Load(_setting.report_path + "operating_expenses.frx");
             report.RegisterData(data, "operating_expenses");
             // Prepare must run before any export, since the exports write the prepared pages.

@@ -54,7 +54,7 @@ namespace braberio.Controllers
             // one-item list.
             var items = new List<personnel_summary> { personnel_summarys };
 
-            FastReport.Report report = new FastReport.Report();
+            using FastReport.Report report = new FastReport.Report();
 
 
             // report_path is joined by plain string concatenation, so it must end with a directory
@@ -113,7 +113,7 @@ namespace braberio.Controllers
         [ApiExplorerSettings(GroupName = "reports")]
         public IActionResult GetManReport([FromRoute] string type, [FromBody] List<man_power> man_powers)
         {
-            FastReport.Report report = new FastReport.Report();
+            using FastReport.Report report = new FastReport.Report();
 
             // The posted list is registered as it is, so each man_power element becomes one data
             // row. An empty list still yields a report with no rows.
@@ -164,7 +164,7 @@ namespace braberio.Controllers
             // The posted object becomes the single row of the data source.
             var items = new List<data_line_support> { data_line_supports };
 
-            FastReport.Report report = new FastReport.Report();
+            using FastReport.Report report = new FastReport.Report();
 
 
             report.Load(_setting.report_path + "data_line_support.frx");
@@ -214,7 +214,7 @@ namespace braberio.Controllers
             // The posted object becomes the single row of the data source.
             var items = new List<data_line_academic> { data_line_academicss };
 
-            FastReport.Report report = new FastReport.Report();
+            using FastReport.Report report = new FastReport.Report();
 
 
             report.Load(_setting.report_path + "data_line_academic.frx");
@@ -264,7 +264,7 @@ namespace braberio.Controllers
             // The posted object becomes the single row of the data source.
             var items = new List<qualifications_teacher> { qualifications_teachers };
 
-            FastReport.Report report = new FastReport.Report();
+            using FastReport.Report report = new FastReport.Report();
 
 
             report.Load(_setting.report_path + "qualifications_teacher.frx");
@@ -314,7 +314,7 @@ namespace braberio.Controllers
             // The posted object becomes the single row of the data source.
             var items = new List<academic_position> { _academic_position };
 
-            FastReport.Report report = new FastReport.Report();
+            using FastReport.Report report = new FastReport.Report();
 
 
             report.Load(_setting.report_path + "academic_position.frx");
@@ -528,7 +528,7 @@ namespace braberio.Controllers
             // All per-item conversions are done before the object is registered, so the template
             // reads only the Thai-digit strings.
             var items = new List<postponement_compensation> { postponement_compensations };
-            FastReport.Report report = new FastReport.Report();
+            using FastReport.Report report = new FastReport.Report();
 
 
             // This template is loaded from the same report_path as the other reports, so the same

@@ -191,7 +191,7 @@ namespace braberio.Controllers
 
             personnelReports.Add(personnelReport);
 
-            Report report = new Report();
+            using Report report = new Report();
             // The template file name is appended straight onto report_path, so that setting must
             // end with a path separator.
             report.Load(_setting.report_path + "personnel_table_12.frx");

@@ -89,7 +89,7 @@ namespace braberio.Controllers
             // to use to bind its fields. The report is wrapped in a one-element list, so the
             // template sees a single header record.
             var reportList = new List<personnel_report> { personnelReport1 };
-            var report = new Report(); // create new report
+            using var report = new Report(); // create new report
             report.Load(_setting.report_path + "personnel_table_2.frx"); // load the template
             report.RegisterData(reportList, "personnel_report"); // your data must be registered to report object
             report.Prepare(); // prepare report

@@ -68,7 +68,7 @@ namespace braberio.Controllers {
             // The data is registered as a one-item list with the name "personnel_report". That
             // name must match the data source that personnel_table_3.frx expects.
             var reports = new System.Collections.Generic.List<braberio.Models.Personnel.personnel_report>() { personnelReport1 };
-            FastReport.Report report = new FastReport.Report();
+            using FastReport.Report report = new FastReport.Report();
             // The file name is appended directly to report_path, so that setting has to end with a
             // path separator.
             report.Load(_setting.report_path + "personnel_table_3.frx");

@@ -43,7 +43,7 @@ namespace braberio.Controllers
             // The single report is wrapped in a list because RegisterData takes a collection. The
             // name "personnel_report" must match the data source in the template.
             List<personnel_report> personnelReports = new List<personnel_report> { personnelReport1 };
-            Report report = new Report();
+            using Report report = new Report();
         
             // The path is joined without a separator, so report_path must end with one.
             report.Load(_setting.report_path  + "personnel_table_4.frx");
@@ -128,7 +128,7 @@ namespace braberio.Controllers
 
             List<personnel_report> personnelReports = new List<personnel_report> { personnelReport1 };
 
-            Report report = new Report();
+            using Report report = new Report();
 
  
             report.Load(_setting.report_path + "personnel_table_5.frx");

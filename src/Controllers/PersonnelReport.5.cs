@@ -90,7 +90,7 @@ namespace braberio.Controllers
             // named to match the template's data source.
             var report = new List<personnel_report>{personnelReport1};
 
-            var webReport = new Report();
+            using var webReport = new Report();
             webReport.Load(_setting.report_path + "personnel_table_6.frx");
             webReport.RegisterData(report, "personnel_report");
             // Prepare must run before any export, since the exporters write the prepared pages.

@@ -80,7 +80,7 @@ namespace braberio.Controllers
                 personnelReport1
             };
 
-            var report_fastrp = new FastReport.Report();
+            using var report_fastrp = new FastReport.Report();
             report_fastrp.Load(_setting.report_path + "personnel_table_7.frx");
             report_fastrp.RegisterData(personnel, "personnel_report");
             // Prepare must run before any Export so the pages exist to write out.

@@ -145,7 +145,7 @@ namespace braberio.Controllers{
             // to.
             List<personnel_report> data = new List<personnel_report>{personnelReport};
             
-            var report = new Report();
+            using var report = new Report();
 
             // The template file name is appended straight onto report_path, so that setting must
             // end with a path separator for the file to be found.

@@ -156,7 +156,7 @@ namespace braberio.Controllers
             // match the data source the .frx file expects.
             var data = new List<personnel_report> { personnelReport };
 
-            var report = new Report();
+            using var report = new Report();
 
             // The path is built by plain string concatenation, so report_path must end with a
             // directory separator.

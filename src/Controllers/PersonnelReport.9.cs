@@ -37,7 +37,7 @@ namespace braberio.Controllers {
             // The report's data source takes a collection, so the single report object is wrapped
             // in a one-item list.
             List<personnel_report> personnel_Reports = ( new List<personnel_report>() { personnelReport1 });
-            FastReport.Report report = new Report();
+            using FastReport.Report report = new Report();
 
             report.Load(_setting.report_path + "personnel_table_10.frx");
             // The name "personnel_report" must match the data source name used inside the

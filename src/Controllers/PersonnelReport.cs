@@ -77,7 +77,7 @@ namespace braberio.Controllers
             // object is wrapped in a one-item list to register it under that name.
             List<personnel_report> dbs = new List<personnel_report>();
             dbs.Add(personnelReport1);
-            Report report = new Report();
+            using Report report = new Report();
             report.Load(_setting.report_path + "personnel_table_1.frx");
             report.RegisterData(dbs, "personnel_report");
             // Prepare must run after RegisterData and before any Export, or the template has no

@@ -475,7 +475,7 @@ namespace braberio.Controllers
             // The template binds to a data source named project_principle_rationale, so this
             // registration name has to match the name in the .frx file.
             var list = new List<project_principle_rationale> { project };
-            var report = new FastReport.Report();
+            using var report = new FastReport.Report();
             report.Load(_setting.report_path + "project_principle_rationale_1.frx");
             report.RegisterData(list, "project_principle_rationale");
             report.Prepare();

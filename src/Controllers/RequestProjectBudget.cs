@@ -34,7 +34,7 @@ namespace braberio.Controllers
                 project
             };
 
-            FastReport.Report report = new FastReport.Report();
+            using FastReport.Report report = new FastReport.Report();
             report.Load(_setting.report_path + "request_project_budget.frx");
             // The name must match the data source name used inside the .frx template, or the bound
             // fields stay blank.

@@ -45,7 +45,7 @@ namespace braberio.Controllers
             List<ro_ten> alldata = new List<ro_ten>();
             alldata.Add(ten);
             
-            Report report = new Report();
+            using Report report = new Report();
             report.Load(_setting.report_path + "ro_ten.frx");
     
             // The name must match the data source name used inside ro_ten.frx.
@@ -103,7 +103,7 @@ namespace braberio.Controllers
             List<ro_eleven> alldata = new List<ro_eleven>();
             alldata.Add(eleven);
 
-            Report report = new Report();
+            using Report report = new Report();
             report.Load(_setting.report_path + "ro_eleven.frx");
 
             report.RegisterData(alldata, "ro_eleven");

@@ -44,7 +44,7 @@ namespace braberio.Controllers
             // file.
             var data = new List<revenue_estimate_education_fee> { estimate};
                         
-            Report report = new Report();
+            using Report report = new Report();
              //Load the report
             report.Load(_setting.report_path + "revenue_estimate_education_fee.frx");
             report.RegisterData(data, "revenue_estimate_education_fee");        
@@ -118,7 +118,7 @@ namespace braberio.Controllers
 
             var data = new List<revenue_estimate_income_summary> { estimate};
                       
-            Report report = new Report();
+            using Report report = new Report();
             //Load the report
             report.Load(_setting.report_path + "revenue_estimate_income_summary.frx");
             report.RegisterData(data, "revenue_estimate_income_summary");        
@@ -171,7 +171,7 @@ namespace braberio.Controllers
 
             var data = new List<form_1_2> { form1};
                       
-            Report report = new Report();
+            using Report report = new Report();
             //Load the report
             report.Load(_setting.report_path + "change_position_offer_request_form.frx");
             report.RegisterData(data, "form_1_2");        
@@ -321,7 +321,7 @@ namespace braberio.Controllers
 
             var data = new List<form_1_3> { form3};
                       
-            Report report = new Report();
+            using Report report = new Report();
             //Load the report
             report.Load(_setting.report_path + "new_rate_offer_request_form.frx");
             report.RegisterData(data, "form_1_3");        
@@ -395,7 +395,7 @@ namespace braberio.Controllers
            
             var data = new List<form_1_1> { form1};
                       
-            Report report = new Report();
+            using Report report = new Report();
             //Load the report
             report.Load(_setting.report_path + "qualifications_offer_request_form.frx");
             report.RegisterData(data, "form_1_1");        
@@ -465,7 +465,7 @@ namespace braberio.Controllers
                       
             var data = new List<summary_income_cooperative> { cooperative};
                       
-            Report report = new Report();
+            using Report report = new Report();
             //Load the report
             report.Load(_setting.report_path + "summary_income_cooperative.frx");
             report.RegisterData(data, "summary_income_cooperative");        

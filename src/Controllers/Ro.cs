@@ -255,7 +255,7 @@ namespace braberio.Controllers
             {
                 building_fours
             };
-            var report = new FastReport.Report();
+            using var report = new FastReport.Report();
 
             // The template is loaded from the configured report folder. report_path must end with
             // a path separator, because the file name is appended directly.
@@ -385,7 +385,7 @@ namespace braberio.Controllers
             {
                 external
             };
-            var report = new FastReport.Report();
+            using var report = new FastReport.Report();
 
             report.Load(_setting.report_path + "external_research.frx");
             report.RegisterData(externalList, "external_research");
@@ -486,7 +486,7 @@ namespace braberio.Controllers
             {
                 external
             };
-            var report = new FastReport.Report();
+            using var report = new FastReport.Report();
 
             // The registered data source name "ro_nine" must match the one used in ro_nine.frx.
             report.Load(_setting.report_path + "ro_nine.frx");

@@ -31,7 +31,7 @@ namespace braberio.Controllers
         public IActionResult GetRoThreeReport([FromRoute] string type, [FromBody] operating_budget_ro_three three)
         {
             var data = new List<operating_budget_ro_three>() { three };
-            var report = new FastReport.Report();
+            using var report = new FastReport.Report();
             // report_path is joined to the file name with no separator, so the setting must end
             // with a path separator.
             report.Load(_setting.report_path + "operating_budget_ro_three.frx");
@@ -94,7 +94,7 @@ namespace braberio.Controllers
             }
 
             var data = new List<compensation_head>() { three };
-            var report = new FastReport.Report();
+            using var report = new FastReport.Report();
             report.Load(_setting.report_path + "compensation_head_department.frx");
             report.RegisterData(data, "compensation_head");
             report.Prepare();
@@ -140,7 +140,7 @@ namespace braberio.Controllers
             }
 
             var data = new List<compensation_head>() { three };
-            var report = new FastReport.Report();
+            using var report = new FastReport.Report();
             report.Load(_setting.report_path + "compensation_head_major.frx");
             report.RegisterData(data, "compensation_head");
             report.Prepare();
@@ -213,7 +213,7 @@ namespace braberio.Controllers
             // the twelve monthly column totals.
             three.total = data.Sum(d => d.total);
             var data2 = new List<teaching_fee_extra_ro_three>() { three };
-            var report = new FastReport.Report();
+            using var report = new FastReport.Report();
             report.Load(_setting.report_path + "teaching_fee_extra.frx");
             report.RegisterData(data2, "teaching_fee_extra_ro_three");
             report.Prepare();
@@ -254,7 +254,7 @@ namespace braberio.Controllers
         {
 
             var data = new List<teaching_fee_ro_three>() { three };
-            var report = new FastReport.Report();
+            using var report = new FastReport.Report();
             report.Load(_setting.report_path + "teaching_fee.frx");
             report.RegisterData(data, "teaching_fee_ro_three");
             report.Prepare();
@@ -296,7 +296,7 @@ namespace braberio.Controllers
         {
 
             var data = new List<teaching_fee_ro_three>() { three };
-            var report = new FastReport.Report();
+            using var report = new FastReport.Report();
             report.Load(_setting.report_path + "teaching_fee_workload.frx");
             report.RegisterData(data, "teaching_fee_ro_three");
             report.Prepare();
@@ -333,7 +333,7 @@ namespace braberio.Controllers
         public IActionResult GetMaterial3Report([FromRoute] string type, [FromBody] material_education three)
         {
             var data = new List<material_education>() { three };
-            var report = new FastReport.Report();
+            using var report = new FastReport.Report();
             report.Load(_setting.report_path + "material_education.frx");
             report.RegisterData(data, "material_education");
             report.Prepare();
@@ -370,7 +370,7 @@ namespace braberio.Controllers
         public IActionResult GetMaterial7Report([FromRoute] string type, [FromBody] material_fuel_lubricant three)
         {
             var data = new List<material_fuel_lubricant>() { three };
-            var report = new FastReport.Report();
+            using var report = new FastReport.Report();
             report.Load(_setting.report_path + "material_fuel_lubricant.frx");
             report.RegisterData(data, "material_fuel_lubricant");
             report.Prepare();
@@ -417,7 +417,7 @@ namespace braberio.Controllers
             }
 
             var data = new List<material_ro_three>() { three };
-            var report = new FastReport.Report();
+            using var report = new FastReport.Report();
             report.Load(_setting.report_path + "material_sport.frx");
             report.RegisterData(data, "material_ro_three");
             report.Prepare();
@@ -459,7 +459,7 @@ namespace braberio.Controllers
             }
 
             var data = new List<material_ro_three>() { three };
-            var report = new FastReport.Report();
+            using var report = new FastReport.Report();
             report.Load(_setting.report_path + "material_ro_three.frx");
             report.RegisterData(data, "material_ro_three");
             report.Prepare();
@@ -523,7 +523,7 @@ namespace braberio.Controllers
 
             }
             var data = new List<parcel_inspection_committee>() { committee };
-            var report = new FastReport.Report();
+            using var report = new FastReport.Report();
             report.Load(_setting.report_path + "other_compensation.frx");
             report.RegisterData(data, "parcel_inspection_committee");
             report.Prepare();
@@ -572,7 +572,7 @@ namespace braberio.Controllers
                 houseRent.topic_name = "ค่าเช่าบ้านที่ปรึกษาชาวต่างประเทศ";
             }
             var data = new List<house_rent_ro_three>() { houseRent };
-            var report = new FastReport.Report();
+            using var report = new FastReport.Report();
             report.Load(_setting.report_path + "house_rent_ro_three.frx");
             report.RegisterData(data, "house_rent_ro_three");
             report.Prepare();
@@ -628,7 +628,7 @@ namespace braberio.Controllers
             compensationRoThree.total_amount = data.Sum(f => f.budget_amount);
 
             var data2 = new List<compensation_ro_three>() { compensationRoThree };
-            var report = new FastReport.Report();
+            using var report = new FastReport.Report();
             report.Load(_setting.report_path + "compensation_ro_three.frx");
             report.RegisterData(data2, "compensation_ro_three");
             report.Prepare();
@@ -675,7 +675,7 @@ namespace braberio.Controllers
             // list gives 0.
             contributions.total_amount = data.Sum(f => f.per_year);
             var data2 = new List<contributions> { contributions };
-            var report = new FastReport.Report();
+            using var report = new FastReport.Report();
             report.Load(_setting.report_path + "contributions.frx");
             report.RegisterData(data2, "contributions");
             report.Prepare();
@@ -709,7 +709,7 @@ namespace braberio.Controllers
         {
 
             var data = new List<service_fee_ro_three>() { service };
-            var report = new FastReport.Report();
+            using var report = new FastReport.Report();
             report.Load(_setting.report_path + "service_fee_ro_three.frx");
             report.RegisterData(data, "service_fee_ro_three");
             report.Prepare();
@@ -780,7 +780,7 @@ namespace braberio.Controllers
             compensation.total_amount = data.Sum(d => d.total_amount);
 
             var data2 = new List<consultant_compensation>() { compensation };
-            var report = new FastReport.Report();
+            using var report = new FastReport.Report();
             report.Load(_setting.report_path + "consultant_compensation.frx");
             report.RegisterData(data2, "consultant_compensation");
             report.Prepare();
@@ -864,7 +864,7 @@ namespace braberio.Controllers
             calculate.total = data.Where(e => e.topic_type == 1).Sum(d => d.total);
 
             var data2 = new List<calculate_meeting_expenses>() { calculate };
-            var report = new FastReport.Report();
+            using var report = new FastReport.Report();
             report.Load(_setting.report_path + "calculate_meeting_expenses.frx");
             report.RegisterData(data2, "calculate_meeting_expenses");
             report.Prepare();
@@ -909,7 +909,7 @@ namespace braberio.Controllers
             _expense.total_amount = data.Sum(f => f.total_amount);
 
             var data2 = new List<control_cost_construction_wages>() { _expense };
-            var report = new FastReport.Report();
+            using var report = new FastReport.Report();
             report.Load(_setting.report_path + "control_cost_construction_wages.frx");
             report.RegisterData(data2, "control_cost_construction_wages");
             report.Prepare();

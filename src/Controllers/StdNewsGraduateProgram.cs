@@ -84,7 +84,7 @@ namespace braberio.Controllers
             List<student_news_graduate_program> model = new List<student_news_graduate_program>() { _student_news_faculty };
 
 
-            Report report = new Report();
+            using Report report = new Report();
             // report_path is joined with the file name by plain string concatenation, so it must
             // end with a path separator.
             report.Load(_setting.report_path + "student_news_graduate_program.frx");
@@ -205,7 +205,7 @@ namespace braberio.Controllers
             List<student_graduate_program_area> model = new List<student_graduate_program_area>() { _student_news_faculty };
 
 
-            Report report = new Report();
+            using Report report = new Report();
             report.Load(_setting.report_path + "student_graduate_program_area.frx");
             report.RegisterData(model, "student_graduate_program_area");
             report.Prepare();
@@ -301,7 +301,7 @@ namespace braberio.Controllers
             List<student_graduate_program_faculty> model = new List<student_graduate_program_faculty>() { _student_news_faculty };
 
 
-            Report report = new Report();
+            using Report report = new Report();
             report.Load(_setting.report_path + "student_graduate_program_faculty.frx");
             report.RegisterData(model, "student_graduate_program_faculty");
             report.Prepare();
@@ -494,7 +494,7 @@ namespace braberio.Controllers
             List<student_graduate_program_year> model = new List<student_graduate_program_year>() { _student_news_faculty };
 
 
-            Report report = new Report();
+            using Report report = new Report();
             report.Load(_setting.report_path + "student_graduate_program_year.frx");
             report.RegisterData(model, "student_graduate_program_year");
             report.Prepare();

@@ -61,7 +61,7 @@ namespace braberio.Controllers
             // object is wrapped as a one-item list.
             var data = new List<student_news_faculty> { _student_news_faculty };
 
-            Report webReport = new Report();
+            using Report webReport = new Report();
             webReport.Load(_setting.report_path + "student_news_faculty.frx");
 
             webReport.RegisterData(data, "student_news_faculty");
@@ -169,7 +169,7 @@ namespace braberio.Controllers
 
             var data = new List<student_news_area> { _student_news_faculty };
 
-            Report webReport = new Report();
+            using Report webReport = new Report();
             webReport.Load(_setting.report_path + "student_news_area.frx");
 
             webReport.RegisterData(data, "student_news_area");
@@ -263,7 +263,7 @@ namespace braberio.Controllers
 
             var data = new List<student_news_area> { _student_news_faculty };
 
-            Report webReport = new Report();
+            using Report webReport = new Report();
             webReport.Load(_setting.report_path + "student_news_area_major.frx");
 
             webReport.RegisterData(data, "student_news_area");
@@ -444,7 +444,7 @@ namespace braberio.Controllers
             // data.
             var data = new List<student_news_year> { _student_news_faculty };
 
-            Report webReport = new Report();
+            using Report webReport = new Report();
             webReport.Load(_setting.report_path + "student_news_year.frx");
 
             webReport.RegisterData(data, "student_news_year");

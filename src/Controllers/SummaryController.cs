@@ -345,7 +345,7 @@ namespace braberio.Controllers
                 }
 
                 //Report***
-                Report report = new Report();
+                using Report report = new Report();
                 // The template path is a plain concatenation, so report_path must end with a
                 // directory separator. The .frx file must exist under it when the request runs, or
                 // Load throws.
@@ -1095,7 +1095,7 @@ namespace braberio.Controllers
                 equipments
             };
 
-            Report report = new Report();
+            using Report report = new Report();
             report.Load(this._setting.report_path + "statement_of_equipment.frx");
             report.RegisterData(lst, "statement_of_equipment");
             report.Prepare();
@@ -1858,7 +1858,7 @@ namespace braberio.Controllers
                 investmentBudget
             };
 
-            Report report = new Report();
+            using Report report = new Report();
             report.Load(this._setting.report_path + "investment_budget_summary.frx");
             report.RegisterData(lst, "investment_budget_summary");
             report.Prepare();
@@ -1922,7 +1922,7 @@ namespace braberio.Controllers
                 mtef
             };
 
-            Report report = new Report();
+            using Report report = new Report();
             report.Load(this._setting.report_path + "summary_mtef.frx");
             report.RegisterData(lst, "summary_mtef");
             report.Prepare();
@@ -1958,7 +1958,7 @@ namespace braberio.Controllers
                 mtef
             };
 
-            Report report = new Report();
+            using Report report = new Report();
             report.Load(this._setting.report_path + "mtef_plan.frx");
             report.RegisterData(lst, "mtef_plan");
             report.Prepare();
@@ -2071,7 +2071,7 @@ namespace braberio.Controllers
                 summaryDemandStatus
             };
 
-            Report report = new Report();
+            using Report report = new Report();
             report.Load(this._setting.report_path + "summary_demand_status_equipment.frx");
             report.RegisterData(lst, "summary_demand_status_equipment");
             report.Prepare();
@@ -2160,7 +2160,7 @@ namespace braberio.Controllers
                     summaryOverviewBuilding
                 };
 
-            Report report = new Report();
+            using Report report = new Report();
             report.Load(this._setting.report_path + "summary_overview_building.frx");
             report.RegisterData(lst, "summary_overview_building");
             report.Prepare();

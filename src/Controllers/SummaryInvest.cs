@@ -104,7 +104,7 @@ namespace braberio.Controllers
                 }
             }
 
-            Report report = new Report();
+            using Report report = new Report();
             // The file name is appended directly, so report_path must end with a path separator.
             report.Load(_setting.report_path + "summary_invest.frx");
 
@@ -221,7 +221,7 @@ namespace braberio.Controllers
                 }
             }
 
-            Report report = new Report();
+            using Report report = new Report();
             report.Load(_setting.report_path + "summary_invest_preview.frx");
 
             // The preview template is bound under the same source name as the e-Budgeting one, so
@@ -339,7 +339,7 @@ namespace braberio.Controllers
                 summaryInvest.total_budget = assetListUnitPriceAllYears.Sum(x => x.total_budget) ?? 0;
             }
 
-            Report report = new Report();
+            using Report report = new Report();
             report.Load(_setting.report_path + "summary_invest_approve.frx");
 
             // This is bound under the same "summary_invest" name, so the approve template must use

@@ -239,7 +239,7 @@ namespace braberio.Controllers
             // named student_overview is bound to a collection. That name must match the name used
             // inside student_overview.frx.
             var data = new List<student_overview>() { studentOverview };
-            var report = new Report();
+            using var report = new Report();
             // The template path is built by plain string concatenation. This means report_path
             // must end with a directory separator for the file to be found.
             report.Load(_setting.report_path + "student_overview.frx");

@@ -48,7 +48,7 @@ namespace braberio.Controllers
             List<receive_government> data = new List<receive_government> { receiveGovernments };
 
             //object for fastreport
-            Report report = new Report();
+            using Report report = new Report();
             // report_path is joined to the file name with no separator, so the setting must end
             // with one.
             report.Load(_setting.report_path + "receive_government.frx");
@@ -1044,7 +1044,7 @@ namespace braberio.Controllers
             List<national_budget_list> data = new List<national_budget_list> { _nationalBudgetList };
 
             //object for fastreport
-            Report report = new Report();
+            using Report report = new Report();
 
             // Each report_type has its own template. The two branches exclude each other, so
             // checking type 2 first changes nothing.
@@ -1161,7 +1161,7 @@ namespace braberio.Controllers
             List<budget_progress_insurances> data = new List<budget_progress_insurances> { insurances };
 
             //object for fastreport
-            Report report = new Report();
+            using Report report = new Report();
             report.Load(_setting.report_path + "budget_progress_insurances.frx");
             report.RegisterData(data, "budget_progress_insurances");
             report.Prepare();
@@ -1223,7 +1223,7 @@ namespace braberio.Controllers
             List<parcel_inspection_committee> data = new List<parcel_inspection_committee> { committee };
 
             //object for fastreport
-            Report report = new Report();
+            using Report report = new Report();
             report.Load(_setting.report_path + "other_committee_fee.frx");
             report.RegisterData(data, "parcel_inspection_committee");
             report.Prepare();
@@ -1292,7 +1292,7 @@ namespace braberio.Controllers
             List<parcel_inspection_committee> data = new List<parcel_inspection_committee> { committee };
 
             //object for fastreport
-            Report report = new Report();
+            using Report report = new Report();
             report.Load(_setting.report_path + "design_services.frx");
             report.RegisterData(data, "parcel_inspection_committee");
             report.Prepare();
@@ -1358,7 +1358,7 @@ namespace braberio.Controllers
             List<meal_costs_outside> data = new List<meal_costs_outside> { mealCostsOutsides };
 
             //object for fastreport
-            Report report = new Report();
+            using Report report = new Report();
             report.Load(_setting.report_path + "meal_costs_outside.frx");
             report.RegisterData(data, "meal_costs_outside");
             report.Prepare();
@@ -1454,7 +1454,7 @@ namespace braberio.Controllers
             List<expense> data = new List<expense> { _expense };
 
             //object for fastreport
-            Report report = new Report();
+            using Report report = new Report();
 
             if (_expense.topic_type == 1)
             {
@@ -1543,7 +1543,7 @@ namespace braberio.Controllers
             List<material_edu_cal_form> data = new List<material_edu_cal_form> { calForm };
 
             //object for fastreport
-            Report report = new Report();
+            using Report report = new Report();
             report.Load(_setting.report_path + "material_edu_cal_form.frx");
             report.RegisterData(data, "material_edu_cal_form");
             report.Prepare();
@@ -1596,7 +1596,7 @@ namespace braberio.Controllers
             List<control_cost_construction> data = new List<control_cost_construction> { _expense };
 
             //object for fastreport
-            Report report = new Report();
+            using Report report = new Report();
             report.Load(_setting.report_path + "control_cost_construction.frx");
             report.RegisterData(data, "control_cost_construction");
             report.Prepare();

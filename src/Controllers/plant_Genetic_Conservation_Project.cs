@@ -397,7 +397,7 @@ namespace braberio.Controllers
             // The single model is wrapped in a list because it is registered as a data source. The
             // name "project_principle_rationale" must match the data source in the .frx template.
             var reportData = new List<project_principle_rationale> { project };
-            FastReport.Report report = new FastReport.Report();
+            using FastReport.Report report = new FastReport.Report();
             // report_path is concatenated directly with the file name, so it must end with a path
             // separator.
             report.Load($"{_setting.report_path}plant_genetic_conservation_project.frx");

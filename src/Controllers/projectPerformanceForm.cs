@@ -101,7 +101,7 @@ namespace braberio.Controllers
 
             // The data source name must match the one used in project_performance_report_form.frx.
             var reportData = new List<project_performance_report_form> { reportForm };
-            FastReport.Report report = new FastReport.Report();
+            using FastReport.Report report = new FastReport.Report();
             report.Load($"{_setting.report_path}project_performance_report_form.frx");
             report.RegisterData(reportData, "project_performance_report_form");
             report.Prepare();

@@ -382,7 +382,7 @@ namespace braberio.Controllers
 
 
             var list = new List<project_principle_rationale> { project };
-            var report = new FastReport.Report();
+            using var report = new FastReport.Report();
             report.Load(_setting.report_path + "project_request_thailands.frx");
             // The data source name matches the ง.5 report, so both templates bind to the same
             // model name.

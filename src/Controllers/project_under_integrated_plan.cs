@@ -59,7 +59,7 @@ namespace braberio.Controllers
                 project
             };
 
-            FastReport.Report report = new FastReport.Report();
+            using FastReport.Report report = new FastReport.Report();
 
             // This is a plain concatenation, so report_path must end with a path separator.
             report.Load(_setting.report_path + "project_under_integrated_plan.frx");
