@@ -36,7 +36,7 @@ namespace braberio.Controllers
             ws.Column(11).Width = 20;
             ws.Column(12).Width = 20;
 
-            ws.Cell("A1").Value = "งบประมาณแผ่นดิน ปีงบประมาณ พ.ศ. " + requestSummary.budget_year + " (คำขอ)";
+            ws.Cell("A1").Value = "งบประมาณแผ่นดิน ปีงบประมาณ พ.ศ. " + requestSummary?.budget_year + " (คำขอ)";
             ws.Cell("A1").Style.Font.SetBold().Font.FontName = "TH SarabunPSK";
             ws.Cell("A1").Style.Font.FontSize = 10;
             ws.Cell("A2").Value = "สถาบันตัวอย่าง";

@@ -28,7 +28,7 @@ namespace braberio.Controllers
             IXLWorksheet _personnel = workbook.Worksheets.Add("พื้นฐาน");
 
             //HEAD
-            _personnel.Cell("A1").Value = "งบประมาณแผ่นดิน ปีงบประมาณ พ.ศ. " + personnel.academic_year_name_th;
+            _personnel.Cell("A1").Value = "งบประมาณแผ่นดิน ปีงบประมาณ พ.ศ. " + personnel?.academic_year_name_th;
             // A1 and A2 are not merged across columns, so Center aligns the title within column A,
             // which is 40 wide.
             _personnel.Cell("A1").Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Center;
@@ -37,7 +37,7 @@ namespace braberio.Controllers
             _personnel.Cell("A1").Style.Font.FontSize = 10;
             _personnel.Cell("A1").Style.Font.Bold = true;
 
-            _personnel.Cell("A2").Value = personnel.agency_name_th;
+            _personnel.Cell("A2").Value = personnel?.agency_name_th;
             _personnel.Cell("A2").Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Center;
             _personnel.Cell("A2").Style.Alignment.Vertical = XLAlignmentVerticalValues.Center;
             _personnel.Cell("A2").Style.Font.FontName = $"TH SarabunPSK";

@@ -26,14 +26,14 @@ namespace braberio.Controllers
 
                 // The title is built from academic_year_name_th exactly as it was posted, so
                 // whatever year text the client sends appears here unchanged.
-                worksheet.Cell("A1").Value = "งบประมาณแผ่นดิน ปีงบประมาณ พ.ศ. " + personnel.academic_year_name_th + " (เบื้องต้น)";
+                worksheet.Cell("A1").Value = "งบประมาณแผ่นดิน ปีงบประมาณ พ.ศ. " + personnel?.academic_year_name_th + " (เบื้องต้น)";
                 worksheet.Cell("A1").Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Left;
                 worksheet.Cell("A1").Style.Alignment.Vertical = XLAlignmentVerticalValues.Center;
                 worksheet.Cell("A1").Style.Font.FontName = "TH SarabunPSK";
                 worksheet.Cell("A1").Style.Font.FontSize = 10;
                 worksheet.Cell("A1").Style.Font.Bold = true;
 
-                worksheet.Cell("A2").Value = personnel.agency_name_th;
+                worksheet.Cell("A2").Value = personnel?.agency_name_th;
                 worksheet.Cell("A2").Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Left;
                 worksheet.Cell("A2").Style.Alignment.Vertical = XLAlignmentVerticalValues.Center;
                 worksheet.Cell("A2").Style.Font.FontName = "TH SarabunPSK";

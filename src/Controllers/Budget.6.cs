@@ -37,26 +37,26 @@ namespace braberio.Controllers
             // Titles span A:S, the same 19 columns as the data table, so they stay centred over
             // it. In C# a null field concatenates as an empty string, so a missing year leaves the
             // title ending after "พ.ศ. " without throwing.
-            wsheet.Range("A1:S1").Merge().Value = "งบประมาณรายจ่ายจากเงินรายได้ ประจำปีงบประมาณ พ.ศ. " + revenue_estimate.academic_year_name_th;
+            wsheet.Range("A1:S1").Merge().Value = "งบประมาณรายจ่ายจากเงินรายได้ ประจำปีงบประมาณ พ.ศ. " + revenue_estimate?.academic_year_name_th;
             wsheet.Range("A1:S1").Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Center;
             wsheet.Range("A1:S1").Style.Alignment.Vertical = XLAlignmentVerticalValues.Center;
             wsheet.Range("A1:S1").Style.Font.FontName = "TH SarabunPSK";
             wsheet.Range("A1:S1").Style.Font.SetBold().Font.FontSize = 16;
 
             // A null date text yields "(  )" rather than an exception.
-            wsheet.Range("A2:S2").Merge().Value = "( " + revenue_estimate.start_and_end_date_report + " )";
+            wsheet.Range("A2:S2").Merge().Value = "( " + revenue_estimate?.start_and_end_date_report + " )";
             wsheet.Range("A2:S2").Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Center;
             wsheet.Range("A2:S2").Style.Alignment.Vertical = XLAlignmentVerticalValues.Center;
             wsheet.Range("A2:S2").Style.Font.FontName = "TH SarabunPSK";
             wsheet.Range("A2:S2").Style.Font.SetBold().Font.FontSize = 16;
 
-            wsheet.Range("A3:S3").Merge().Value = "สรุปประมาณการรายรับ และการจัดสรรตามเกณฑ์รายจ่าย การจัดการศึกษาระดับ" + revenue_estimate.education_level;
+            wsheet.Range("A3:S3").Merge().Value = "สรุปประมาณการรายรับ และการจัดสรรตามเกณฑ์รายจ่าย การจัดการศึกษาระดับ" + revenue_estimate?.education_level;
             wsheet.Range("A3:S3").Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Center;
             wsheet.Range("A3:S3").Style.Alignment.Vertical = XLAlignmentVerticalValues.Center;
             wsheet.Range("A3:S3").Style.Font.FontName = "TH SarabunPSK";
             wsheet.Range("A3:S3").Style.Font.SetBold().Font.FontSize = 16;
 
-            wsheet.Range("A4:S4").Merge().Value = "คณะ/วิทยาลัย " + revenue_estimate.faculty_name_th + " พื้นที่ " + revenue_estimate.agency_name_th;
+            wsheet.Range("A4:S4").Merge().Value = "คณะ/วิทยาลัย " + revenue_estimate?.faculty_name_th + " พื้นที่ " + revenue_estimate?.agency_name_th;
             wsheet.Range("A4:S4").Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Center;
             wsheet.Range("A4:S4").Style.Alignment.Vertical = XLAlignmentVerticalValues.Center;
             wsheet.Range("A4:S4").Style.Font.FontName = "TH SarabunPSK";

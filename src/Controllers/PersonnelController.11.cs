@@ -33,7 +33,7 @@ namespace braberio.Controllers
             // Merge() returns the merged range, so the title lands in A1. A1 is the cell that
             // holds a merged range's value. The range spans A:AD, the full 30 columns used by the
             // detail table further down.
-            workSheetA.Range("A1:AD1").Merge().Value = "ข้อมูลการตั้งงบประมาณค่าใช้จ่ายบุคลากร ปีงบประมาณ พ.ศ. " + personnel.academic_year_name_th;
+            workSheetA.Range("A1:AD1").Merge().Value = "ข้อมูลการตั้งงบประมาณค่าใช้จ่ายบุคลากร ปีงบประมาณ พ.ศ. " + personnel?.academic_year_name_th;
             // Wrapping is set on A1 because the merged title takes its formatting from its
             // top-left cell.
             workSheetA.Cell("A1").Style.Alignment.WrapText = true;
@@ -53,7 +53,7 @@ namespace braberio.Controllers
             workSheetA.Cell("A4").Style.Font.FontName = "TH SarabunPSK";
             workSheetA.Cell("A4").Style.Font.FontSize = 16;
             workSheetA.Cell("A4").Style.Font.Bold = true;
-            workSheetA.Range("B4:F4").Merge().Value = personnel.ministry_name_th;
+            workSheetA.Range("B4:F4").Merge().Value = personnel?.ministry_name_th;
             workSheetA.Range("B4:F4").Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Left;
             workSheetA.Range("B4:F4").Style.Alignment.Vertical = XLAlignmentVerticalValues.Center;
             workSheetA.Cell("B4").Style.Font.FontName = "TH SarabunPSK";
@@ -62,7 +62,7 @@ namespace braberio.Controllers
             // The check-box value is shown in Wingdings, so the character sent by the client is
             // drawn as a symbol glyph rather than a letter. The client must send the Wingdings
             // code for the mark it wants shown.
-            workSheetA.Cell("Q4").Value = personnel.check_box_1;
+            workSheetA.Cell("Q4").Value = personnel?.check_box_1;
             workSheetA.Cell("Q4").Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Right;
             workSheetA.Cell("Q4").Style.Alignment.Vertical = XLAlignmentVerticalValues.Center;
             workSheetA.Cell("Q4").Style.Font.FontName = "Wingdings";
@@ -70,7 +70,7 @@ namespace braberio.Controllers
 
             // Second check box, paired with the text in R5. It uses the same Wingdings convention
             // as Q4.
-            workSheetA.Cell("Q5").Value = personnel.check_box_2;
+            workSheetA.Cell("Q5").Value = personnel?.check_box_2;
             workSheetA.Cell("Q5").Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Right;
             workSheetA.Cell("Q5").Style.Alignment.Vertical = XLAlignmentVerticalValues.Center;
             workSheetA.Cell("Q5").Style.Font.FontName = "Wingdings";
@@ -102,7 +102,7 @@ namespace braberio.Controllers
             workSheetA.Cell("A5").Style.Font.FontName = "TH SarabunPSK";
             workSheetA.Cell("A5").Style.Font.FontSize = 16;
             workSheetA.Cell("A5").Style.Font.Bold = true;
-            workSheetA.Range("B5:F5").Merge().Value = personnel.agency_name_th;
+            workSheetA.Range("B5:F5").Merge().Value = personnel?.agency_name_th;
             workSheetA.Range("B5:F5").Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Left;
             workSheetA.Range("B5:F5").Style.Alignment.Vertical = XLAlignmentVerticalValues.Center;
             workSheetA.Cell("B5").Style.Font.FontName = "TH SarabunPSK";
@@ -127,7 +127,7 @@ namespace braberio.Controllers
 
             // Values from the request are written as given. This sheet computes no totals, so the
             // caller must send figures that agree with each other.
-            workSheetA.Cell("C7").Value = personnel.total_power_rating_frame;
+            workSheetA.Cell("C7").Value = personnel?.total_power_rating_frame;
             workSheetA.Cell("C7").Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Right;
             workSheetA.Cell("C7").Style.Alignment.Vertical = XLAlignmentVerticalValues.Center;
             workSheetA.Cell("C7").Style.Font.FontName = "TH SarabunPSK";
@@ -158,7 +158,7 @@ namespace braberio.Controllers
             workSheetA.Range("F7:G7").Style.Font.SetBold().Font.FontSize = 16;
             workSheetA.Range("F7:G7").Style.Font.FontColor = XLColor.Red;
 
-            workSheetA.Cell("H7").Value = personnel.power_rating_frame_occupied_rate;
+            workSheetA.Cell("H7").Value = personnel?.power_rating_frame_occupied_rate;
             workSheetA.Cell("H7").Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Right;
             workSheetA.Cell("H7").Style.Alignment.Vertical = XLAlignmentVerticalValues.Center;
             workSheetA.Cell("H7").Style.Font.FontName = "TH SarabunPSK";
@@ -181,7 +181,7 @@ namespace braberio.Controllers
             workSheetA.Range("J7:K7").Style.Font.SetBold().Font.FontSize = 16;
             workSheetA.Range("J7:K7").Style.Font.FontColor = XLColor.Red;
 
-            workSheetA.Cell("L7").Value = personnel.power_rating_frame_occupied_rate;
+            workSheetA.Cell("L7").Value = personnel?.power_rating_frame_occupied_rate;
             workSheetA.Cell("L7").Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Right;
             workSheetA.Cell("L7").Style.Alignment.Vertical = XLAlignmentVerticalValues.Center;
             workSheetA.Cell("L7").Style.Font.FontName = "TH SarabunPSK";
@@ -204,7 +204,7 @@ namespace braberio.Controllers
             workSheetA.Range("N7:O7").Style.Font.SetBold().Font.FontSize = 16;
             workSheetA.Range("N7:O7").Style.Font.FontColor = XLColor.Red;
 
-            workSheetA.Cell("P7").Value = personnel.power_rating_frame_no_money;
+            workSheetA.Cell("P7").Value = personnel?.power_rating_frame_no_money;
             workSheetA.Cell("P7").Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Right;
             workSheetA.Cell("P7").Style.Alignment.Vertical = XLAlignmentVerticalValues.Center;
             workSheetA.Cell("P7").Style.Font.FontName = "TH SarabunPSK";
@@ -235,7 +235,7 @@ namespace braberio.Controllers
 
             // Summary amounts are placed in two-column merged ranges, E:F for rates and I:J for
             // budgets. The labels on the same row sit in D, G, H and K around them.
-            workSheetA.Range("E8:F8").Merge().Value = personnel.proposal_summary_rate;
+            workSheetA.Range("E8:F8").Merge().Value = personnel?.proposal_summary_rate;
             workSheetA.Range("E8:F8").Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Right;
             workSheetA.Range("E8:F8").Style.Alignment.Vertical = XLAlignmentVerticalValues.Center;
             workSheetA.Range("E8:F8").Style.Font.FontName = "TH SarabunPSK";
@@ -255,7 +255,7 @@ namespace braberio.Controllers
             workSheetA.Cell("H8").Style.Font.FontSize = 16;
             workSheetA.Cell("H8").Style.Font.Bold = true;
 
-            workSheetA.Range("I8:J8").Merge().Value = personnel.proposal_summary_budget;
+            workSheetA.Range("I8:J8").Merge().Value = personnel?.proposal_summary_budget;
             workSheetA.Range("I8:J8").Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Right;
             workSheetA.Range("I8:J8").Style.Alignment.Vertical = XLAlignmentVerticalValues.Center;
             workSheetA.Range("I8:J8").Style.Font.FontName = "TH SarabunPSK";
@@ -285,7 +285,7 @@ namespace braberio.Controllers
             workSheetA.Cell("D9").Style.Font.FontSize = 16;
             workSheetA.Cell("D9").Style.Font.Bold = true;
 
-            workSheetA.Range("E9:F9").Merge().Value = personnel.salary_summary_rate;
+            workSheetA.Range("E9:F9").Merge().Value = personnel?.salary_summary_rate;
             workSheetA.Range("E9:F9").Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Right;
             workSheetA.Range("E9:F9").Style.Alignment.Vertical = XLAlignmentVerticalValues.Center;
             workSheetA.Range("E9:F9").Style.Font.FontName = "TH SarabunPSK";
@@ -305,7 +305,7 @@ namespace braberio.Controllers
             workSheetA.Cell("H9").Style.Font.FontSize = 16;
             workSheetA.Cell("H9").Style.Font.Bold = true;
 
-            workSheetA.Range("I9:J9").Merge().Value = personnel.salary_summary_budget;
+            workSheetA.Range("I9:J9").Merge().Value = personnel?.salary_summary_budget;
             workSheetA.Range("I9:J9").Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Right;
             workSheetA.Range("I9:J9").Style.Alignment.Vertical = XLAlignmentVerticalValues.Center;
             workSheetA.Range("I9:J9").Style.Font.FontName = "TH SarabunPSK";
@@ -332,7 +332,7 @@ namespace braberio.Controllers
             workSheetA.Cell("D10").Style.Font.FontSize = 16;
             workSheetA.Cell("D10").Style.Font.Bold = true;
 
-            workSheetA.Range("E10:F10").Merge().Value = personnel.salary_calculation_summary_rate;
+            workSheetA.Range("E10:F10").Merge().Value = personnel?.salary_calculation_summary_rate;
             workSheetA.Range("E10:F10").Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Right;
             workSheetA.Range("E10:F10").Style.Alignment.Vertical = XLAlignmentVerticalValues.Center;
             workSheetA.Range("E10:F10").Style.Font.FontName = "TH SarabunPSK";
@@ -352,7 +352,7 @@ namespace braberio.Controllers
             workSheetA.Cell("H10").Style.Font.FontSize = 16;
             workSheetA.Cell("H10").Style.Font.Bold = true;
 
-            workSheetA.Range("I10:J10").Merge().Value = personnel.salary_calculation_summary_budget;
+            workSheetA.Range("I10:J10").Merge().Value = personnel?.salary_calculation_summary_budget;
             workSheetA.Range("I10:J10").Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Right;
             workSheetA.Range("I10:J10").Style.Alignment.Vertical = XLAlignmentVerticalValues.Center;
             workSheetA.Range("I10:J10").Style.Font.FontName = "TH SarabunPSK";
@@ -376,7 +376,7 @@ namespace braberio.Controllers
             // Rows 11 and 13 repeat the same layout for the two prior budget acts: amount in B,
             // amount paid in F, percent in I, remaining in K and percent remaining in N.
             // Percentages are shown as sent and are not worked out here.
-            workSheetA.Cell("B11").Value = personnel.act_old1;
+            workSheetA.Cell("B11").Value = personnel?.act_old1;
             workSheetA.Cell("B11").Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Right;
             workSheetA.Cell("B11").Style.Alignment.Vertical = XLAlignmentVerticalValues.Center;
             workSheetA.Cell("B11").Style.Font.FontName = "TH SarabunPSK";
@@ -398,7 +398,7 @@ namespace braberio.Controllers
             workSheetA.Cell("D11").Style.Font.FontSize = 16;
             workSheetA.Cell("D11").Style.Font.Bold = true;
 
-            workSheetA.Cell("F11").Value = personnel.disbursement_year_act_old1;
+            workSheetA.Cell("F11").Value = personnel?.disbursement_year_act_old1;
             workSheetA.Cell("F11").Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Right;
             workSheetA.Cell("F11").Style.Alignment.Vertical = XLAlignmentVerticalValues.Center;
             workSheetA.Cell("F11").Style.Font.FontName = "TH SarabunPSK";
@@ -420,7 +420,7 @@ namespace braberio.Controllers
             workSheetA.Cell("H11").Style.Font.FontSize = 16;
             workSheetA.Cell("H11").Style.Font.Bold = true;
 
-            workSheetA.Cell("I11").Value = personnel.disbursement_year_act_old1_percent;
+            workSheetA.Cell("I11").Value = personnel?.disbursement_year_act_old1_percent;
             workSheetA.Cell("I11").Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Left;
             workSheetA.Cell("I11").Style.Alignment.Vertical = XLAlignmentVerticalValues.Center;
             workSheetA.Cell("I11").Style.Font.FontName = "TH SarabunPSK";
@@ -435,7 +435,7 @@ namespace braberio.Controllers
             workSheetA.Cell("J11").Style.Font.FontSize = 16;
             workSheetA.Cell("J11").Style.Font.Bold = true;
 
-            workSheetA.Cell("K11").Value = personnel.remaining_act_old1;
+            workSheetA.Cell("K11").Value = personnel?.remaining_act_old1;
             workSheetA.Cell("K11").Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Right;
             workSheetA.Cell("K11").Style.Alignment.Vertical = XLAlignmentVerticalValues.Center;
             workSheetA.Cell("K11").Style.Font.FontName = "TH SarabunPSK";
@@ -457,7 +457,7 @@ namespace braberio.Controllers
             workSheetA.Cell("M11").Style.Font.FontSize = 16;
             workSheetA.Cell("M11").Style.Font.Bold = true;
 
-            workSheetA.Cell("N11").Value = personnel.remaining_act_old1_percent;
+            workSheetA.Cell("N11").Value = personnel?.remaining_act_old1_percent;
             workSheetA.Cell("N11").Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Left;
             workSheetA.Cell("N11").Style.Alignment.Vertical = XLAlignmentVerticalValues.Center;
             workSheetA.Cell("N11").Style.Font.FontName = "TH SarabunPSK";
@@ -472,7 +472,7 @@ namespace braberio.Controllers
             workSheetA.Cell("A13").Style.Font.FontSize = 16;
             workSheetA.Cell("A13").Style.Font.Bold = true;
 
-            workSheetA.Cell("B13").Value = personnel.act_old2;
+            workSheetA.Cell("B13").Value = personnel?.act_old2;
             workSheetA.Cell("B13").Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Right;
             workSheetA.Cell("B13").Style.Alignment.Vertical = XLAlignmentVerticalValues.Center;
             workSheetA.Cell("B13").Style.Font.FontName = "TH SarabunPSK";
@@ -494,7 +494,7 @@ namespace braberio.Controllers
             workSheetA.Cell("D13").Style.Font.FontSize = 16;
             workSheetA.Cell("D13").Style.Font.Bold = true;
 
-            workSheetA.Cell("F13").Value = personnel.actually_paid;
+            workSheetA.Cell("F13").Value = personnel?.actually_paid;
             workSheetA.Cell("F13").Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Right;
             workSheetA.Cell("F13").Style.Alignment.Vertical = XLAlignmentVerticalValues.Center;
             workSheetA.Cell("F13").Style.Font.FontName = "TH SarabunPSK";
@@ -516,7 +516,7 @@ namespace braberio.Controllers
             workSheetA.Cell("H13").Style.Font.FontSize = 16;
             workSheetA.Cell("H13").Style.Font.Bold = true;
 
-            workSheetA.Cell("I13").Value = personnel.actually_paid_percent;
+            workSheetA.Cell("I13").Value = personnel?.actually_paid_percent;
             workSheetA.Cell("I13").Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Left;
             workSheetA.Cell("I13").Style.Alignment.Vertical = XLAlignmentVerticalValues.Center;
             workSheetA.Cell("I13").Style.Font.FontName = "TH SarabunPSK";
@@ -531,7 +531,7 @@ namespace braberio.Controllers
             workSheetA.Cell("J13").Style.Font.FontSize = 16;
             workSheetA.Cell("J13").Style.Font.Bold = true;
 
-            workSheetA.Cell("K13").Value = personnel.remaining_act_old2;
+            workSheetA.Cell("K13").Value = personnel?.remaining_act_old2;
             workSheetA.Cell("K13").Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Right;
             workSheetA.Cell("K13").Style.Alignment.Vertical = XLAlignmentVerticalValues.Center;
             workSheetA.Cell("K13").Style.Font.FontName = "TH SarabunPSK";
@@ -553,7 +553,7 @@ namespace braberio.Controllers
             workSheetA.Cell("M13").Style.Font.FontSize = 16;
             workSheetA.Cell("M13").Style.Font.Bold = true;
 
-            workSheetA.Cell("N13").Value = personnel.remaining_act_old2_percent;
+            workSheetA.Cell("N13").Value = personnel?.remaining_act_old2_percent;
             workSheetA.Cell("N13").Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Left;
             workSheetA.Cell("N13").Style.Alignment.Vertical = XLAlignmentVerticalValues.Center;
             workSheetA.Cell("N13").Style.Font.FontName = "TH SarabunPSK";
@@ -581,7 +581,7 @@ namespace braberio.Controllers
 
             // The two monthly averages arrive precomputed. The averaging rule described in R4 to
             // R6 is applied by the sender, not in this method.
-            workSheetA.Cell("B15").Value = personnel.average_per_month_1;
+            workSheetA.Cell("B15").Value = personnel?.average_per_month_1;
             workSheetA.Cell("B15").Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Right;
             workSheetA.Cell("B15").Style.Alignment.Vertical = XLAlignmentVerticalValues.Center;
             workSheetA.Cell("B15").Style.Font.FontName = "TH SarabunPSK";
@@ -599,7 +599,7 @@ namespace braberio.Controllers
             workSheetA.Cell("E15").Style.Font.FontName = "TH SarabunPSK";
             workSheetA.Cell("E15").Style.Font.FontSize = 16;
 
-            workSheetA.Cell("F15").Value = personnel.average_per_month_2;
+            workSheetA.Cell("F15").Value = personnel?.average_per_month_2;
             workSheetA.Cell("F15").Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Right;
             workSheetA.Cell("F15").Style.Alignment.Vertical = XLAlignmentVerticalValues.Center;
             workSheetA.Cell("F15").Style.Font.FontName = "TH SarabunPSK";

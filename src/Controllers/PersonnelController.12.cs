@@ -36,7 +36,7 @@ namespace braberio.Controllers
                 var worksheet = workbook.Worksheets.Add("4.ค่าจ้างประจำ");
 
                 //header report
-                worksheet.Range("A1:S1").Merge().Value = "การตั้งงบประมาณค่าใช้จ่ายบุคลากร ของลูกจ้างประจำ ปีงบประมาณ พ.ศ. " + personnel.academic_year_name_th;
+                worksheet.Range("A1:S1").Merge().Value = "การตั้งงบประมาณค่าใช้จ่ายบุคลากร ของลูกจ้างประจำ ปีงบประมาณ พ.ศ. " + personnel?.academic_year_name_th;
                 // The merge is done once, when the value is set on the line above. The following
                 // lines only restyle the already merged range A1:S1. Rows 2 and 3 repeat the same
                 // pattern.
@@ -69,7 +69,7 @@ namespace braberio.Controllers
                 // In a merged range Excel shows the content and font of the top-left cell, so
                 // setting the font on B4 alone is enough. The border is set on the whole range so
                 // the dotted underline runs across B to F.
-                worksheet.Range("B4:F4").Merge().Value = personnel.ministry_name_th;
+                worksheet.Range("B4:F4").Merge().Value = personnel?.ministry_name_th;
                 worksheet.Range("B4:F4").Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Left;
                 worksheet.Range("B4:F4").Style.Alignment.Vertical = XLAlignmentVerticalValues.Center;
                 worksheet.Cell("B4").Style.Font.FontName = "TH SarabunPSK";
@@ -83,7 +83,7 @@ namespace braberio.Controllers
                 worksheet.Cell("A5").Style.Font.FontSize = 16;
                 worksheet.Cell("A5").Style.Font.Bold = true;
 
-                worksheet.Range("B5:F5").Merge().Value = personnel.agency_name_th;
+                worksheet.Range("B5:F5").Merge().Value = personnel?.agency_name_th;
                 worksheet.Range("B5:F5").Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Left;
                 worksheet.Range("B5:F5").Style.Alignment.Vertical = XLAlignmentVerticalValues.Center;
                 worksheet.Cell("B5").Style.Font.FontName = "TH SarabunPSK";
@@ -108,7 +108,7 @@ namespace braberio.Controllers
                 // Totals, percentages, remainders and monthly averages are copied as the request
                 // supplies them. They only agree with each other and with the line items if the
                 // caller makes them agree.
-                worksheet.Range("E9:F9").Merge().Value = personnel.calculate_regular_wages_rate;
+                worksheet.Range("E9:F9").Merge().Value = personnel?.calculate_regular_wages_rate;
                 worksheet.Range("E9:F9").Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Left;
                 worksheet.Range("E9:F9").Style.Alignment.Vertical = XLAlignmentVerticalValues.Center;
                 worksheet.Cell("E9").Style.Font.FontName = "TH SarabunPSK";
@@ -128,7 +128,7 @@ namespace braberio.Controllers
                 worksheet.Cell("H9").Style.Font.FontName = "TH SarabunPSK";
                 worksheet.Cell("H9").Style.Font.SetBold().Font.FontSize = 16;
 
-                worksheet.Range("I9:J9").Merge().Value = personnel.calculate_regular_wages_budget;
+                worksheet.Range("I9:J9").Merge().Value = personnel?.calculate_regular_wages_budget;
                 worksheet.Range("I9:J9").Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Left;
                 worksheet.Range("I9:J9").Style.Alignment.Vertical = XLAlignmentVerticalValues.Center;
                 worksheet.Cell("I9").Style.Font.FontName = "TH SarabunPSK";
@@ -151,7 +151,7 @@ namespace braberio.Controllers
                 worksheet.Cell("A10").Style.Font.FontSize = 16;
                 worksheet.Cell("A10").Style.Font.Bold = true;
 
-                worksheet.Cell("B10").Value = personnel.act_old1;
+                worksheet.Cell("B10").Value = personnel?.act_old1;
                 worksheet.Cell("B10").Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Right;
                 worksheet.Cell("B10").Style.Alignment.Vertical = XLAlignmentVerticalValues.Center;
                 worksheet.Cell("B10").Style.Font.FontName = "TH SarabunPSK";
@@ -174,7 +174,7 @@ namespace braberio.Controllers
                 worksheet.Range("D10:E10").Style.Font.FontSize = 16;
                 worksheet.Range("D10:E10").Style.Font.Bold = true;
 
-                worksheet.Cell("F10").Value = personnel.disbursement_year_act_old1;
+                worksheet.Cell("F10").Value = personnel?.disbursement_year_act_old1;
                 worksheet.Cell("F10").Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Right;
                 worksheet.Cell("F10").Style.Alignment.Vertical = XLAlignmentVerticalValues.Center;
                 worksheet.Cell("F10").Style.Font.FontName = "TH SarabunPSK";
@@ -198,7 +198,7 @@ namespace braberio.Controllers
 
                 // The percentage is written as supplied. No % number format is applied here, so a
                 // fraction such as 0.85 would show as 0.85, not 85%.
-                worksheet.Cell("I10").Value = personnel.disbursement_year_act_old1_percent;
+                worksheet.Cell("I10").Value = personnel?.disbursement_year_act_old1_percent;
                 worksheet.Cell("I10").Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Left;
                 worksheet.Cell("I10").Style.Alignment.Vertical = XLAlignmentVerticalValues.Center;
                 worksheet.Cell("I10").Style.Font.FontName = "TH SarabunPSK";
@@ -213,7 +213,7 @@ namespace braberio.Controllers
                 worksheet.Cell("J10").Style.Font.FontSize = 16;
                 worksheet.Cell("J10").Style.Font.Bold = true;
 
-                worksheet.Cell("K10").Value = personnel.remaining_act_old1;
+                worksheet.Cell("K10").Value = personnel?.remaining_act_old1;
                 worksheet.Cell("K10").Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Right;
                 worksheet.Cell("K10").Style.Alignment.Vertical = XLAlignmentVerticalValues.Center;
                 worksheet.Cell("K10").Style.Font.FontName = "TH SarabunPSK";
@@ -235,7 +235,7 @@ namespace braberio.Controllers
                 worksheet.Cell("M10").Style.Font.FontSize = 16;
                 worksheet.Cell("M10").Style.Font.Bold = true;
 
-                worksheet.Cell("N10").Value = personnel.remaining_act_old1_percent;
+                worksheet.Cell("N10").Value = personnel?.remaining_act_old1_percent;
                 worksheet.Cell("N10").Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Left;
                 worksheet.Cell("N10").Style.Alignment.Vertical = XLAlignmentVerticalValues.Center;
                 worksheet.Cell("N10").Style.Font.FontName = "TH SarabunPSK";
@@ -250,7 +250,7 @@ namespace braberio.Controllers
                 worksheet.Cell("A11").Style.Font.FontSize = 16;
                 worksheet.Cell("A11").Style.Font.Bold = true;
 
-                worksheet.Cell("B11").Value = personnel.act_old2;
+                worksheet.Cell("B11").Value = personnel?.act_old2;
                 worksheet.Cell("B11").Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Right;
                 worksheet.Cell("B11").Style.Alignment.Vertical = XLAlignmentVerticalValues.Center;
                 worksheet.Cell("B11").Style.Font.FontName = "TH SarabunPSK";
@@ -272,7 +272,7 @@ namespace braberio.Controllers
                 worksheet.Range("D11:E11").Style.Font.FontSize = 16;
                 worksheet.Range("D11:E11").Style.Font.Bold = true;
 
-                worksheet.Cell("F11").Value = personnel.actually_paid;
+                worksheet.Cell("F11").Value = personnel?.actually_paid;
                 worksheet.Cell("F11").Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Right;
                 worksheet.Cell("F11").Style.Alignment.Vertical = XLAlignmentVerticalValues.Center;
                 worksheet.Cell("F11").Style.Font.FontName = "TH SarabunPSK";
@@ -294,7 +294,7 @@ namespace braberio.Controllers
                 worksheet.Cell("H11").Style.Font.FontSize = 16;
                 worksheet.Cell("H11").Style.Font.Bold = true;
 
-                worksheet.Cell("I11").Value = personnel.actually_paid_percent;
+                worksheet.Cell("I11").Value = personnel?.actually_paid_percent;
                 worksheet.Cell("I11").Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Left;
                 worksheet.Cell("I11").Style.Alignment.Vertical = XLAlignmentVerticalValues.Center;
                 worksheet.Cell("I11").Style.Font.FontName = "TH SarabunPSK";
@@ -309,7 +309,7 @@ namespace braberio.Controllers
                 worksheet.Cell("J11").Style.Font.FontSize = 16;
                 worksheet.Cell("J11").Style.Font.Bold = true;
 
-                worksheet.Cell("K11").Value = personnel.remaining_act_old2;
+                worksheet.Cell("K11").Value = personnel?.remaining_act_old2;
                 worksheet.Cell("K11").Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Right;
                 worksheet.Cell("K11").Style.Alignment.Vertical = XLAlignmentVerticalValues.Center;
                 worksheet.Cell("K11").Style.Font.FontName = "TH SarabunPSK";
@@ -331,7 +331,7 @@ namespace braberio.Controllers
                 worksheet.Cell("M11").Style.Font.FontSize = 16;
                 worksheet.Cell("M11").Style.Font.Bold = true;
 
-                worksheet.Cell("N11").Value = personnel.remaining_act_old2_percent;
+                worksheet.Cell("N11").Value = personnel?.remaining_act_old2_percent;
                 worksheet.Cell("N11").Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Left;
                 worksheet.Cell("N11").Style.Alignment.Vertical = XLAlignmentVerticalValues.Center;
                 worksheet.Cell("N11").Style.Font.FontName = "TH SarabunPSK";
@@ -359,7 +359,7 @@ namespace braberio.Controllers
                 worksheet.Cell("A13").Style.Font.FontName = "TH SarabunPSK";
                 worksheet.Cell("A13").Style.Font.FontSize = 16;
 
-                worksheet.Cell("B13").Value = personnel.average_per_month1;
+                worksheet.Cell("B13").Value = personnel?.average_per_month1;
                 worksheet.Cell("B13").Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Right;
                 worksheet.Cell("B13").Style.Alignment.Vertical = XLAlignmentVerticalValues.Center;
                 worksheet.Cell("B13").Style.Font.FontName = "TH SarabunPSK";
@@ -378,7 +378,7 @@ namespace braberio.Controllers
                 worksheet.Cell("E13").Style.Font.FontName = "TH SarabunPSK";
                 worksheet.Cell("E13").Style.Font.FontSize = 16;
 
-                worksheet.Cell("F13").Value = personnel.average_per_month2;
+                worksheet.Cell("F13").Value = personnel?.average_per_month2;
                 worksheet.Cell("F13").Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Right;
                 worksheet.Cell("F13").Style.Alignment.Vertical = XLAlignmentVerticalValues.Center;
                 worksheet.Cell("F13").Style.Font.FontName = "TH SarabunPSK";

@@ -32,12 +32,12 @@ namespace braberio.Controllers
             var wb = new XLWorkbook();
             var sheet1 = wb.Worksheets.Add("ข้าราชการ");
             //filter year
-            if (_personnel.year == "2567")
+            if (_personnel?.year == "2567")
             {
                 _personnel.year = "2566";
             }
             // The title is merged over A:BF, while the data area runs to BG.
-            sheet1.Range("A1:BF1").Merge().Value = "รายละเอียดเงินเดือนและส่วนควบของข้าราชการพลเรือนในสถาบันอุดมศึกษา ประจำปีงบประมาณ พ.ศ. " + _personnel.year;
+            sheet1.Range("A1:BF1").Merge().Value = "รายละเอียดเงินเดือนและส่วนควบของข้าราชการพลเรือนในสถาบันอุดมศึกษา ประจำปีงบประมาณ พ.ศ. " + _personnel?.year;
             sheet1.Cell("A1").Style.Alignment.WrapText = true;
             sheet1.Range("A1:BF1").Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Center;
             sheet1.Range("A1:BF1").Style.Alignment.Vertical = XLAlignmentVerticalValues.Center;

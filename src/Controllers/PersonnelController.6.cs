@@ -37,12 +37,12 @@ namespace braberio.Controllers
             // Only the exact string "2567" is rewritten, and it is rewritten on the request object
             // itself. The title on row 1, and anything later that reads year, sees "2566". Any
             // other year, including "2568" or "2567" with a space, passes through unchanged.
-            if (_personnel.year == "2567"){
+            if (_personnel?.year == "2567"){
                 _personnel.year = "2566";
             }
 
             //ชื่อคอลัม
-            sheet1.Range("A1:AV1").Merge().Value = "รายละเอียดค่าจ้างและส่วนควบพนักงานมหาวิทยาลัย ประจำปีงบประมาณ พ.ศ. " + _personnel.year + " (ทดแทดอัตราเดิม/อัตราใหม่)";
+            sheet1.Range("A1:AV1").Merge().Value = "รายละเอียดค่าจ้างและส่วนควบพนักงานมหาวิทยาลัย ประจำปีงบประมาณ พ.ศ. " + _personnel?.year + " (ทดแทดอัตราเดิม/อัตราใหม่)";
             // The top-left cell of a merged range holds the value. Cell-level settings such as
             // wrapping are therefore placed on A1 rather than on every merged cell.
             sheet1.Cell("A1").Style.Alignment.WrapText = true;

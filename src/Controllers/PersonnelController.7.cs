@@ -43,7 +43,7 @@ namespace braberio.Controllers
             // The title merges A:S, the same 19 columns as the table below. A null
             // academic_year_name_th concatenates as an empty string, leaving the title without a
             // year.
-            ws.Range("A1:S1").Merge().Value = "การตั้งงบประมาณค่าใช้จ่ายบุคลากร ของพนักงานราชการ  ปีงบประมาณ พ.ศ. " + personnel.academic_year_name_th;
+            ws.Range("A1:S1").Merge().Value = "การตั้งงบประมาณค่าใช้จ่ายบุคลากร ของพนักงานราชการ  ปีงบประมาณ พ.ศ. " + personnel?.academic_year_name_th;
             // For a merged range, the top-left cell's formatting is what shows. That is why wrap
             // and font are set on A1 alone.
             ws.Cell("A1").Style.Alignment.WrapText = true;
@@ -62,7 +62,7 @@ namespace braberio.Controllers
             ws.Cell("A4").Style.Font.FontSize = 16;
             ws.Cell("A4").Style.Font.Bold = true;
 
-            ws.Range("B4:F4").Merge().Value = personnel.ministry_name_th;
+            ws.Range("B4:F4").Merge().Value = personnel?.ministry_name_th;
             ws.Range("B4:F4").Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Left;
             ws.Range("B4:F4").Style.Alignment.Vertical = XLAlignmentVerticalValues.Center;
             // The font is set on B4 only, for the same reason as A1: B4 is the top-left cell of
@@ -105,7 +105,7 @@ namespace braberio.Controllers
             // Rows 8 and 10 show the same act_old1 and act_old2 values. Only the unit text in K8
             // and K10 differs. E8:F8 and E10:F10 carry no number format, while I8:J8 and I10:J10
             // show four decimals.
-            ws.Range("E8:F8").Merge().Value = personnel.act_old1;
+            ws.Range("E8:F8").Merge().Value = personnel?.act_old1;
             ws.Range("E8:F8").Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Right;
             ws.Range("E8:F8").Style.Alignment.Vertical = XLAlignmentVerticalValues.Center;
             ws.Range("E8:F8").Style.Font.FontName = "TH SarabunPSK";
@@ -119,7 +119,7 @@ namespace braberio.Controllers
             ws.Cell("H8").Style.Font.FontSize = 16;
             ws.Cell("H8").Style.Font.Bold = true;
 
-            ws.Range("I8:J8").Merge().Value = personnel.act_old2;
+            ws.Range("I8:J8").Merge().Value = personnel?.act_old2;
             // Four decimals match the unit note in S14. For example, 0.5 shows as 0.5000.
             ws.Range("I8:J8").Style.NumberFormat.Format = "#,##0.0000";
             ws.Range("I8:J8").Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Right;
@@ -160,7 +160,7 @@ namespace braberio.Controllers
             ws.Cell("D10").Style.Font.FontSize = 16;
             ws.Cell("D10").Style.Font.Bold = true;
 
-            ws.Range("E10:F10").Merge().Value = personnel.act_old1;
+            ws.Range("E10:F10").Merge().Value = personnel?.act_old1;
             ws.Range("E10:F10").Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Right;
             ws.Range("E10:F10").Style.Alignment.Vertical = XLAlignmentVerticalValues.Center;
             ws.Range("E10:F10").Style.Font.FontName = "TH SarabunPSK";
@@ -174,7 +174,7 @@ namespace braberio.Controllers
             ws.Cell("H10").Style.Font.FontSize = 16;
             ws.Cell("H10").Style.Font.Bold = true;
 
-            ws.Range("I10:J10").Merge().Value = personnel.act_old2;
+            ws.Range("I10:J10").Merge().Value = personnel?.act_old2;
             ws.Range("I10:J10").Style.NumberFormat.Format = "#,##0.0000";
             ws.Range("I10:J10").Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Right;
             ws.Range("I10:J10").Style.Alignment.Vertical = XLAlignmentVerticalValues.Center;
@@ -190,14 +190,14 @@ namespace braberio.Controllers
             ws.Cell("K10").Style.Font.Bold = true;
 
             // A null year1 concatenates as empty, so the cell shows only the label text.
-            ws.Cell("A12").Value = "พรบ.ปี " + personnel.year1;
+            ws.Cell("A12").Value = "พรบ.ปี " + personnel?.year1;
             ws.Cell("A12").Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Right;
             ws.Cell("A12").Style.Alignment.Vertical = XLAlignmentVerticalValues.Center;
             ws.Cell("A12").Style.Font.FontName = "TH SarabunPSK";
             ws.Cell("A12").Style.Font.FontSize = 16;
             ws.Cell("A12").Style.Font.Bold = true;
 
-            ws.Cell("B12").Value = personnel.budget1;
+            ws.Cell("B12").Value = personnel?.budget1;
             ws.Cell("B12").Style.NumberFormat.Format = "#,##0.0000";
             ws.Cell("B12").Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Right;
             ws.Cell("B12").Style.Alignment.Vertical = XLAlignmentVerticalValues.Center;
@@ -217,14 +217,14 @@ namespace braberio.Controllers
             // Labels in column D are longer than D's width of 12. Cell E is left empty on rows 12
             // to 14 so the text can spill over it. Writing anything into E12, E13 or E14 would cut
             // these labels off.
-            ws.Cell("D12").Value = "เบิกจ่ายปี งปม." + personnel.year1;
+            ws.Cell("D12").Value = "เบิกจ่ายปี งปม." + personnel?.year1;
             ws.Cell("D12").Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Left;
             ws.Cell("D12").Style.Alignment.Vertical = XLAlignmentVerticalValues.Center;
             ws.Cell("D12").Style.Font.FontName = "TH SarabunPSK";
             ws.Cell("D12").Style.Font.FontSize = 16;
             ws.Cell("D12").Style.Font.Bold = true;
 
-            ws.Cell("F12").Value = personnel.disbursement_year_act_old1;
+            ws.Cell("F12").Value = personnel?.disbursement_year_act_old1;
             ws.Cell("F12").Style.NumberFormat.Format = "#,##0.0000";
             ws.Cell("F12").Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Right;
             ws.Cell("F12").Style.Alignment.Vertical = XLAlignmentVerticalValues.Center;
@@ -246,7 +246,7 @@ namespace braberio.Controllers
             ws.Cell("H12").Style.Font.FontSize = 16;
             ws.Cell("H12").Style.Font.Bold = true;
 
-            ws.Cell("I12").Value = personnel.disbursement_year_act_old1_percent;
+            ws.Cell("I12").Value = personnel?.disbursement_year_act_old1_percent;
             ws.Cell("I12").Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Left;
             ws.Cell("I12").Style.Alignment.Vertical = XLAlignmentVerticalValues.Center;
             ws.Cell("I12").Style.Font.FontName = "TH SarabunPSK";
@@ -260,7 +260,7 @@ namespace braberio.Controllers
             ws.Cell("J12").Style.Font.FontSize = 16;
             ws.Cell("J12").Style.Font.Bold = true;
 
-            ws.Cell("K12").Value = personnel.remaining_act_old1;
+            ws.Cell("K12").Value = personnel?.remaining_act_old1;
             ws.Cell("K12").Style.NumberFormat.Format = "#,##0.0000";
             ws.Cell("K12").Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Right;
             ws.Cell("K12").Style.Alignment.Vertical = XLAlignmentVerticalValues.Center;
@@ -282,21 +282,21 @@ namespace braberio.Controllers
             ws.Cell("M12").Style.Font.FontSize = 16;
             ws.Cell("M12").Style.Font.Bold = true;
 
-            ws.Cell("N12").Value = personnel.remaining_act_old1_percent;
+            ws.Cell("N12").Value = personnel?.remaining_act_old1_percent;
             ws.Cell("N12").Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Left;
             ws.Cell("N12").Style.Alignment.Vertical = XLAlignmentVerticalValues.Center;
             ws.Cell("N12").Style.Font.FontName = "TH SarabunPSK";
             ws.Cell("N12").Style.Font.FontSize = 16;
             ws.Cell("N12").Style.Font.Bold = true;
 
-            ws.Cell("A13").Value = "พรบ.ปี " + personnel.year2;
+            ws.Cell("A13").Value = "พรบ.ปี " + personnel?.year2;
             ws.Cell("A13").Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Right;
             ws.Cell("A13").Style.Alignment.Vertical = XLAlignmentVerticalValues.Center;
             ws.Cell("A13").Style.Font.FontName = "TH SarabunPSK";
             ws.Cell("A13").Style.Font.FontSize = 16;
             ws.Cell("A13").Style.Font.Bold = true;
 
-            ws.Cell("B13").Value = personnel.budget2;
+            ws.Cell("B13").Value = personnel?.budget2;
             ws.Cell("B13").Style.NumberFormat.Format = "#,##0.0000";
             ws.Cell("B13").Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Right;
             ws.Cell("B13").Style.Alignment.Vertical = XLAlignmentVerticalValues.Center;
@@ -313,14 +313,14 @@ namespace braberio.Controllers
 
             // actually_paid_month appears both here and in the G15 header, so both cells show the
             // same month text.
-            ws.Cell("D13").Value = "จ่ายจริง " + personnel.actually_paid_month;
+            ws.Cell("D13").Value = "จ่ายจริง " + personnel?.actually_paid_month;
             ws.Cell("D13").Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Left;
             ws.Cell("D13").Style.Alignment.Vertical = XLAlignmentVerticalValues.Center;
             ws.Cell("D13").Style.Font.FontName = "TH SarabunPSK";
             ws.Cell("D13").Style.Font.FontSize = 16;
             ws.Cell("D13").Style.Font.Bold = true;
 
-            ws.Cell("F13").Value = personnel.actually_paid;
+            ws.Cell("F13").Value = personnel?.actually_paid;
             ws.Cell("F13").Style.NumberFormat.Format = "#,##0.0000";
             ws.Cell("F13").Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Right;
             ws.Cell("F13").Style.Alignment.Vertical = XLAlignmentVerticalValues.Center;
@@ -342,7 +342,7 @@ namespace braberio.Controllers
             ws.Cell("H13").Style.Font.FontSize = 16;
             ws.Cell("H13").Style.Font.Bold = true;
 
-            ws.Cell("I13").Value = personnel.actually_paid_percent;
+            ws.Cell("I13").Value = personnel?.actually_paid_percent;
             ws.Cell("I13").Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Left;
             ws.Cell("I13").Style.Alignment.Vertical = XLAlignmentVerticalValues.Center;
             ws.Cell("I13").Style.Font.FontName = "TH SarabunPSK";
@@ -356,7 +356,7 @@ namespace braberio.Controllers
             ws.Cell("J13").Style.Font.FontSize = 16;
             ws.Cell("J13").Style.Font.Bold = true;
 
-            ws.Cell("K13").Value = personnel.remaining_act_old2;
+            ws.Cell("K13").Value = personnel?.remaining_act_old2;
             ws.Cell("K13").Style.NumberFormat.Format = "#,##0.0000";
             ws.Cell("K13").Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Right;
             ws.Cell("K13").Style.Alignment.Vertical = XLAlignmentVerticalValues.Center;
@@ -378,7 +378,7 @@ namespace braberio.Controllers
             ws.Cell("M13").Style.Font.FontSize = 16;
             ws.Cell("M13").Style.Font.Bold = true;
 
-            ws.Cell("N13").Value = personnel.remaining_act_old2_percent;
+            ws.Cell("N13").Value = personnel?.remaining_act_old2_percent;
             ws.Cell("N13").Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Left;
             ws.Cell("N13").Style.Alignment.Vertical = XLAlignmentVerticalValues.Center;
             ws.Cell("N13").Style.Font.FontName = "TH SarabunPSK";
@@ -392,7 +392,7 @@ namespace braberio.Controllers
             ws.Cell("A14").Style.Alignment.Vertical = XLAlignmentVerticalValues.Center;
             ws.Cell("A14").Style.Font.FontName = "TH SarabunPSK";
             ws.Cell("A14").Style.Font.FontSize = 16;
-            ws.Cell("B14").Value = personnel.not_include_salary1;
+            ws.Cell("B14").Value = personnel?.not_include_salary1;
             ws.Cell("B14").Style.NumberFormat.Format = "#,##0.0000";
             ws.Cell("B14").Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Right;
             ws.Cell("B14").Style.Alignment.Vertical = XLAlignmentVerticalValues.Center;
@@ -410,7 +410,7 @@ namespace braberio.Controllers
             ws.Cell("D14").Style.Alignment.Vertical = XLAlignmentVerticalValues.Center;
             ws.Cell("D14").Style.Font.FontName = "TH SarabunPSK";
             ws.Cell("D14").Style.Font.FontSize = 16;
-            ws.Cell("F14").Value = personnel.not_include_salary2;
+            ws.Cell("F14").Value = personnel?.not_include_salary2;
             ws.Cell("F14").Style.NumberFormat.Format = "#,##0.0000";
             ws.Cell("F14").Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Right;
             ws.Cell("F14").Style.Alignment.Vertical = XLAlignmentVerticalValues.Center;

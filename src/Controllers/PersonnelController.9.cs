@@ -27,7 +27,7 @@ namespace braberio.Controllers
             var ws = wb.Worksheets.Add("บุคลากร");
             // The year name is appended as given. An empty or null year name leaves the title
             // ending in "พ.ศ. ".
-            ws.Cell("A1").Value = "งบประมาณแผ่นดิน ปีงบประมาณ พ.ศ. " + personnel.academic_year_name_th;
+            ws.Cell("A1").Value = "งบประมาณแผ่นดิน ปีงบประมาณ พ.ศ. " + personnel?.academic_year_name_th;
 
             ws.Cell("A1").Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Center;
             ws.Cell("A1").Style.Alignment.Vertical = XLAlignmentVerticalValues.Center;

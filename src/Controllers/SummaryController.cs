@@ -425,7 +425,7 @@ namespace braberio.Controllers
                     .Scale(0.27);
 
                 //* A1 *//
-                worksheet.Range("A1:P1").Merge().Value = "สรุปแผนความต้องการ รายการครุภัณฑ์ ของสถาบันตัวอย่าง ปีงบประมาณ" + summary_of_equipments.budget_year;
+                worksheet.Range("A1:P1").Merge().Value = "สรุปแผนความต้องการ รายการครุภัณฑ์ ของสถาบันตัวอย่าง ปีงบประมาณ" + summary_of_equipments?.budget_year;
                 worksheet.Range("A1:P1").Merge().Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Center;
                 worksheet.Range("A1:P1").Merge().Style.Alignment.Vertical = XLAlignmentVerticalValues.Center;
 

@@ -46,7 +46,7 @@ namespace braberio.Controllers
             // Merging keeps only the top-left cell, A2, as the visible cell, so the text and
             // styles below target the merged range or A2. The budget year is appended directly
             // after the label with no space.
-            worksheet.Range("A2:F2").Merge().Value = "รายละเอียดประกอบการเสนอของบประมาณรายการ ค่าเช่าบ้าน ปีงบประมาณ" + _house_for_rent.budget_year;
+            worksheet.Range("A2:F2").Merge().Value = "รายละเอียดประกอบการเสนอของบประมาณรายการ ค่าเช่าบ้าน ปีงบประมาณ" + _house_for_rent?.budget_year;
             worksheet.Range("A2:F2").Style.Alignment.WrapText = true;
             worksheet.Range("A2:F2").Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Center;
             worksheet.Range("A2:F2").Style.Alignment.Vertical = XLAlignmentVerticalValues.Center;
@@ -56,7 +56,7 @@ namespace braberio.Controllers
             worksheet.Cell("A2").Style.Font.FontSize = 16;
             worksheet.Range("A2:F2").Style.Font.Bold = true;
 
-            worksheet.Range("A3:F3").Merge().Value = "แผน" + _house_for_rent.plan + " ผลผลิต " + _house_for_rent.product;
+            worksheet.Range("A3:F3").Merge().Value = "แผน" + _house_for_rent?.plan + " ผลผลิต " + _house_for_rent?.product;
             worksheet.Range("A3:F3").Style.Alignment.WrapText = true;
             worksheet.Range("A3:F3").Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Center;
             worksheet.Range("A3:F3").Style.Alignment.Vertical = XLAlignmentVerticalValues.Center;
@@ -104,7 +104,7 @@ namespace braberio.Controllers
 
             // The salary column sub-heading carries the reference date from the request, so the
             // rates shown are as of that date.
-            worksheet.Cell("D5").Value = "ณ " + _house_for_rent.salary_date;
+            worksheet.Cell("D5").Value = "ณ " + _house_for_rent?.salary_date;
             worksheet.Cell("D5").Style.Font.FontName = "TH SarabunPSK";
             worksheet.Cell("D5").Style.Font.FontSize = 16;
             worksheet.Cell("D5").Style.Font.Bold = true;
