@@ -41,9 +41,8 @@ namespace braberio.Controllers
             // gets a list holding one null entry.
             if (project != null)
             {
-                // Any() throws when activity is null, so a body must carry at least an empty
-                // activity array to get past this line.
-                if (project.activity.Any())
+                // A null activity list is taken as an empty one.
+                if (project.activity != null && project.activity.Any())
                 {
                     // This branch runs only when the list is non-empty, so the null test here is
                     // never true and the loop never runs.
@@ -57,6 +56,8 @@ namespace braberio.Controllers
                 {
                     // An empty activity list gets one blank row, so the report's activity band
                     // still prints a single empty line.
+                    if (project.activity == null)
+                        project.activity = new List<activity_data>();
                     project.activity.Add(new activity_data { activity = "" });
                 }
 
@@ -65,9 +66,9 @@ namespace braberio.Controllers
                 {
                     foreach (var number in project.ninth)
                     {
-                        // Same pattern as activity: a null ninths list throws on Any(), and an
-                        // empty one receives a single blank detail row.
-                        if (number.ninths.Any())
+                        // Same pattern as activity: a null or empty ninths list receives a
+                        // single blank detail row.
+                        if (number.ninths != null && number.ninths.Any())
                         {
                             if (number.ninths == null)
                                 foreach (var ninth in number.ninths)
@@ -79,6 +80,8 @@ namespace braberio.Controllers
                         {
                             // The blank detail row keeps the sub-band of each ninth entry from
                             // collapsing when nothing was entered.
+                            if (number.ninths == null)
+                                number.ninths = new List<ninth_data_detail>();
                             number.ninths.Add(new ninth_data_detail { detail = "" });
                         }
                     }

@@ -38,9 +38,8 @@ namespace braberio.Controllers
             if (project != null)
             {
 
-                // A null activity list throws here, so clients must send an array, even an empty
-                // one.
-                if (project.activity.Any())
+                // A null activity list is taken as an empty one.
+                if (project.activity != null && project.activity.Any())
                 {
                     if (project.activity == null)
                         foreach (var number in project.activity)
@@ -50,6 +49,8 @@ namespace braberio.Controllers
                 }
                 else
                 {
+                    if (project.activity == null)
+                        project.activity = new List<activity_data>();
                     project.activity.Add(new activity_data { activity = "" });
                 }
 
@@ -68,9 +69,9 @@ namespace braberio.Controllers
                             number.clause = "11.2 ตัวชี้วัดเชิงนโยบาย";
                         }
 
-                        // A null ninths list throws on Any(); an empty one gets a single blank row
-                        // so the band still renders.
-                        if (number.ninths.Any())
+                        // A null or empty ninths list gets a single blank row so the band still
+                        // renders.
+                        if (number.ninths != null && number.ninths.Any())
                         {
                             if (number.ninths == null)
                                 foreach (var ninth in number.ninths)
@@ -80,6 +81,8 @@ namespace braberio.Controllers
                         }
                         else
                         {
+                            if (number.ninths == null)
+                                number.ninths = new List<ninth_data_detail>();
                             number.ninths.Add(new ninth_data_detail { detail = "" });
                         }
                     }
