@@ -162,8 +162,8 @@ namespace braberio.Controllers
                         foreach (var item2 in item1.seventeenths)
                         {
                             string text1 = "ครั้งที่ ";
-                            // the_time is always set to "ครั้งที่ 1", whatever value was posted.
-                            item2.the_time = text1 + "1";
+                            // the_time keeps the posted round number and only gets the prefix.
+                            item2.the_time = text1 + item2.the_time;
 
                             foreach (var item in item2.seventeenths2)
                             {

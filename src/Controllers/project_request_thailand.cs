@@ -154,8 +154,9 @@ namespace braberio.Controllers
                         foreach (var number_s in number.seventeenths)
                         {
                             string the_time_6 = "ครั้งที่ ";
-                            // Every round row is fixed to "ครั้งที่ 1" whatever its position.
-                            number_s.the_time = the_time_6 + "1";
+                            // The round number keeps the value the client sent and only gets the
+                            // prefix.
+                            number_s.the_time = the_time_6 + number_s.the_time;
 
                             foreach (var number_s_s in number_s.seventeenths2)
                             {
