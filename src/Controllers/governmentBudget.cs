@@ -1209,7 +1209,7 @@ namespace braberio.Controllers
                         item2.total_amount = item2.quantity * item2.quantity_person * item2.quantity_work * item2.amount;
                     }
                 }
-                item.total_amount = item.data_detail.Sum(d => d.total_amount);
+                item.total_amount = item.data_detail.Where(d => d != null).Sum(d => d.total_amount);
 
                 // The grand total is recomputed over the whole list on every pass of the outer
                 // loop. Only the value left after the last pass counts, and by then every item has
