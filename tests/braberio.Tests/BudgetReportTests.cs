@@ -262,12 +262,22 @@ namespace braberio.Tests
         }
 
         [Fact]
-        public async Task Basic_plan_as_xlsx_holds_the_body_in_its_cell()
+        public async Task Basic_plan_as_xlsx_holds_the_body_in_its_cell_and_as_pdf_is_a_pdf()
         {
             var body = new { academic_year_name_th = "2566", science = 1m, national_budget_details = new[] { new { topic = "Topic one", science = 5m, topic_type = 1 }, new { topic = "Topic two", science = 9m, topic_type = 3 } } };
             var (contentType, file) = await client.Post("/reports/basic_plan/xlsx", body);
             Assert.Equal(ReportClient.Xlsx, contentType);
             Assert.Equal("Topic two", ReportClient.Sheet(file).Cell("A7").GetString());
+            (_, file) = await client.Post("/reports/basic_plan/pdf", body);
+            Assert.StartsWith("%PDF", ReportClient.Text(file));
+        }
+
+        [Fact]
+        public async Task Durable_articles_view_is_the_report_as_pdf()
+        {
+            var (contentType, file) = await client.Post("/reports/durable_articles_three/view", new { data = new[] { new { list = "Chair", amount = 20m } } });
+            Assert.Equal("application/pdf", contentType);
+            Assert.Contains("(Chair | ", ReportClient.Text(file));
         }
 
         private async Task<string[]> Lines(string name, object body)
@@ -301,6 +311,10 @@ namespace braberio.Tests
             Assert.StartsWith("2566 | Agency A |  |  |  |  |  |  | ", building[1]);
             Assert.DoesNotContain("Microscope", building[1]);
             Assert.Contains("| Lab building | 90000 |", building[1]);
+
+            // A null budget counts as 0 in its row's total, and a row with no budget at all is passed over.
+            lines = await Lines("budget_summary_report", new { summary = new object[] { new { product = "Head" }, new { product = "P3", budget_1 = 100m } } });
+            Assert.Equal("P3 | 100 |  |  |  |  | 100", lines[3]);
         }
 
         [Fact]

@@ -26,7 +26,8 @@ namespace braberio.Tests
                                 new { position_level = (string)null, rate = 1, details2 = none },
                                 new { position_level = "L2", rate = 1, details2 = new object[] { new { topic = "Pay", total = 7 } } }
                             } },
-                            new { topic = "Rate B", rate = 1, details = none }
+                            new { topic = "Rate B", rate = 1, details = none },
+                            new { topic = "Rate C", rate = 1, details = new object[] { new { position_level = "L4", rate = 1 } } }
                         } },
                         new { topic = (string)null, rate = 1, budget_rates = none },
                         new { topic = "Assistants", rate = 1, budget_rates = none }
@@ -147,6 +148,8 @@ namespace braberio.Tests
             Assert.Equal("1", Row(file, "Pay").Cell(1).GetString());
             // A detail with no details2 gets one filler row, unnumbered.
             Assert.Equal(new[] { "", "", "999999999" }, Row(file, "999999999").Cells(1, 3).Select(c => c.GetString()));
+            // One with details2 left out gets none.
+            Assert.Equal("L4", Row(file, "L4").Cell(2).GetString());
         }
 
         [Fact]

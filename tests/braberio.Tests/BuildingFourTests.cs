@@ -27,7 +27,12 @@ namespace braberio.Tests
                         new { list = "Labs", used_year = 10m, year1 = 20m, year2 = 30m, year3 = 40m, year4 = 50m, year5 = 60m }
                     }
                 },
-                new { type_name = "Yard" }
+                new
+                {
+                    type_name = "Yard",
+                    usage_per_target = new[] { new { list = "Lawn", used_year = 100m, year1 = 100m, year2 = 100m, year3 = 100m, year4 = 100m, year5 = 100m } }
+                },
+                new { type_name = "Gate" }
             },
             budget_limit = new[]
             {
@@ -61,8 +66,8 @@ namespace braberio.Tests
         {
             var (_, file) = await client.Post("/reports/building_four/xlsx", Body((decimal?)lastOutside));
             var rows = ReportClient.Rows(file);
-            // Year sums come from the type that has usage rows; the expenses add 7% VAT.
-            Assert.Equal($"11 | 22 | 33 | 44 | 55 | 66 | {budget} | 15000 | 1050 | 16050", rows[1]);
+            // Year sums span every type that has usage rows; the expenses add 7% VAT.
+            Assert.Equal($"111 | 122 | 133 | 144 | 155 | 166 | {budget} | 15000 | 1050 | 16050", rows[1]);
             Assert.Contains(lastRow, rows);
             Assert.Contains("1,234,567", rows);
             Assert.Contains("12,345", rows);

@@ -71,6 +71,10 @@ namespace braberio.Tests
             Assert.Contains("| " + heading, text);
             Assert.Contains("last | ", text);
             Assert.Contains(" | Field", text);
+
+            // Left out, the activity list and a clause's ninths still give the report.
+            text = await Pdf(report, new { project = "Bare", ninth = new[] { new { clause = "9.1 ตัวชี้วัดผลสัมฤทธิ์" } } });
+            Assert.Contains("(" + clause, text);
         }
 
         [Fact]

@@ -34,7 +34,7 @@ namespace braberio.Tests
                 }
             },
             budget_limit = new[] { new { budget_year = "2566", amount = 100, outside_amount = 50 }, new { budget_year = "2567", amount = 200, outside_amount = 25 } },
-            basic_information = new[] { new { list = "1234567" }, new { list = "20000000.0000" } },
+            basic_information = new[] { new { list = "1234567" }, new { list = "20000000.0000" }, new { list = "1234.50" } },
             boq = new object[] { new { is_data = "1", have = "2500000", pending_boq_month = "Jan" }, new { is_data = "2", months = "May", years = "2568", step = "Design" } }
         };
         private static readonly object research = new
@@ -133,7 +133,7 @@ namespace braberio.Tests
             data = new[]
             {
                 new { data_detail = new[] { new { quantity = 2, quantity_person = 5, quantity_work = 3, amount = 300 }, new { quantity = 1, quantity_person = 2, quantity_work = 1, amount = 100 } } },
-                new { data_detail = new[] { new { quantity = 4, quantity_person = 1, quantity_work = 2, amount = 50 }, new { quantity = 1, quantity_person = 1, quantity_work = 1, amount = 10 } } }
+                new { data_detail = new[] { new { quantity = 4, quantity_person = 1, quantity_work = 2, amount = 50 }, new { quantity = 1, quantity_person = 1, quantity_work = 1, amount = 10 }, null } }
             }
         };
         private static readonly object houseRent = new
@@ -231,7 +231,7 @@ namespace braberio.Tests
         {
             { "ro_five", roFive, new[] {
                 "| 300 | 75 | 375 |", "| 11 | 22 | 33 | 44 | 55 | 66 |", "| 2566 | 100 | 50 | 150 |", "| 2567 | 200 | 25 | 225 |",
-                "| 1,234,567 |", "| 20,000,000 |", "| 1 | - มี วงเงิน 2,500,000 บาท | - ดำเนินการจัดทำ BOQ เดือน Jan |",
+                "| 1,234,567 |", "| 20,000,000 |", "| 1,234.50 |", "| 1 | - มี วงเงิน 2,500,000 บาท | - ดำเนินการจัดทำ BOQ เดือน Jan |",
                 "| 2 | - ไม่มี | - กรณีไม่มีคาดว่าจะแล้วเสร็จ เดือน May ปี 2568 | - ขณะนี้อยูในขั้นตอน Design |" } },
             { "external_research", research, new[] {
                 "| 3000 | 165 | 3000 | 1000 | 11 | 22 | 33 | 44 | 55 | 165 |", "| Soil study … | 5 | 15 |", "| 15 | มกราคม | 2563 |" } },

@@ -52,8 +52,12 @@ namespace braberio.Tests
                     new { area_name_th = "South", faculty_academy_name_th = "F2", bachelors_degree_science = 30m, bachelors_degree_social = 30m }
                 }
             });
-            Assert.Equal(new[] { "North", "F1", "30", "10", "40", "75", "25" }, ReportClient.Row(file, "North")[..7]);
+            Assert.Equal(new[] { "North", "F1", "30", "10", "40", "75", "25", "60", "40", "100", "60", "40" }, ReportClient.Row(file, "North"));
             Assert.Equal(new[] { "South", "F2", "30", "30", "60", "50", "50", "60", "40", "100", "60", "40" }, ReportClient.Row(file, "South"));
+
+            // With no students at all the overall shares are 0.
+            file = await Pdf(report, new { data = new[] { new { area_name_th = "East", faculty_academy_name_th = "F3", bachelors_degree_science = 0m, bachelors_degree_social = 0m } } });
+            Assert.Equal(new[] { "0", "0" }, ReportClient.Row(file, "East")[^2..]);
         }
 
         [Fact]
@@ -68,8 +72,12 @@ namespace braberio.Tests
                     new { faculty_academy_name_th = "F2", bachelors_degree_science1 = 0m, bachelors_degree_social1 = 40m, bachelors_degree_science2 = 0m, bachelors_degree_social2 = 50m }
                 }
             });
-            Assert.Equal(new[] { "F1", "80", "20", "100", "100", "25", "125", "25.00", "25.00" }, ReportClient.Row(file, "F1")[..9]);
+            Assert.Equal(new[] { "F1", "80", "20", "100", "100", "25", "125", "25.00", "25.00", "80", "60", "140", "100", "75", "175" }, ReportClient.Row(file, "F1")[..15]);
             Assert.Equal(new[] { "F2", "0", "40", "40", "0", "50", "50", "0", "25.00", "80", "60", "140", "100", "75", "175", "25.00", "25.00" }, ReportClient.Row(file, "F2"));
+
+            // Each year's total counts its students when science is 0 in one year and social in the other.
+            file = await Pdf("student_news_year", new { data = new[] { new { faculty_academy_name_th = "F3", bachelors_degree_science1 = 0m, bachelors_degree_social1 = 10m, bachelors_degree_science2 = 5m, bachelors_degree_social2 = 0m } } });
+            Assert.Equal(new[] { "F3", "0", "10", "10", "5", "0", "5" }, ReportClient.Row(file, "F3")[..7]);
         }
 
         [Fact]
@@ -86,6 +94,10 @@ namespace braberio.Tests
             });
             Assert.Equal(new[] { "F1", "2", "3", "5", "10", "25", "12", "13", "15", "40", "25" }, ReportClient.Row(file, "F1"));
             Assert.Equal(new[] { "30", "75" }, ReportClient.Row(file, "F2")[4..6]);
+
+            // With every count 0 the share is 0.
+            file = await Pdf("student_news_graduate_program", new { data = new[] { new { faculty_academy_name_th = "F0", ph_degree = 0m, ph_master_degree = 0m, master_degree = 0m } } });
+            Assert.Equal("0", ReportClient.Row(file, "F0")[5]);
         }
 
         [Fact]
@@ -97,13 +109,15 @@ namespace braberio.Tests
                 data = new[]
                 {
                     new { area_name_th = "North", ph_degree_science = 3m, ph_degree_social = 1m, ph_master_science = 1m, ph_master_social = 1m, master_science = 3m, master_social = 1m },
-                    new { area_name_th = "South", ph_degree_science = 1m, ph_degree_social = 3m, ph_master_science = 0m, ph_master_social = 0m, master_science = 1m, master_social = 3m }
+                    new { area_name_th = "South", ph_degree_science = 1m, ph_degree_social = 3m, ph_master_science = 0m, ph_master_social = 0m, master_science = 1m, master_social = 3m },
+                    new { area_name_th = "East", ph_degree_science = 0m, ph_degree_social = 0m, ph_master_science = 0m, ph_master_social = 0m, master_science = 0m, master_social = 0m }
                 }
             });
             Assert.Equal(new[] { "75", "25" }, ReportClient.Row(file, "North")[13..15]);
             var south = ReportClient.Row(file, "South");
             Assert.Equal(new[] { "25", "75" }, south[13..15]);
             Assert.Equal(new[] { "8", "8", "16", "50", "50" }, south[^5..]);
+            Assert.Equal(new[] { "0", "0" }, ReportClient.Row(file, "East")[13..15]);
         }
 
         [Fact]
@@ -115,13 +129,15 @@ namespace braberio.Tests
                 data = new[]
                 {
                     new { area_name_th = "North", ph_degree_science = 2m, ph_master_degree_science = 2m, master_science = 2m, ph_degree_social = 1m, ph_master_degree_social = 0m, master_social = 1m },
-                    new { area_name_th = "South", ph_degree_science = 1m, ph_master_degree_science = 0m, master_science = 1m, ph_degree_social = 2m, ph_master_degree_social = 2m, master_social = 2m }
+                    new { area_name_th = "South", ph_degree_science = 1m, ph_master_degree_science = 0m, master_science = 1m, ph_degree_social = 2m, ph_master_degree_social = 2m, master_social = 2m },
+                    new { area_name_th = "East", ph_degree_science = 0m, ph_master_degree_science = 0m, master_science = 0m, ph_degree_social = 0m, ph_master_degree_social = 0m, master_social = 0m }
                 }
             });
             Assert.Equal(new[] { "6", "2", "8", "75", "25" }, ReportClient.Row(file, "North").Where((_, i) => i is 4 or 8 or 12 or 13 or 14));
             var south = ReportClient.Row(file, "South");
             Assert.Equal(new[] { "25", "75" }, south[13..15]);
             Assert.Equal(new[] { "8", "8", "16", "50", "50" }, new[] { 18, 22, 26, 27, 28 }.Select(i => south[i]));
+            Assert.Equal(new[] { "0", "0" }, ReportClient.Row(file, "East")[13..15]);
         }
 
         [Fact]

@@ -56,7 +56,7 @@ namespace braberio.Tests
             }
         };
 
-        // The second plan has construction items only; asset_lists is posted empty, not left out.
+        // The second plan has construction items only and leaves asset_lists out.
         private static readonly object bodyV2 = new
         {
             total_budget = 7m, unit_price = 1m,
@@ -79,7 +79,6 @@ namespace braberio.Tests
                         new
                         {
                             total_budget = 8m, unit_price = 5m,
-                            asset_lists = none,
                             construct_lists = new object[]
                             {
                                 new { seller = "Builder<br>C", file = "<a href=\"z\">c.pdf</a>", unit_price = 300m, amount = 2, total_budget = 550m },
@@ -88,7 +87,7 @@ namespace braberio.Tests
                         }
                     }
                 },
-                new { total_budget = 4m, unit_price = 9m, plans = none }
+                new { total_budget = 4m, unit_price = 9m, plans = new object[] { new { asset_lists = new object[] { new { seller = "E", file = "", unit_price = 100m, amount = 1, total_budget = 100m } } } } }
             }
         };
 
@@ -129,8 +128,8 @@ namespace braberio.Tests
         [Theory]
         // Preview: every level's total_budget is its unit_price; item total is unit_price * amount.
         [InlineData("summary_invest_preview", new[] { "1 | 1", "2 | 2", "3 | 3" }, "| 6000 | 1500 | 4 | 5000", "5 | 5")]
-        // Approve: plans, year and overall sum the items priced above 0 (total_budget | unit_price).
-        [InlineData("summary_invest_approve", new[] { "5610 | 1870", "5610 | 1870", "5000 | 1500" }, "|  | 1500 | 4 | 5000", "610 | 370")]
+        // Approve: plans, year and overall (all years) sum the items priced above 0 (total_budget | unit_price).
+        [InlineData("summary_invest_approve", new[] { "5710 | 1970", "5610 | 1870", "5000 | 1500" }, "|  | 1500 | 4 | 5000", "610 | 370")]
         public async Task Preview_and_approve_totals(string report, string[] firstRows, string firstItem, string secondPlan)
         {
             var (_, file) = await client.Post($"/reports/{report}/xlsx", bodyV2);
