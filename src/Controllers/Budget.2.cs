@@ -6,6 +6,7 @@ using System;
 using System.IO;
 using braberio.Models.Personnel;
 using FastReport;
+using FastReport.Export.Pdf;
 
 namespace braberio.Controllers
 {
@@ -27,7 +28,7 @@ namespace braberio.Controllers
             IXLWorksheet _personnel = workbook.Worksheets.Add("พื้นฐาน");
 
             //HEAD
-            _personnel.Cell("A1").Value = "งบประมาณแผ่นดิน ปีงบประมาณ พ.ศ. " + personnel.academic_year_name_th;
+            _personnel.Cell("A1").Value = "งบประมาณแผ่นดิน ปีงบประมาณ พ.ศ. " + personnel?.academic_year_name_th;
             // A1 and A2 are not merged across columns, so Center aligns the title within column A,
             // which is 40 wide.
             _personnel.Cell("A1").Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Center;
@@ -36,7 +37,7 @@ namespace braberio.Controllers
             _personnel.Cell("A1").Style.Font.FontSize = 10;
             _personnel.Cell("A1").Style.Font.Bold = true;
 
-            _personnel.Cell("A2").Value = personnel.agency_name_th;
+            _personnel.Cell("A2").Value = personnel?.agency_name_th;
             _personnel.Cell("A2").Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Center;
             _personnel.Cell("A2").Style.Alignment.Vertical = XLAlignmentVerticalValues.Center;
             _personnel.Cell("A2").Style.Font.FontName = $"TH SarabunPSK";
@@ -376,7 +377,7 @@ namespace braberio.Controllers
 
             #region FastReport
             var load = new List<national_budget>() { personnel };
-            Report report = new Report();
+            using Report report = new Report();
             report.RegisterData(load, "national_budget");
             report.Prepare();
             #endregion
@@ -390,7 +391,7 @@ namespace braberio.Controllers
                 case "pdf":
                     // ToArray copies the whole stream content regardless of Position, so the bytes
                     // can be read without rewinding first.
-                    workbook.SaveAs(memoryStream);
+                    report.Export(new PDFExport(), memoryStream);
                     var pdf = memoryStream.ToArray();
                     memoryStream.Position = 0;
                     return File(pdf, "application/pdf", "converted.pdf");

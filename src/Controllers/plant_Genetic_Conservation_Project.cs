@@ -28,7 +28,7 @@ namespace braberio.Controllers
         {
             if (project != null)
             {
-                if (project.activity.Any())
+                if (project.activity != null && project.activity.Any())
                 {
                     if (project.activity == null)
                     {
@@ -42,6 +42,10 @@ namespace braberio.Controllers
                 {
                     // An empty activity list gets one blank entry, so the report still has one row
                     // to bind.
+                    if (project.activity == null)
+                    {
+                        project.activity = new List<activity_data>();
+                    }
                     project.activity.Add(new activity_data
                     {
                         activity = ""
@@ -62,7 +66,7 @@ namespace braberio.Controllers
                         {
                             item.clause = "12.2 ตัวชี้วัดเชิงนโยบาย";
                         }
-                        if (item.ninths.Any())
+                        if (item.ninths != null && item.ninths.Any())
                         {
                             if (item.ninths == null)
                             {
@@ -76,6 +80,10 @@ namespace braberio.Controllers
                         {
                             // An empty ninths list gets one blank detail, so each clause still
                             // prints a row.
+                            if (item.ninths == null)
+                            {
+                                item.ninths = new List<ninth_data_detail>();
+                            }
                             item.ninths.Add(new ninth_data_detail
                             {
                                 detail = ""
@@ -154,8 +162,8 @@ namespace braberio.Controllers
                         foreach (var item2 in item1.seventeenths)
                         {
                             string text1 = "ครั้งที่ ";
-                            // the_time is always set to "ครั้งที่ 1", whatever value was posted.
-                            item2.the_time = text1 + "1";
+                            // the_time keeps the posted round number and only gets the prefix.
+                            item2.the_time = text1 + item2.the_time;
 
                             foreach (var item in item2.seventeenths2)
                             {
@@ -389,7 +397,7 @@ namespace braberio.Controllers
             // The single model is wrapped in a list because it is registered as a data source. The
             // name "project_principle_rationale" must match the data source in the .frx template.
             var reportData = new List<project_principle_rationale> { project };
-            FastReport.Report report = new FastReport.Report();
+            using FastReport.Report report = new FastReport.Report();
             // report_path is concatenated directly with the file name, so it must end with a path
             // separator.
             report.Load($"{_setting.report_path}plant_genetic_conservation_project.frx");

@@ -27,7 +27,12 @@ namespace braberio.Tests
                         new { list = "Labs", used_year = 10m, year1 = 20m, year2 = 30m, year3 = 40m, year4 = 50m, year5 = 60m }
                     }
                 },
-                new { type_name = "Yard" }
+                new
+                {
+                    type_name = "Yard",
+                    usage_per_target = new[] { new { list = "Lawn", used_year = 100m, year1 = 100m, year2 = 100m, year3 = 100m, year4 = 100m, year5 = 100m } }
+                },
+                new { type_name = "Gate" }
             },
             budget_limit = new[]
             {
@@ -53,16 +58,16 @@ namespace braberio.Tests
         }
 
         [Theory]
-        // Row totals are amount + outside_amount; the form's outside total follows the last row.
+        // Row totals are amount + outside_amount; the form's outside total sums the rows.
         [InlineData(25d, "300 | 75 | 375", "2568 | 200 | 25 | 225")]
-        // A last row without outside_amount clears the form's outside total and keeps its own total.
-        [InlineData(null, "300 |  | 360", "2568 | 200 |  | 210")]
+        // A last row without outside_amount keeps the other rows' outside total and its own total.
+        [InlineData(null, "300 | 50 | 360", "2568 | 200 |  | 210")]
         public async Task Building_four_sums_years_budgets_and_expenses(double? lastOutside, string budget, string lastRow)
         {
             var (_, file) = await client.Post("/reports/building_four/xlsx", Body((decimal?)lastOutside));
             var rows = ReportClient.Rows(file);
-            // Year sums come from the type that has usage rows; the expenses add 7% VAT.
-            Assert.Equal($"11 | 22 | 33 | 44 | 55 | 66 | {budget} | 15000 | 1050 | 16050", rows[1]);
+            // Year sums span every type that has usage rows; the expenses add 7% VAT.
+            Assert.Equal($"111 | 122 | 133 | 144 | 155 | 166 | {budget} | 15000 | 1050 | 16050", rows[1]);
             Assert.Contains(lastRow, rows);
             Assert.Contains("1,234,567", rows);
             Assert.Contains("12,345", rows);
