@@ -7,7 +7,7 @@ using Xunit;
 namespace braberio.Tests
 {
     /// <summary>
-    /// The reports of Budget*.cs, budget.8.cs, Expenses.cs, DurableArticlesThree.cs,
+    /// The reports of Budget*.cs, Expenses.cs, DurableArticlesThree.cs,
     /// RequestProjectBudget.cs and AgencyReport.cs: one test a report, then the rules they compute.
     /// </summary>
     public class BudgetReportTests : IClassFixture<ReportClient>

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace braberio.Tests
 {
-    /// <summary>The reports of Ro (Ro.cs, Ro.2.cs, Ro.3.cs), RoTwo and RoThree.</summary>
+    /// <summary>The reports of Ro (Ro*.cs), RoTwo and RoThree.</summary>
     public class RoReportTests : IClassFixture<ReportClient>
     {
         private readonly ReportClient client;
