@@ -176,7 +176,7 @@ namespace braberio.Controllers
             // a one-item list. The name "personnel_report" must match the data source name used in
             // the template.
             var list = new List<personnel_report>() { personnelReport1 };
-            report.Report report = new report.Report();
+            using report.Report report = new report.Report();
             // The template path is built by plain concatenation, so report_path needs its own
             // trailing separator.
             report.Load($"{_setting.report_path}personnel_table_11.frx");
