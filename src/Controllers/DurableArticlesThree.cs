@@ -71,8 +71,8 @@ namespace braberio.Controllers
                     return File(stream, "application/vnd.ms-word");
                 case "xls":
                 case "xlsx":
-                    Excel2007Export exeDocx = new Excel2007Export();
-                    report.Export(exeDocx, stream);
+                    Excel2007Export Excel = new Excel2007Export();
+                    report.Export(Excel, stream);
                     stream.Seek(0, SeekOrigin.Begin);
                     return File(stream, "application/vnd.openxmlformats-officedocument.spreadsheetml.sheet");
                 // An unknown type still answers 200 with no file, so a caller cannot tell a typo

@@ -49,8 +49,8 @@ namespace braberio.Controllers
                     return File(stream, "application/pdf");
                 case "xls":
                 case "xlsx":
-                    Excel2007Export exeDocx = new Excel2007Export();
-                    report.Export(exeDocx, stream);
+                    Excel2007Export Excel = new Excel2007Export();
+                    report.Export(Excel, stream);
                     stream.Seek(0, SeekOrigin.Begin);
                     // The timestamp keeps each downloaded file name distinct, e.g.
                     // operating_expenses_20240131093005.xlsx, to the second in server local time.

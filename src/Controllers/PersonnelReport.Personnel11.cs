@@ -9,8 +9,8 @@ using Microsoft.AspNetCore.Mvc;
 using braberio.Models;
 using braberio.Models.Personnel;
 using Swashbuckle.AspNetCore.Annotations;
-using report = FastReport;
-using report_export_pdf = FastReport.Export.Pdf;
+using FastReport;
+using FastReport.Export.Pdf;
 
 namespace braberio.Controllers
 {
@@ -176,7 +176,7 @@ namespace braberio.Controllers
             // a one-item list. The name "personnel_report" must match the data source name used in
             // the template.
             var list = new List<personnel_report>() { personnelReport1 };
-            using report.Report report = new report.Report();
+            using Report report = new Report();
             // The template path is built by plain concatenation, so report_path needs its own
             // trailing separator.
             report.Load($"{_setting.report_path}personnel_table_11.frx");
@@ -193,7 +193,7 @@ namespace braberio.Controllers
             switch (type)
             {
                 case "pdf":
-                    report_export_pdf.PDFExport pdfExport = new report_export_pdf.PDFExport();
+                    PDFExport pdfExport = new PDFExport();
                     report.Export(pdfExport, stream);
                     // The export leaves the position at the end of the stream, so it is rewound
                     // first. Without that, the response body would be empty.

@@ -108,14 +108,14 @@ namespace braberio.Controllers
                 // same file content under a different content type. No download file name is
                 // given.
                 case "xls":
-                    Excel2007Export ascendingOrderExcelExport = new Excel2007Export();
-                    report.Export(ascendingOrderExcelExport, ms);
+                    Excel2007Export xlsExport = new Excel2007Export();
+                    report.Export(xlsExport, ms);
                     ms.Seek(0, SeekOrigin.Begin);
 
                     return this.File(ms, "application/vnd.ms-excel");
                 case "xlsx":
-                    Excel2007Export ascendingOrderExcelXlsxExport = new Excel2007Export();
-                    report.Export(ascendingOrderExcelXlsxExport, ms);
+                    Excel2007Export xlsxExport = new Excel2007Export();
+                    report.Export(xlsxExport, ms);
                     ms.Seek(0, SeekOrigin.Begin);
 
                     // Only the xlsx response sets a download file name.

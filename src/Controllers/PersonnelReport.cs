@@ -96,8 +96,8 @@ namespace braberio.Controllers
                 // "xls" produces the same Office Open XML content as "xlsx", labelled with the
                 // older Excel content type and sent without a file name.
                 case "xls":
-                    Excel2007Export containerExporter = new Excel2007Export();
-                    report.Export(containerExporter, stream);
+                    Excel2007Export xlsExport = new Excel2007Export();
+                    report.Export(xlsExport, stream);
                     stream.Seek(0, SeekOrigin.Begin);
                     return File(stream, "application/vnd.ms-excel");
                 case "xlsx":

@@ -1968,9 +1968,8 @@ namespace braberio.Controllers
             switch (type)
             {
                 case "pdf":
-                    // Despite its name, this variable holds the PDF exporter.
-                    PDFExport export_xls = new PDFExport();
-                    report.Export(export_xls, stream);
+                    PDFExport export_pdf = new PDFExport();
+                    report.Export(export_pdf, stream);
                     stream.Seek(0, System.IO.SeekOrigin.Begin);
                     return this.File(stream, "application/pdf");
                 case "xls":
