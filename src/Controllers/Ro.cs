@@ -109,52 +109,52 @@ namespace braberio.Controllers
                     // dropped before regrouping. A decimal part other than zeros is added back
                     // afterwards.
                     int point = number.IndexOf('.');
-                    string numbersss = string.Concat((point >= 0 ? number.Substring(0, point) : number).Where(c => c >= '0' && c <= '9'));
+                    string digits = string.Concat((point >= 0 ? number.Substring(0, point) : number).Where(c => c >= '0' && c <= '9'));
                     // Lengths 4 to 8 are regrouped in thousands. Other lengths leave the list
                     // value exactly as it was sent.
-                    if (numbersss.Length == 4)
+                    if (digits.Length == 4)
                     {
                         // Each of these loops runs only once, because the step is larger than the
                         // string. Examples: "1234" becomes "1,234", "12345" becomes "12,345", and
                         // "123456" becomes "123,456".
-                        for (int i = 1; i <= numbersss.Length - 1; i += 4)
+                        for (int i = 1; i <= digits.Length - 1; i += 4)
                         {
-                            z.list = numbersss.Insert(i, ",");
+                            z.list = digits.Insert(i, ",");
                         }
                     }
 
-                    else if (numbersss.Length == 5)
+                    else if (digits.Length == 5)
                     {
-                        for (int i = 2; i <= numbersss.Length - 1; i += 5)
+                        for (int i = 2; i <= digits.Length - 1; i += 5)
                         {
-                            z.list = numbersss.Insert(i, ",");
+                            z.list = digits.Insert(i, ",");
                         }
                     }
 
-                    else if (numbersss.Length == 6)
+                    else if (digits.Length == 6)
                     {
-                        for (int i = 3; i <= numbersss.Length - 1; i += 6)
+                        for (int i = 3; i <= digits.Length - 1; i += 6)
                         {
-                            z.list = numbersss.Insert(i, ",");
+                            z.list = digits.Insert(i, ",");
                         }
                     }
 
-                    else if (numbersss.Length == 7)
+                    else if (digits.Length == 7)
                     {
                         // The second insert counts the comma already added. "1234567" becomes
                         // "1,234567" and then "1,234,567". For 8 digits, "12345678" becomes
                         // "12,345,678".
-                        for (int i = 1, j = 5; i <= numbersss.Length - 1; i += 7, j += 7)
+                        for (int i = 1, j = 5; i <= digits.Length - 1; i += 7, j += 7)
                         {
-                            z.list = numbersss.Insert(i, ",").Insert(j, ",");
+                            z.list = digits.Insert(i, ",").Insert(j, ",");
                         }
                     }
 
-                    else if (numbersss.Length == 8)
+                    else if (digits.Length == 8)
                     {
-                        for (int i = 2, j = 6; i <= numbersss.Length - 1; i += 8, j += 8)
+                        for (int i = 2, j = 6; i <= digits.Length - 1; i += 8, j += 8)
                         {
-                            z.list = numbersss.Insert(i, ",").Insert(j, ",");
+                            z.list = digits.Insert(i, ",").Insert(j, ",");
                         }
                     }
 
@@ -287,10 +287,10 @@ namespace braberio.Controllers
 
                     // The download name is the server's local time down to the second, so two
                     // requests in the same second get the same name.
-                    var nowsss = DateTime.Now.ToString("yyyyMMddHHmmss");
+                    var timestamp = DateTime.Now.ToString("yyyyMMddHHmmss");
 
                     return File(stream, "application/vnd.openxmlformats-officedocument.spreadsheetml.sheet",
-                        nowsss + ".xlsx");
+                        timestamp + ".xlsx");
 
                 case "doc":
                 case "docx":

@@ -153,10 +153,10 @@ namespace braberio.Controllers
                         count++;
                         foreach (var number_s in number.seventeenths)
                         {
-                            string the_time_6 = "ครั้งที่ ";
+                            string round_prefix = "ครั้งที่ ";
                             // The round number keeps the value the client sent and only gets the
                             // prefix.
-                            number_s.the_time = the_time_6 + number_s.the_time;
+                            number_s.the_time = round_prefix + number_s.the_time;
 
                             foreach (var number_s_s in number_s.seventeenths2)
                             {
@@ -200,8 +200,8 @@ namespace braberio.Controllers
 
                         foreach (var number_s in number.eighteenths)
                         {
-                            string the_time_if_if = "ครั้งที่ ";
-                            number_s.the_time = the_time_if_if + number_s.the_time;
+                            string round_prefix = "ครั้งที่ ";
+                            number_s.the_time = round_prefix + number_s.the_time;
 
                             string count_day_count_day = " จำนวน ";
                             number_s.count_day = count_day_count_day + number_s.count_day + " วัน";
