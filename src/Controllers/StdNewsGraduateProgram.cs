@@ -32,7 +32,7 @@ namespace braberio.Controllers
         public IActionResult GetStdNews1Report([FromRoute] string type, [FromBody] student_news_graduate_program _student_news_faculty)
         {
 
-            int daa = 100;
+            int param_percent = 100;
             
 
             List<student_news_graduate_program_detail> data = _student_news_faculty.data;
@@ -59,7 +59,7 @@ namespace braberio.Controllers
                 // and grand total 40, the share is 10 * 100 / 40 = 25. A grand total of 0, which
                 // happens when every posted count is zero, gives 0. A null row count makes the
                 // result null instead.
-                var total15 = total5 != 0 ? total1230 * daa / total5 : 0;
+                var total15 = total5 != 0 ? total1230 * param_percent / total5 : 0;
                 // sum_degree is left as posted when all three counts are zero, so an all-zero row
                 // keeps whatever the request carried. A null count makes the test true, and the
                 // sum written is then null.
@@ -71,7 +71,7 @@ namespace braberio.Controllers
 
                 // Repeats the expression computed into total15 above; both must give the same
                 // value because total5 and sum_percentage print the same share.
-                student_news_graduate_program1.sum_percentage = total5 != 0 ? total1230 * daa / total5 : 0;
+                student_news_graduate_program1.sum_percentage = total5 != 0 ? total1230 * param_percent / total5 : 0;
                 // Grand total across the three degree columns, the same for every row because it
                 // is built only from list-wide sums.
                 student_news_graduate_program1.total4 = total11 + total21 + total3;
@@ -136,7 +136,7 @@ namespace braberio.Controllers
         public IActionResult GetStdNews2Report([FromRoute] string type, [FromBody] student_graduate_program_area _student_news_faculty)
         {
 
-            int dbt = 100;
+            int param_percent = 100;
             List<student_news_graduate_programs_detail> data = _student_news_faculty.data;
 
             // Self-comparison drops null counts; each total is 0 when no row carries a value for
@@ -188,13 +188,13 @@ namespace braberio.Controllers
                 // Share of this row that is science: science 3, social 1 gives 3 * 100 / 4 = 75. A
                 // row where both sums are 0 gives 0; a null count yields
                 // null.
-                student_news_graduate_programs_detail.sum_percentage_science = (student_news_graduate_programs_detail.sum_degree_science + student_news_graduate_programs_detail.sum_degree_social) != 0 ? (total13 * dbt) / (student_news_graduate_programs_detail.sum_degree_science + student_news_graduate_programs_detail.sum_degree_social) : 0;
+                student_news_graduate_programs_detail.sum_percentage_science = (student_news_graduate_programs_detail.sum_degree_science + student_news_graduate_programs_detail.sum_degree_social) != 0 ? (total13 * param_percent) / (student_news_graduate_programs_detail.sum_degree_science + student_news_graduate_programs_detail.sum_degree_social) : 0;
                 var total14 = student_news_graduate_programs_detail.ph_degree_social + student_news_graduate_programs_detail.master_social;
-                student_news_graduate_programs_detail.sum_percentage_social = (student_news_graduate_programs_detail.sum_degree_science + student_news_graduate_programs_detail.sum_degree_social) != 0 ? (total14 * dbt) / (student_news_graduate_programs_detail.sum_degree_science + student_news_graduate_programs_detail.sum_degree_social) : 0;
+                student_news_graduate_programs_detail.sum_percentage_social = (student_news_graduate_programs_detail.sum_degree_science + student_news_graduate_programs_detail.sum_degree_social) != 0 ? (total14 * param_percent) / (student_news_graduate_programs_detail.sum_degree_science + student_news_graduate_programs_detail.sum_degree_social) : 0;
                 // Group shares of the grand total, identical on every row. A grand total of 0
                 // gives 0.
-                student_news_graduate_programs_detail.total13 = student_news_graduate_programs_detail.total12 != 0 ? (student_news_graduate_programs_detail.total10 * dbt) / student_news_graduate_programs_detail.total12 : 0;
-                student_news_graduate_programs_detail.total14 = student_news_graduate_programs_detail.total12 != 0 ? (student_news_graduate_programs_detail.total11 * dbt) / student_news_graduate_programs_detail.total12 : 0;
+                student_news_graduate_programs_detail.total13 = student_news_graduate_programs_detail.total12 != 0 ? (student_news_graduate_programs_detail.total10 * param_percent) / student_news_graduate_programs_detail.total12 : 0;
+                student_news_graduate_programs_detail.total14 = student_news_graduate_programs_detail.total12 != 0 ? (student_news_graduate_programs_detail.total11 * param_percent) / student_news_graduate_programs_detail.total12 : 0;
 
 
 
@@ -243,7 +243,7 @@ namespace braberio.Controllers
         [ApiExplorerSettings(GroupName = "reports")]
         public IActionResult GetStdNews3Report([FromRoute] string type, [FromBody] student_graduate_program_faculty _student_news_faculty)
         {
-            int dck = 100;
+            int param_percent = 100;
             List<student_graduate_program_faculty_detail> data = _student_news_faculty.data;
 
             // Null counts are skipped in all six column totals; each is 0 for an empty list.
@@ -279,21 +279,21 @@ namespace braberio.Controllers
                 var total13 = student_graduate_program_faculty_detail.ph_degree_science + student_graduate_program_faculty_detail.ph_master_degree_science + student_graduate_program_faculty_detail.master_science;
                 // Science share of this faculty row: science 6, social 2 gives 6 * 100 / 8 = 75. A
                 // row with all six counts zero gives 0.
-                student_graduate_program_faculty_detail.sum_percentage_science = (student_graduate_program_faculty_detail.science_total + student_graduate_program_faculty_detail.social_total) != 0 ? (total13 * dck) / (student_graduate_program_faculty_detail.science_total + student_graduate_program_faculty_detail.social_total) : 0;
+                student_graduate_program_faculty_detail.sum_percentage_science = (student_graduate_program_faculty_detail.science_total + student_graduate_program_faculty_detail.social_total) != 0 ? (total13 * param_percent) / (student_graduate_program_faculty_detail.science_total + student_graduate_program_faculty_detail.social_total) : 0;
 
                 var total14 = student_graduate_program_faculty_detail.ph_degree_social + student_graduate_program_faculty_detail.ph_master_degree_social + student_graduate_program_faculty_detail.master_social;
-                student_graduate_program_faculty_detail.sum_percentage_social = (student_graduate_program_faculty_detail.science_total + student_graduate_program_faculty_detail.social_total) != 0 ? (total14 * dck) / (student_graduate_program_faculty_detail.science_total + student_graduate_program_faculty_detail.social_total) : 0;
+                student_graduate_program_faculty_detail.sum_percentage_social = (student_graduate_program_faculty_detail.science_total + student_graduate_program_faculty_detail.social_total) != 0 ? (total14 * param_percent) / (student_graduate_program_faculty_detail.science_total + student_graduate_program_faculty_detail.social_total) : 0;
                 // The check leaves total13 unset when the group or the grand total is 0, avoiding
                 // a division by zero and leaving a zero group share as posted.
                 if (student_graduate_program_faculty_detail.total4 != 0 && student_graduate_program_faculty_detail.total12 != 0)
                 {
-                    student_graduate_program_faculty_detail.total13 = (student_graduate_program_faculty_detail.total4 * dck) / student_graduate_program_faculty_detail.total12;
+                    student_graduate_program_faculty_detail.total13 = (student_graduate_program_faculty_detail.total4 * param_percent) / student_graduate_program_faculty_detail.total12;
 
                 }
                 // Same guard for the social share of the grand total.
                 if (student_graduate_program_faculty_detail.total8 != 0 && student_graduate_program_faculty_detail.total12 != 0)
                 {
-                    student_graduate_program_faculty_detail.total14 = (student_graduate_program_faculty_detail.total8 * dck) / student_graduate_program_faculty_detail.total12;
+                    student_graduate_program_faculty_detail.total14 = (student_graduate_program_faculty_detail.total8 * param_percent) / student_graduate_program_faculty_detail.total12;
 
 
                 }
@@ -343,7 +343,7 @@ namespace braberio.Controllers
         [ApiExplorerSettings(GroupName = "reports")]
         public IActionResult GetStdNews4Report([FromRoute] string type, [FromBody] student_graduate_program_year _student_news_faculty)
         {
-            int ddq = 100;
+            int param_percent = 100;
             List<student_graduate_program_year_detail> data = _student_news_faculty.data;
 
 
@@ -435,7 +435,7 @@ namespace braberio.Controllers
                     // Percentage change of this row's science count from year 1 to year 2: 20 then
                     // 25 gives (25 - 20) / 20 * 100 = 25. Dividing before multiplying keeps
                     // decimal precision, since the counts are decimal.
-                    student_graduate_program_year.sum_percentage_science = (total15 - total13) / total13 * ddq;
+                    student_graduate_program_year.sum_percentage_science = (total15 - total13) / total13 * param_percent;
                 }
                 // Forces 0 when either year is 0; the first branch is skipped then, so no division
                 // by zero can reach it. A drop to zero in year 2 therefore reports 0, not -100.
@@ -450,7 +450,7 @@ namespace braberio.Controllers
 
                 if (student_graduate_program_year.social_total2 != 0 && student_graduate_program_year.social_total1 != 0)
                 {
-                    student_graduate_program_year.sum_percentage_social = (total26 - total24) / total24 * ddq;
+                    student_graduate_program_year.sum_percentage_social = (total26 - total24) / total24 * param_percent;
                 }
                 if (student_graduate_program_year.social_total2 == 0)
                 {
@@ -482,12 +482,12 @@ namespace braberio.Controllers
                 {
                     // 40 science students in year 1 and 50 in year 2 give (50 - 40) / 40 * 100 =
                     // 25.
-                    student_graduate_program_year.total19 = total19 / student_graduate_program_year.total4 * ddq;
+                    student_graduate_program_year.total19 = total19 / student_graduate_program_year.total4 * param_percent;
 
                 }
                 if (student_graduate_program_year.total8 != 0 && student_graduate_program_year.total17 != 0)
                 {
-                    student_graduate_program_year.total20 = total110 / student_graduate_program_year.total8 * ddq;
+                    student_graduate_program_year.total20 = total110 / student_graduate_program_year.total8 * param_percent;
 
                 }
             }
