@@ -191,23 +191,6 @@ namespace braberio.Controllers
                 // caption.
                 wsheet.Range(wsheet.Cell(5, 1), wsheet.Cell(6, 19)).Style.Alignment.WrapText = true;
 
-                // These sums start over every type 3 item in the whole request. Each type 2 row
-                // below recomputes them over only the type 3 items that follow it, up to the next
-                // type 1, 2 or 4 item. The Where call throws if revenue_estimates_details is null.
-                var detail_rows = revenue_estimate.revenue_estimates_details.Where(j => j.topic_type == 3);
-                // detail_rows is a deferred query, so each Sum rescans the list: nine passes per
-                // computation. Sum over an empty selection gives 0, so a request with no type 3 items
-                // shows zeros on type 2 rows.
-                var sum_detail_revenue_estimates = detail_rows.Sum(d => d.revenue_estimates);
-                var sum_detail_less_revenue_estimates = detail_rows.Sum(d => d.less_revenue_estimates);
-                var sum_detail_balance_revenue_estimates = detail_rows.Sum(d => d.balance_revenue_estimates);
-                var sum_detail_less_accumulated_income = detail_rows.Sum(d => d.less_accumulated_income);
-                var sum_detail_balance_before_allocating_according = detail_rows.Sum(d => d.balance_before_allocating_according);
-                var sum_detail_contribution_utility_bills = detail_rows.Sum(d => d.contribution_utility_bills);
-                var sum_detail_contribution_central_budget = detail_rows.Sum(d => d.contribution_central_budget);
-                var sum_detail_contribution_central_expenditure = detail_rows.Sum(d => d.contribution_central_expenditure);
-                var sum_detail_expenditure_limit = detail_rows.Sum(d => d.expenditure_limit);
-
                 // These sums cover all type 2 items and feed both the type 1 heading rows and the
                 // type 4 total row. Those two rows therefore always print identical amounts.
                 var topic_rows = revenue_estimate.revenue_estimates_details.Where(j => j.topic_type == 2);
@@ -308,16 +291,19 @@ namespace braberio.Controllers
                     // it. It is bold at size 14 and has no fill.
                     if (item.topic_type == 2)
                     {
-                        detail_rows = revenue_estimate.revenue_estimates_details.SkipWhile(d => !ReferenceEquals(d, item)).Skip(1).TakeWhile(d => d.topic_type != 1 && d.topic_type != 2 && d.topic_type != 4).Where(d => d.topic_type == 3);
-                        sum_detail_revenue_estimates = detail_rows.Sum(d => d.revenue_estimates);
-                        sum_detail_less_revenue_estimates = detail_rows.Sum(d => d.less_revenue_estimates);
-                        sum_detail_balance_revenue_estimates = detail_rows.Sum(d => d.balance_revenue_estimates);
-                        sum_detail_less_accumulated_income = detail_rows.Sum(d => d.less_accumulated_income);
-                        sum_detail_balance_before_allocating_according = detail_rows.Sum(d => d.balance_before_allocating_according);
-                        sum_detail_contribution_utility_bills = detail_rows.Sum(d => d.contribution_utility_bills);
-                        sum_detail_contribution_central_budget = detail_rows.Sum(d => d.contribution_central_budget);
-                        sum_detail_contribution_central_expenditure = detail_rows.Sum(d => d.contribution_central_expenditure);
-                        sum_detail_expenditure_limit = detail_rows.Sum(d => d.expenditure_limit);
+                        // The type 3 items that follow this row, up to the next type 1, 2 or 4
+                        // item. Sum over an empty selection gives 0, so a heading with no type 3
+                        // items under it shows zeros.
+                        var detail_rows = revenue_estimate.revenue_estimates_details.SkipWhile(d => !ReferenceEquals(d, item)).Skip(1).TakeWhile(d => d.topic_type != 1 && d.topic_type != 2 && d.topic_type != 4).Where(d => d.topic_type == 3);
+                        var sum_detail_revenue_estimates = detail_rows.Sum(d => d.revenue_estimates);
+                        var sum_detail_less_revenue_estimates = detail_rows.Sum(d => d.less_revenue_estimates);
+                        var sum_detail_balance_revenue_estimates = detail_rows.Sum(d => d.balance_revenue_estimates);
+                        var sum_detail_less_accumulated_income = detail_rows.Sum(d => d.less_accumulated_income);
+                        var sum_detail_balance_before_allocating_according = detail_rows.Sum(d => d.balance_before_allocating_according);
+                        var sum_detail_contribution_utility_bills = detail_rows.Sum(d => d.contribution_utility_bills);
+                        var sum_detail_contribution_central_budget = detail_rows.Sum(d => d.contribution_central_budget);
+                        var sum_detail_contribution_central_expenditure = detail_rows.Sum(d => d.contribution_central_expenditure);
+                        var sum_detail_expenditure_limit = detail_rows.Sum(d => d.expenditure_limit);
                         wsheet.Cell(row, 1).Value = item.topic;
                         wsheet.Cell(row, 2).Value = sum_detail_revenue_estimates;
                         wsheet.Cell(row, 3).Value = "บาท";
