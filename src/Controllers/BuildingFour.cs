@@ -36,12 +36,13 @@ namespace braberio.Controllers
       // count sum per year total
       foreach(var building in building_fours.building_type) {
         if(building.usage_per_target != null) {
-          building_fours.sum_year1 = building_fours.building_type.Where(b => b.usage_per_target != null).SelectMany(b => b.usage_per_target).Where(d => d.used_year == d.used_year).Sum(o => o.used_year);
-          building_fours.sum_year2 = building_fours.building_type.Where(b => b.usage_per_target != null).SelectMany(b => b.usage_per_target).Where(d => d.year1 == d.year1).Sum(o => o.year1);
-          building_fours.sum_year3 = building_fours.building_type.Where(b => b.usage_per_target != null).SelectMany(b => b.usage_per_target).Where(d => d.year2 == d.year2).Sum(o => o.year2);
-          building_fours.sum_year4 = building_fours.building_type.Where(b => b.usage_per_target != null).SelectMany(b => b.usage_per_target).Where(d => d.year3 == d.year3).Sum(o => o.year3);
-          building_fours.sum_year5 = building_fours.building_type.Where(b => b.usage_per_target != null).SelectMany(b => b.usage_per_target).Where(d => d.year4 == d.year4).Sum(o => o.year4);
-          building_fours.sum_year6 = building_fours.building_type.Where(b => b.usage_per_target != null).SelectMany(b => b.usage_per_target).Where(d => d.year5 == d.year5).Sum(o => o.year5);
+          var usage = building_fours.building_type.Where(b => b.usage_per_target != null).SelectMany(b => b.usage_per_target);
+          building_fours.sum_year1 = usage.Where(d => d.used_year == d.used_year).Sum(o => o.used_year);
+          building_fours.sum_year2 = usage.Where(d => d.year1 == d.year1).Sum(o => o.year1);
+          building_fours.sum_year3 = usage.Where(d => d.year2 == d.year2).Sum(o => o.year2);
+          building_fours.sum_year4 = usage.Where(d => d.year3 == d.year3).Sum(o => o.year3);
+          building_fours.sum_year5 = usage.Where(d => d.year4 == d.year4).Sum(o => o.year4);
+          building_fours.sum_year6 = usage.Where(d => d.year5 == d.year5).Sum(o => o.year5);
         }
       }
 

@@ -38,24 +38,25 @@ namespace braberio.Controllers
                     // The six report totals span every entry in building_type that has a
                     // usage_per_target. Sum over decimal? skips null values and gives 0 for an
                     // empty list.
-                    decimal? sum_year1 = building_fours.building_type.Where(b => b.usage_per_target != null).SelectMany(b => b.usage_per_target).Where(d => d.used_year == d.used_year)
+                    var usage = building_fours.building_type.Where(b => b.usage_per_target != null).SelectMany(b => b.usage_per_target);
+                    decimal? sum_year1 = usage.Where(d => d.used_year == d.used_year)
                         .Sum(o => o.used_year);
                     building_fours.sum_year1 = sum_year1;
                     // Each sum_yearN reads the field one step behind its own number: sum_year2
                     // sums year1, and so on up to sum_year6, which sums year5.
-                    decimal? sum_year2 = building_fours.building_type.Where(b => b.usage_per_target != null).SelectMany(b => b.usage_per_target).Where(d => d.year1 == d.year1)
+                    decimal? sum_year2 = usage.Where(d => d.year1 == d.year1)
                         .Sum(o => o.year1);
                     building_fours.sum_year2 = sum_year2;
-                    decimal? sum_year3 = building_fours.building_type.Where(b => b.usage_per_target != null).SelectMany(b => b.usage_per_target).Where(d => d.year2 == d.year2)
+                    decimal? sum_year3 = usage.Where(d => d.year2 == d.year2)
                         .Sum(o => o.year2);
                     building_fours.sum_year3 = sum_year3;
-                    decimal? sum_year4 = building_fours.building_type.Where(b => b.usage_per_target != null).SelectMany(b => b.usage_per_target).Where(d => d.year3 == d.year3)
+                    decimal? sum_year4 = usage.Where(d => d.year3 == d.year3)
                         .Sum(o => o.year3);
                     building_fours.sum_year4 = sum_year4;
-                    decimal? sum_year5 = building_fours.building_type.Where(b => b.usage_per_target != null).SelectMany(b => b.usage_per_target).Where(d => d.year4 == d.year4)
+                    decimal? sum_year5 = usage.Where(d => d.year4 == d.year4)
                         .Sum(o => o.year4);
                     building_fours.sum_year5 = sum_year5;
-                    decimal? sum_year6 = building_fours.building_type.Where(b => b.usage_per_target != null).SelectMany(b => b.usage_per_target).Where(d => d.year5 == d.year5)
+                    decimal? sum_year6 = usage.Where(d => d.year5 == d.year5)
                         .Sum(o => o.year5);
                     building_fours.sum_year6 = sum_year6;
                 }
