@@ -292,19 +292,14 @@ namespace braberio.Controllers
                         if(year.plans != null && year.plans.Any()) {
                             // This runs once per plan and spans every plan of the year, so the
                             // year sums end up reflecting the last plan pass. Only
-                            // items with unit_price above 0 count toward both sums.
+                            // items with unit_price above 0 count toward them.
                             var assetListUnitPriceSummarized = year.plans.SelectMany(p => p.asset_lists ?? new List<summary_invest_list_v2>()).Where(x => x.unit_price > 0);
                             if(assetListUnitPriceSummarized.Any()) {
-                                summaryInvest.unit_price = assetListUnitPriceSummarized.Sum(x => x.unit_price) ?? 0;
-                                summaryInvest.total_budget = assetListUnitPriceSummarized.Sum(x => x.total_budget) ?? 0;
-                                
                                 year.unit_price = assetListUnitPriceSummarized.Sum(x => x.unit_price) ?? 0;
                                 year.total_budget = assetListUnitPriceSummarized.Sum(x => x.total_budget) ?? 0;
                             } else {
-                                // With no priced items anywhere in the year, both the overall and
-                                // year sums are reset to 0.
-                                summaryInvest.unit_price = 0;
-                                summaryInvest.total_budget = 0;
+                                // With no priced items anywhere in the year, the year sums are
+                                // reset to 0.
                                 year.unit_price = 0;
                                 year.total_budget = 0;
                             }
