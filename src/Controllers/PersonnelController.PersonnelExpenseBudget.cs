@@ -856,10 +856,12 @@ namespace braberio.Controllers
                         work.Range(work.Cell(i, 1), work.Cell(i, 17)).Style.Alignment.WrapText = true;
                         work.Range(work.Cell(i, 1), work.Cell(i, 17))
                             .Style.Alignment.Vertical = XLAlignmentVerticalValues.Center;
-                        // #,# shows thousands separators and no decimals, so 1234567.89 displays
-                        // as 1,234,568 while the cell keeps the full stored value. A zero shows as
-                        // an empty cell, because # prints no digit for it.
+                        // #,# shows the counts with thousands separators and no decimals. A zero
+                        // shows as an empty cell, because # prints no digit for it. The budgets in
+                        // F, H, J, L, N and P then take four decimals, as the unit note in U15
+                        // says, so 0.25 shows as 0.2500 and not as an empty cell.
                         work.Range(work.Cell(i, 5), work.Cell(i, 16)).Style.NumberFormat.SetFormat("#,#");
+                        for (int col = 6; col <= 16; col += 2) work.Cell(i, col).Style.NumberFormat.SetFormat("#,#0.0000");
                         work.Cell(i, 1).Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Left;
                         work.Cell(i, 2).Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Right;
                         work.Cell(i, 3).Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Right;
@@ -925,6 +927,7 @@ namespace braberio.Controllers
                         work.Range(work.Cell(i, 1), work.Cell(i, 17))
                             .Style.Alignment.Vertical = XLAlignmentVerticalValues.Center;
                         work.Range(work.Cell(i, 5), work.Cell(i, 16)).Style.NumberFormat.SetFormat("#,#");
+                        for (int col = 6; col <= 16; col += 2) work.Cell(i, col).Style.NumberFormat.SetFormat("#,#0.0000");
                         work.Cell(i, 1).Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Left;
                         work.Cell(i, 2).Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Right;
                         work.Cell(i, 3).Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Right;
@@ -989,6 +992,7 @@ namespace braberio.Controllers
                         work.Range(work.Cell(i, 1), work.Cell(i, 17))
                             .Style.Alignment.Vertical = XLAlignmentVerticalValues.Center;
                         work.Range(work.Cell(i, 5), work.Cell(i, 16)).Style.NumberFormat.SetFormat("#,#");
+                        for (int col = 6; col <= 16; col += 2) work.Cell(i, col).Style.NumberFormat.SetFormat("#,#0.0000");
                         work.Cell(i, 1).Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Left;
                         work.Cell(i, 2).Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Right;
                         work.Cell(i, 3).Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Right;
@@ -1319,9 +1323,10 @@ namespace braberio.Controllers
                             work.Range(work.Cell(i + 5, 1), work.Cell(i + 5, 19)).Style.Alignment.WrapText = true;
                             work.Range(work.Cell(i + 5, 1), work.Cell(i + 5, 19))
                                 .Style.Alignment.Vertical = XLAlignmentVerticalValues.Center;
-                            // Same #,# display as the main table: whole numbers with separators,
-                            // and an empty cell for zero.
+                            // Same display as the main table: counts as whole numbers with
+                            // separators and an empty cell for zero, budgets with four decimals.
                             work.Range(work.Cell(i + 5, 5), work.Cell(i + 5, 14)).Style.NumberFormat.SetFormat("#,#");
+                            for (int col = 6; col <= 14; col += 2) work.Cell(i + 5, col).Style.NumberFormat.SetFormat("#,#0.0000");
                             work.Range(work.Cell(i + 5, 1), work.Cell(i + 5, 4))
                                 .Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Center;
                             work.Cell(i + 5, 5).Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Right;
@@ -1381,6 +1386,7 @@ namespace braberio.Controllers
                             work.Range(work.Cell(i + 5, 1), work.Cell(i + 5, 19))
                                 .Style.Alignment.Vertical = XLAlignmentVerticalValues.Center;
                             work.Range(work.Cell(i + 5, 5), work.Cell(i + 5, 14)).Style.NumberFormat.SetFormat("#,#");
+                            for (int col = 6; col <= 14; col += 2) work.Cell(i + 5, col).Style.NumberFormat.SetFormat("#,#0.0000");
                             // The type text is left-aligned in A so that it starts at the table's
                             // left edge.
                             work.Cell(i + 5, 1).Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Left;
@@ -1449,6 +1455,7 @@ namespace braberio.Controllers
                             work.Range(work.Cell(i + 5, 1), work.Cell(i + 5, 19))
                                 .Style.Alignment.Vertical = XLAlignmentVerticalValues.Center;
                             work.Range(work.Cell(i + 5, 5), work.Cell(i + 5, 14)).Style.NumberFormat.SetFormat("#,#");
+                            for (int col = 6; col <= 14; col += 2) work.Cell(i + 5, col).Style.NumberFormat.SetFormat("#,#0.0000");
                             // The list entry is left-aligned across its B–D merge.
                             work.Range(work.Cell(i + 5, 2), work.Cell(i + 5, 4))
                                 .Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Left;

@@ -1560,8 +1560,10 @@ namespace braberio.Controllers
                         workSheetA.Range(workSheetA.Cell(row_start + 5, 1), workSheetA.Cell(row_start, 19)).Style.Alignment.WrapText = true;
                         workSheetA.Range(workSheetA.Cell(row_start + 5, 1), workSheetA.Cell(row_start, 19)).Style.Alignment.Vertical = XLAlignmentVerticalValues.Center;
                         // "#,#" adds thousands separators but leaves a zero value blank. For
-                        // example, 0 shows as an empty cell and 2500 shows as 2,500.
+                        // example, 0 shows as an empty cell and 2500 shows as 2,500. The budgets
+                        // in F, H, J, L and N then take the four decimals of the unit note.
                         workSheetA.Range(workSheetA.Cell(row_start + 5, 5), workSheetA.Cell(row_start + 5, 14)).Style.NumberFormat.SetFormat("#,#");
+                        for (int col = 6; col <= 14; col += 2) workSheetA.Cell(row_start + 5, col).Style.NumberFormat.SetFormat("#,#0.0000");
                         workSheetA.Range(workSheetA.Cell(row_start + 5, 1), workSheetA.Cell(row_start + 5, 4)).Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Center;
                         workSheetA.Cell(row_start + 5, 5).Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Right;
                         workSheetA.Cell(row_start + 5, 6).Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Right;
@@ -1611,6 +1613,7 @@ namespace braberio.Controllers
                         workSheetA.Range(workSheetA.Cell(row_start + 5, 1), workSheetA.Cell(row_start, 19)).Style.Alignment.WrapText = true;
                         workSheetA.Range(workSheetA.Cell(row_start + 5, 1), workSheetA.Cell(row_start, 19)).Style.Alignment.Vertical = XLAlignmentVerticalValues.Center;
                         workSheetA.Range(workSheetA.Cell(row_start + 5, 5), workSheetA.Cell(row_start + 5, 14)).Style.NumberFormat.SetFormat("#,#");
+                        for (int col = 6; col <= 14; col += 2) workSheetA.Cell(row_start + 5, col).Style.NumberFormat.SetFormat("#,#0.0000");
                         workSheetA.Range(workSheetA.Cell(row_start + 5, 1), workSheetA.Cell(row_start + 5, 4)).Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Left;
                         workSheetA.Cell(row_start + 5, 5).Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Right;
                         workSheetA.Cell(row_start + 5, 6).Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Right;
@@ -1664,6 +1667,7 @@ namespace braberio.Controllers
                         workSheetA.Range(workSheetA.Cell(row_start + 5, 2), workSheetA.Cell(row_start + 5, 4)).Style.Alignment.WrapText = true;
                         workSheetA.Range(workSheetA.Cell(row_start + 5, 1), workSheetA.Cell(row_start, 19)).Style.Alignment.Vertical = XLAlignmentVerticalValues.Center;
                         workSheetA.Range(workSheetA.Cell(row_start + 5, 5), workSheetA.Cell(row_start + 5, 14)).Style.NumberFormat.SetFormat("#,#");
+                        for (int col = 6; col <= 14; col += 2) workSheetA.Cell(row_start + 5, col).Style.NumberFormat.SetFormat("#,#0.0000");
                         workSheetA.Range(workSheetA.Cell(row_start + 5, 2), workSheetA.Cell(row_start + 5, 4)).Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Left;
                         workSheetA.Cell(row_start + 5, 5).Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Right;
                         workSheetA.Cell(row_start + 5, 6).Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Right;

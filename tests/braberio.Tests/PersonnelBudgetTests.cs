@@ -69,7 +69,7 @@ namespace braberio.Tests
             set_personnel_budget_university_details_2 = new object[]
             {
                 new { is_header = true, topic_type = 1, request_budget = 900m },
-                new { is_header = false, topic_type = 3, topic = "Fuel", request_budget = 300m }
+                new { is_header = false, topic_type = 3, topic = "Fuel", request_budget = 300m, offer_budget = 0.25m }
             },
             set_personnel_budget_university_details_3 = new object[]
             {
@@ -175,6 +175,8 @@ namespace braberio.Tests
             Assert.Equal("รวมทั้งสิ้น", sheet.Cell("A28").GetString());
             Assert.Equal(900, sheet.Cell("F28").GetDouble());
             Assert.Equal("Fuel", sheet.Cell("B29").GetString());
+            // Budgets in million baht keep the four decimals of the unit note.
+            Assert.Equal("#,#0.0000", sheet.Cell("H29").Style.NumberFormat.Format);
             // Section 3 from row_start 25: rows from 36, its total labelled "รวม", then the note.
             Assert.Equal("Plan A", sheet.Cell("A36").GetString());
             Assert.Equal(1000, sheet.Cell("E36").GetDouble());
