@@ -1473,6 +1473,13 @@ namespace braberio.Controllers
                             i++;
                         }
                     }
+                    // A later top-level item starts on the row below this item's section-2 rows
+                    // instead of over its heading block. The last item's rows keep their place
+                    // above the remark.
+                    if (item.personnel_expense_budget_details_2.Count > 0 && item != personnel.personnel_expense_budget_details[personnel.personnel_expense_budget_details.Count - 1])
+                    {
+                        i += 5;
+                    }
                 }
 
                 // The remark row sits at i + 6. The last section-2 row was written on the old i +

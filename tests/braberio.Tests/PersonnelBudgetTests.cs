@@ -38,6 +38,25 @@ namespace braberio.Tests
             }
         };
 
+        // Section 2 on the first item: the second item's row follows the section-2 rows.
+        private static readonly object expenseMiddleBody = new
+        {
+            remark = "Checked",
+            personnel_expense_budget_details = new object[]
+            {
+                new
+                {
+                    topic_type = 1, topic = "Salary", act_budget = 1.5m,
+                    personnel_expense_budget_details_2 = new object[]
+                    {
+                        new { is_header = true, topic_type = 1, request_budget = 900m },
+                        new { is_header = false, topic_type = 2, type = "Allowance", request_budget = 0.25m }
+                    }
+                },
+                new { topic_type = 2, topic = "Wage", act_rate = 3m, act_budget = 0.25m, personnel_expense_budget_details_2 = noRows }
+            }
+        };
+
         private static readonly object mtefBody = new
         {
             act_year1 = "2565",
@@ -142,6 +161,20 @@ namespace braberio.Tests
             Assert.Equal("Fuel", sheet.Cell("B28").GetString());
             Assert.Equal(300, sheet.Cell("F28").GetDouble());
             Assert.Equal("หมายเหตุ : Checked", sheet.Cell("A30").GetString());
+        }
+
+        [Fact]
+        public async Task Personnel_expense_budget_puts_a_later_item_below_section_2_and_shows_budgets_to_four_decimals()
+        {
+            var sheet = await Sheet("personnel_expense_budget", expenseMiddleBody);
+            Assert.Equal("Salary", sheet.Cell("A19").GetString());
+            Assert.Equal("รวมทั้งสิ้น", sheet.Cell("B25").GetString());
+            Assert.Equal("Allowance", sheet.Cell("A26").GetString());
+            Assert.Equal("#,#0.0000", sheet.Cell("F26").Style.NumberFormat.Format);
+            Assert.Equal("Wage", sheet.Cell("A27").GetString());
+            Assert.Equal("#,#", sheet.Cell("E27").Style.NumberFormat.Format);
+            Assert.Equal("#,#0.0000", sheet.Cell("F27").Style.NumberFormat.Format);
+            Assert.Equal("หมายเหตุ : Checked", sheet.Cell("A34").GetString());
         }
 
         [Fact]
